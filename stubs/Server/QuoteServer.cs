@@ -1,0 +1,41 @@
+// Stand-in for the broker's quote server: securities, quote rights, the server clock and
+// candle history, all read from the data folder (see README: securities.csv, rights.csv,
+// clock.csv, candles/<symbol>.csv, minutes/<symbol>.csv).
+using System;
+using System.Data;
+using System.Globalization;
+
+namespace Stubs
+{
+    public static class QuoteServer
+    {
+        /// <summary>securities.csv: one row a security with its kind, market, group and last quote.</summary>
+        public static DataTable Securities() => DataFolder.Read("securities");
+
+        /// <summary>rights.csv (Market,Right): the quote rights per market number, 0 where not listed.</summary>
+        public static int[] UserRights()
+        {
+            var rights = new int[10];
+            foreach (DataRow row in DataFolder.Read("rights").Rows)
+                if (int.TryParse((string)row["Market"], out var market) && market >= 0 && market < rights.Length)
+                    rights[market] = int.Parse((string)row["Right"]);
+            return rights;
+        }
+
+        /// <summary>How far the server's clock is from this machine's: clock.csv (Time, as HH:mm:ss) sets it, else none.</summary>
+        public static TimeSpan ClockOffset
+        {
+            get
+            {
+                if (clockOffset == null)
+                {
+                    var table = DataFolder.Read("clock");
+                    clockOffset = table.Rows.Count == 0 ? TimeSpan.Zero
+                        : DateTime.Today + TimeSpan.Parse((string)table.Rows[0]["Time"], CultureInfo.InvariantCulture) - DateTime.Now;
+                }
+                return clockOffset.Value;
+            }
+        }
+        static TimeSpan? clockOffset;
+    }
+}
