@@ -15,6 +15,12 @@ namespace YES.Data
 
     public enum OptionType { Call, Put }
 
+    public static class MarketDefine
+    {
+        /// <summary>How many watch lists (自選股) the profile keeps.</summary>
+        public const int PortfolioLoadGroupCount = 12;
+    }
+
     /// <summary>The securities of the market and the user's quote rights, as the quote server gives them.</summary>
     public class MarketData
     {

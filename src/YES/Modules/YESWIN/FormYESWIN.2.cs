@@ -5,15 +5,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Collections.Generic;
-using Obbera.Quote;
-using BelsatroError;
-using YES.Core;
-using YES.Core.Service;
-using YES.Core.Service.UserManage;
 using YES.Forms;
-using YES.Share;
 
-using YES.YESOne.Module.YESWIN;
 
 namespace YES.Modules.YESWIN
 {

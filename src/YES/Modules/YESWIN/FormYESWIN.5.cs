@@ -1,7 +1,4 @@
-using C1.Win.C1FlexGrid;
-using Quartet.Cores.DataTables.YForce;
 using Quartet.Cores.Helper;
-using QuickTrader;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -18,18 +15,10 @@ using Obbera.Server;
 using Obbera.Server.RB4;
 using Obbera.Unportable;
 using YES.Data;
-using YES.Drawing;
 using YES.Forms;
-using YES.Modules.YES.TickChart.DataTable;
 using YES.Modules.YESWIN.FlashorderVIP;
-using YES.Modules.YESWIN.FlashorderVIP.DateTable;
 using YES.Modules.YESWIN.Order;
-using YES.Modules.YESWIN.Safety;
-using YES.Modules.YESWIN.TradingDesk;
-using YES.Modules.YESWIN.Tranlator;
-using YES.Modules.YESWIN_SHARE;
 using YES.Trade;
-using YESTW;
 
 namespace YES.Modules.YESWIN
 {

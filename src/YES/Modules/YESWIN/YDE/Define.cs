@@ -1,4 +1,3 @@
-using QuickTrader;
 using System.ComponentModel;
 using Obbera.Server;
 using YES.Data;

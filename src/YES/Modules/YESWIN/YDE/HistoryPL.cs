@@ -4,16 +4,12 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
 using Quartet.Cores.Muse;
 using YES.Forms;
 using YES.Modules.Common;
 using YES.Shared;
 using YES.Trade;
-using YESWIN.ControlItem;
-using YESWIN.Data.YDE;
 using Obbera.Helper;
-using Obbera.Server.RB3;
 using Obbera.Server.RB4;
 
 namespace YES.Modules.YESWIN.YDE

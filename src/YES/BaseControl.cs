@@ -1,0 +1,37 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+using YES.Data;
+using YES.Flow;
+using YES.Forms;
+
+namespace YES
+{
+    /// <summary>A function panel inside a window: it shows a security and takes the program's signals and its subscribed quotes.</summary>
+    public class BaseControl : UserControl
+    {
+        public event ActionEventDelegate ActionEvent;
+        public event QuoteEventDelegate QuoteEvent;
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public SECItem Current { get; set; }
+
+        public FormMain GetFormMain() => Application.OpenForms.OfType<FormMain>().FirstOrDefault();
+
+        internal static IEnumerable<BaseControl> Within(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                if (child is BaseControl control)
+                    yield return control;
+                foreach (var inner in Within(child))
+                    yield return inner;
+            }
+        }
+
+        internal void RaiseAction(ActionSignal signal) => ActionEvent?.Invoke(signal);
+
+        internal void RaiseQuote(QuoteSignal signal) => QuoteEvent?.Invoke(signal);
+    }
+}

@@ -1,0 +1,46 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+using YES.Data;
+using YES.Flow;
+using YES.Forms;
+
+namespace YES
+{
+    /// <summary>Every function window's base: titled by its [Description] or type name, it takes the program's signals and commands.</summary>
+    public class BaseForm : Form
+    {
+        public event ActionEventDelegate ActionEvent;
+        public event DataEventDelegate DataEvent;
+
+        /// <summary>The security the window shows.</summary>
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public SECItem Current { get; set; }
+
+        public BaseForm()
+        {
+            Text = Title(GetType());
+        }
+
+        public static string Title(Type type) =>
+            type.GetCustomAttributes(typeof(DescriptionAttribute), false).OfType<DescriptionAttribute>().FirstOrDefault()?.Description ?? type.Name;
+
+        /// <summary>Takes a command from a menu: a caption, tag, page number or "market;item" text; the window shows which.</summary>
+        public virtual void DoCommand(object command)
+        {
+            Text = Title(GetType()) + " - " + command;
+        }
+
+        public FormMain GetFormMain() => Application.OpenForms.OfType<FormMain>().FirstOrDefault();
+
+        internal void RaiseAction(ActionSignal signal)
+        {
+            ActionEvent?.Invoke(signal);
+            foreach (var control in BaseControl.Within(this))
+                control.RaiseAction(signal);
+        }
+
+        internal void RaiseData(DataSignal signal) => DataEvent?.Invoke(signal);
+    }
+}

@@ -1,0 +1,7 @@
+namespace YES.Management
+{
+    /// <summary>The program's Manager under the name this namespace gives it.</summary>
+    public class Manager : YES.Manager
+    {
+    }
+}

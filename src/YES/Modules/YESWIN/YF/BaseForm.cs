@@ -1,0 +1,7 @@
+namespace YES.Modules.YESWIN.YF
+{
+    /// <summary>The program's BaseForm under the name this namespace gives it.</summary>
+    public class BaseForm : YES.BaseForm
+    {
+    }
+}
