@@ -2,7 +2,6 @@
 # Builds the program, the stand-ins and the tests, then runs the tests under Mono with a virtual display.
 set -euo pipefail
 cd "$(dirname "$0")"
-cc -shared -fPIC -o stubs/native/libwinapi.so stubs/native/winapi.c
 dotnet build tests/YES.Tests.csproj -c Debug -nologo -v q
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 export MONO_IOMAP=all YES_DATA="$PWD/stubs/data"

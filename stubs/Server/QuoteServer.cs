@@ -37,5 +37,11 @@ namespace Stubs
             }
         }
         static TimeSpan? clockOffset;
+
+        /// <summary>candles/&lt;symbol&gt;.csv (Date,Open,High,Low,Close,Lots,Amount,OI): a security's daily bars, oldest first.</summary>
+        public static DataTable Candles(string symbol) => DataFolder.Read(System.IO.Path.Combine("candles", symbol));
+
+        /// <summary>minutes/&lt;symbol&gt;.csv (Time,Open,High,Low,Close,Volume): a security's minute bars, oldest first.</summary>
+        public static DataTable Minutes(string symbol) => DataFolder.Read(System.IO.Path.Combine("minutes", symbol));
     }
 }
