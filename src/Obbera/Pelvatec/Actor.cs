@@ -1,6 +1,4 @@
 using System;
-using System.Linq;
-using YES.Pelvatec;
 using System.ComponentModel;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Drawing;
@@ -53,7 +51,7 @@ namespace Obbera.Pelvatec
                 Key, displayName, System.Drawing.Color.AliceBlue, ChartDashStyle.Solid, 1);
 
             series["PriceUpColor"] = "Red";
-            series["PriceDownpColor"] = "Green";
+            series["PriceDownColor"] = "Green";
 
             // Maximum starts at 0, so a window whose highs are all zero or negative never sets the
             // axis maximum.

@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Linq;
 using YES.Pelvatec;
 using YES.Pelvatec.Manager.Pelvatec.Internal;
 

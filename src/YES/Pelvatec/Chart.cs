@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows.Forms;
 
 using Obbera.Pelvatec;
@@ -10,12 +9,7 @@ using System.Drawing;
 using YES.Query.Flow;
 using System.ComponentModel;
 using System.Reflection;
-using Obbera.Helper;
 using System.Windows.Forms.DataVisualization.Charting;
-using System.Drawing.Printing;
-
-using System.Runtime.CompilerServices;
-using System.Security.Permissions;
 
 namespace YES.Pelvatec
 {
@@ -52,7 +46,7 @@ namespace YES.Pelvatec
         {
             InitializeComponent();
 
-            Time = new DataSeriesTime(this);
+            Time = new DataSeriesTime(this, new DateTime[0]);
             actorList.Add(new Actor());
 
             initContextMenuStrip();
@@ -160,7 +154,7 @@ namespace YES.Pelvatec
             else
             {
                 // Before any price data is set, callers get an empty series instead of null.
-                return new DataSeries(this);
+                return new DataSeries(this, new double[0]);
             }
         }
 
@@ -896,7 +890,7 @@ namespace YES.Pelvatec
             {
                 tempInt = ((int)value).ToString();
                 String maxValueTemp
-                    = (Convert.ToInt32(tempInt.Substring(0, 2)) + 1).ToString();
+                    = (Convert.ToInt32(tempInt.Substring(0, Math.Min(2, tempInt.Length))) + 1).ToString();
                 for (int i = 0; i < tempInt.Length - 2; i++)
                 {
                     maxValueTemp += "0";
@@ -954,7 +948,7 @@ namespace YES.Pelvatec
 
                 tempInt = ((int)value).ToString();
                 String minValueTemp =
-                    (Convert.ToInt32(tempInt.Substring(0, 2)) - 1).ToString();
+                    (Convert.ToInt32(tempInt.Substring(0, Math.Min(2, tempInt.Length))) - 1).ToString();
 
                 for (int i = 0; i < tempInt.Length - 2; i++)
                 {
@@ -1128,8 +1122,8 @@ namespace YES.Pelvatec
         //設定技術指標
         private void toolStripMenuItemChartAreaSetting_Click(object sender, EventArgs e)
         {
-            Point point = workChart.PointToClient(new Point(System.Windows.Forms.Cursor.Position.X,
-                System.Windows.Forms.Cursor.Position.Y));
+            Point point = workChart.PointToClient(new Point(menuLocationX,
+                menuLocationY));
             HitTestResult htr = workChart.HitTest(point.X, point.Y);
 
             if (htr.ChartArea != null)
@@ -1150,8 +1144,8 @@ namespace YES.Pelvatec
         //移除技術指標
         private void toolStripMenuItemChartAreaRemove_Click(object sender, EventArgs e)
         {
-            Point point = workChart.PointToClient(new Point(System.Windows.Forms.Cursor.Position.X,
-                System.Windows.Forms.Cursor.Position.Y));
+            Point point = workChart.PointToClient(new Point(menuLocationX,
+                menuLocationY));
             HitTestResult htr = workChart.HitTest(point.X, point.Y);
 
             // The price pane cannot be removed; every other pane can.

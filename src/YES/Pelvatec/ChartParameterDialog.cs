@@ -3,7 +3,6 @@ namespace YES.Pelvatec
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
-    using System.Drawing;
     using System.Windows.Forms;
     using System.Windows.Forms.DataVisualization.Charting;
     using System.Reflection;

@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using System.Windows.Forms.DataVisualization.Charting;
 
 namespace Obbera.Pelvatec.DefaultActors
 {
