@@ -19,10 +19,16 @@ namespace YES
             SignIn();
             MarketData.Load();
             LoadModules();
+            Application.Run(CreateMainForm());
+            Profile.Save();
+        }
+
+        /// <summary>The main window registered for this client; the day starts once it shows.</summary>
+        internal static FormMain CreateMainForm()
+        {
             var main = (FormMain)Activator.CreateInstance(ModuleDefine.MainFormTypes[ClientType.Windows]);
             main.Shown += (s, e) => Manager.Start();
-            Application.Run(main);
-            Profile.Save();
+            return main;
         }
 
         /// <summary>Signs in through the sign-in server and fills the account list with the accounts and rights it gives.</summary>

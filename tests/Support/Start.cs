@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Obbera.Server;
 using YES.Data;
 using YES.Forms;
 
@@ -33,15 +32,16 @@ namespace YES.Tests
         }
 
         /// <summary>Signs in, loads the market and the modules, and shows the registered main window.</summary>
-        public static FormMain MainWindow(bool profile = false)
+        public static FormMain MainWindow(bool profile = false, Action<YES.Trade.AccountList> grant = null)
         {
             foreach (var form in Application.OpenForms.Cast<Form>().ToList())
                 form.Dispose();
             if (profile) Profile.Load();
             Program.SignIn();
+            grant?.Invoke(YES.Trade.AccountList.CurrentList);
             MarketData.Load();
             Program.LoadModules();
-            var main = (FormMain)Activator.CreateInstance(ModuleDefine.MainFormTypes[ClientType.Windows]);
+            var main = Program.CreateMainForm();
             main.Show();
             Application.DoEvents();
             return main;
