@@ -4,5 +4,5 @@ set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build tests/YES.Tests.csproj -c Debug -nologo -v q
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
-export MONO_IOMAP=all YES_DATA="$PWD/stubs/data"
+export MONO_IOMAP=all YES_DATA="$PWD/stubs/data" MONO_REGISTRY_PATH="$PWD/stubs/registry" PATH="$PWD/stubs/browser:$PATH"
 xvfb-run -a mono "$runner" tests/bin/Debug/net48/YES.Tests.dll -noshadow -parallel none
