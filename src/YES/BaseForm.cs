@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
@@ -42,5 +43,26 @@ namespace YES
         }
 
         internal void RaiseData(DataSignal signal) => DataEvent?.Invoke(signal);
+
+        /// <summary>
+        /// Mono's DataGridView sizes columns by their cells while binding adds them one by one, before the new-row
+        /// placeholder has a cell for each, and throws; nor does it size them again when a cell changes. Under Mono
+        /// the grids of the window size their columns by cells once the binding is complete and on each change.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            if (Type.GetType("Mono.Runtime") != null)
+                foreach (var grid in Grids(this).Where(g => g.AutoSizeColumnsMode.ToString().Contains("Cells")))
+                {
+                    var mode = (DataGridViewAutoSizeColumnMode)grid.AutoSizeColumnsMode;
+                    grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
+                    grid.DataBindingComplete += (s, a) => { foreach (DataGridViewColumn column in grid.Columns) column.AutoSizeMode = mode; };
+                    grid.CellValueChanged += (s, a) => grid.AutoResizeColumn(a.ColumnIndex, mode);
+                }
+            base.OnLoad(e);
+        }
+
+        static IEnumerable<DataGridView> Grids(Control parent) =>
+            parent.Controls.Cast<Control>().SelectMany(c => c is DataGridView grid ? new[] { grid } : Grids(c));
     }
 }

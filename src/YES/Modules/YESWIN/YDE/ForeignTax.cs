@@ -164,7 +164,7 @@ namespace YES.Modules.YESWIN.YDE
                         // appended row.
                         dataGridViewSummary[0, rr.Data.Tables[0].Rows.Count - 1].Value = "總結";
                         dataGridViewSummary[3, rr.Data.Tables[0].Rows.Count - 1].Value = String.Format("{0:#,###.#0}", Amount);
-                        dataGridViewSummary.Rows[rr.Data.Tables[0].Rows.Count].DefaultCellStyle.ForeColor = System.Drawing.Color.DarkBlue;
+                        dataGridViewSummary.Rows[rr.Data.Tables[0].Rows.Count - 1].DefaultCellStyle.ForeColor = System.Drawing.Color.DarkBlue;
                         dataGridViewSummary.Columns["Detail"].DefaultCellStyle.ForeColor = System.Drawing.Color.Blue;
                         dataGridViewSummary.Columns["Detail"].DefaultCellStyle.Font = new Font(this.Font, System.Drawing.FontStyle.Underline);
                         dataGridViewSummary.ClearSelection();

@@ -128,7 +128,7 @@ namespace YES.Modules.YESWIN.YDE
                                 // appended row.
                                 this.dataGridViewSummary[0, DS.Data.Tables[0].Rows.Count - 1].Value = "總結";
                                 this.dataGridViewSummary[3, DS.Data.Tables[0].Rows.Count - 1].Value = string.Format("{0:#,###.#0}", Amount);
-                                this.dataGridViewSummary.Rows[DS.Data.Tables[0].Rows.Count].DefaultCellStyle.ForeColor = System.Drawing.Color.DarkBlue;
+                                this.dataGridViewSummary.Rows[DS.Data.Tables[0].Rows.Count - 1].DefaultCellStyle.ForeColor = System.Drawing.Color.DarkBlue;
                                 this.dataGridViewSummary.Columns["Detail"].DefaultCellStyle.ForeColor = System.Drawing.Color.Blue;
                                 this.dataGridViewSummary.Columns["Detail"].DefaultCellStyle.Font = new Font(this.Font, FontStyle.Underline);
                                 this.dataGridViewSummary.ClearSelection();
