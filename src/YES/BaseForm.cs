@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using YES.ConfigureStyle;
 using YES.Data;
 using YES.Flow;
 using YES.Forms;
@@ -42,5 +43,17 @@ namespace YES
         }
 
         internal void RaiseData(DataSignal signal) => DataEvent?.Invoke(signal);
+
+        protected override void OnLoad(EventArgs e)
+        {
+            ConfigureAttribute.Restore(this);
+            base.OnLoad(e);
+        }
+
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            ConfigureAttribute.Store(this);
+            base.OnFormClosing(e);
+        }
     }
 }

@@ -22,8 +22,9 @@ namespace YES
 
         public static ProfileData Data { get; private set; } = new ProfileData();
 
-        /// <summary>The security the windows last showed.</summary>
-        public static SECItem Current { get; set; }
+        /// <summary>The security the windows last showed; until one is set, the market's first.</summary>
+        public static SECItem Current { get => current ?? MarketData.Instance.Items.FirstOrDefault(); set => current = value; }
+        static SECItem current;
 
         public static string FilePath => Environment.GetEnvironmentVariable("YES_PROFILE")
             ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "YES", "profile.json");

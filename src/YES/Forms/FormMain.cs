@@ -44,6 +44,9 @@ namespace YES.Forms
         {
             ConfigureAttribute.Store(this);
             base.OnFormClosing(e);
+            if (!e.Cancel)
+                foreach (var form in Application.OpenForms.OfType<BaseForm>().ToList())
+                    form.Close();
         }
 
         /// <summary>Shows the one open window of the type, or creates and shows it.</summary>

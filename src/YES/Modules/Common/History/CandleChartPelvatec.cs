@@ -1,15 +1,12 @@
 namespace YES.Modules.Common.History
 {
-    using C1.Win.C1FlexGrid;
     using Quartet.Cores.Helper;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Diagnostics;
     using System.Drawing;
-    using System.Runtime.CompilerServices;
     using System.Windows.Forms;
-    using System.Windows.Forms.DataVisualization.Charting;
     using Obbera.Helper;
     using Obbera.Pelvatec;
     using Obbera.Pelvatec.DefaultActors;
@@ -17,8 +14,6 @@ namespace YES.Modules.Common.History
     using YES.ConfigureStyle;
     using YES.Data;
     using YES.Flow;
-    using YES.Modules.Common.Quotation;
-    using YES.Modules.Common.Statement;
     using YES.Query.Flow;
     using CandleItem = YES.Query.Flow.CandleItem;
 
@@ -784,13 +779,11 @@ namespace YES.Modules.Common.History
                             }
                             else
                             {
-                                // A new monthly bar takes its start from the year and month of the
-                                // day after today. On the last day of a month, this gives the
-                                // first of the next month.
+                                // A new monthly bar starts on the first of today's month.
                                 time3 = dt.AddDays(1.0);
                                 int year = time3.Year;
                                 time3 = dt.AddDays(1.0);
-                                DateTime time4 = new DateTime(year, time3.Month, 1);
+                                DateTime time4 = new DateTime(dt.Year, dt.Month, 1);
                                 if (this.Current is SECIndex)
                                 {
                                     full.Add(new CandleItem(time4, dt, (decimal)this.Current.Open, (decimal)this.Current.High, (decimal)this.Current.Low, (decimal)this.Current.Price, 0L, (long)(this.Current.CumulativeVolume * 100000.0), 0));
@@ -810,7 +803,7 @@ namespace YES.Modules.Common.History
                             DateTime time3 = dt.AddDays(1.0);
                             int year = time3.Year;
                             time3 = dt.AddDays(1.0);
-                            DateTime time5 = new DateTime(year, time3.Month, 1);
+                            DateTime time5 = new DateTime(dt.Year, dt.Month, 1);
                             if (this.Current is SECIndex)
                             {
                                 full.Add(new CandleItem(time5, dt, (decimal)this.Current.Open, (decimal)this.Current.High, (decimal)this.Current.Low, (decimal)this.Current.Price, 0L, (long)(this.Current.CumulativeVolume * 100000.0), 0));
@@ -845,10 +838,8 @@ namespace YES.Modules.Common.History
                                 full[full.Count - 1].Close = minuteCandleItem[minuteCandleItem.Count - 1].Close;
                                 if (this.Current is SECIndex)
                                 {
-                                    // An index gets its amount from the rebuilt bar's Lots.
-                                    // getMinuteCandleItem leaves Lots at 0 for an index and fills
-                                    // Amount instead.
-                                    full[full.Count - 1].Amount = minuteCandleItem[minuteCandleItem.Count - 1].Lots;
+                                    // getMinuteCandleItem fills Amount, not Lots, for an index.
+                                    full[full.Count - 1].Amount = minuteCandleItem[minuteCandleItem.Count - 1].Amount;
                                 }
                                 else if (this.Current is SECDerivative)
                                 {
@@ -984,8 +975,8 @@ namespace YES.Modules.Common.History
                     int preindex = 0;
                     // Each pass of this loop builds at most one bar covering the window from t to
                     // time3, for example 09:00 to 09:04 when minutes is 5. The loop stops once the
-                    // bar's last minute reaches the minute keyed by candleDataMinuteEndTime.
-                    while (time8 < this.currentDetail.CandleDataMinute1[candleDataMinuteEndTime].Time)//time8 需等於 m1.MaxTime
+                    // next window starts after the minute keyed by candleDataMinuteEndTime.
+                    while (time8 <= this.currentDetail.CandleDataMinute1[candleDataMinuteEndTime].Time)//time8 需等於 m1.MaxTime
                     {
                         // The opening values come from the minute at preindex, which is the first
                         // minute not yet used. If that minute is empty, the bar takes its open

@@ -1,0 +1,159 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Obbera.Pelvatec;
+using Obbera.Pelvatec.DefaultActors;
+using Xunit;
+using YES.Data;
+using YES.Flow;
+using YES.Modules.Common.History;
+using YES.Query.Flow;
+using Chart = YES.Pelvatec.Chart;
+
+namespace YES.Tests.History
+{
+    public class CandleChartTests
+    {
+        const string TseMinutes = "Time,Open,High,Low,Close,Volume\n2026/12/11 09:00,100,101,99,100,50\n2026/12/11 09:01,100,102,100,101,70\n";
+
+        /// <summary>The window, opened from the main window after the program's start on the sample data with these files over it.</summary>
+        static CandleChartPelvatec Open(params string[] files)
+        {
+            Start.Data(files);
+            var window = (CandleChartPelvatec)Start.MainWindow(true).GetBaseForm(typeof(CandleChartPelvatec));
+            Application.DoEvents();
+            return window;
+        }
+
+        /// <summary>Picks the period, enters the symbol and Go, then lets the heartbeat draw the queried history.</summary>
+        static List<CandleItem> Show(CandleChartPelvatec window, string symbol, int period = 0)
+        {
+            Start.Field<ToolStripComboBox>(window, "toolStripComboBoxPeriod").SelectedIndex = period;
+            Start.Field<ToolStripTextBox>(window, "toolStripTextBoxSymbol").Text = symbol;
+            Start.Field<ToolStripButton>(window, "toolStripButtonGo").PerformClick();
+            SpinWait.SpinUntil(() => Start.Field<sbyte>(window, "delayRefresh") > 2, 5000);
+            Manager.RaiseAction(new ActionSignal { Action = ActionSignals.UpdateUI });
+            return Start.Field<List<CandleItem>>(window, "full");
+        }
+
+        static Chart Chart(CandleChartPelvatec window) => Start.Field<Chart>(window, "pelvatecChart");
+
+        static void Layout(CandleChartPelvatec window, string button) => Start.Field<ToolStripButton>(window, "toolStripButtonLayout" + button).PerformClick();
+
+        [Fact]
+        public void SymbolAndGoShowTheDailyHistory()
+        {
+            var window = Open();
+            var full = Show(window, "2330");
+
+            var candles = Chart(window).WorkChart.Series["ChartArea0.Candlestick.Candlestick0"];
+            Assert.Equal((261, 261), (full.Count, candles.Points.Count));
+            Assert.Equal(new[] { 1466.91, 1459.76, 1465.14, 1463.26 }, candles.Points[260].YValues);
+            Assert.Equal(6364, Chart(window).WorkChart.Series["ChartArea1.Column.量"].Points[260].YValues[0]);
+        }
+
+        [Fact]
+        public void WeekBarsSpanMondayToFriday()
+        {
+            var full = Show(Open(), "2330", 1);
+
+            Assert.All(full, b => Assert.True(b.EndTime >= b.Time && (b.EndTime - b.Time).TotalDays <= 4 && b.EndTime.DayOfWeek >= b.Time.DayOfWeek));
+            var last = full.Last();
+            Assert.Equal((new DateTime(2026, 12, 7), new DateTime(2026, 12, 11)), (last.Time, last.EndTime));
+            Assert.Equal((1431.47m, 1469.89m, 1421.28m, 1463.26m, 58330L), (last.Open, last.High, last.Low, last.Close, last.Lots));
+        }
+
+        [Fact]
+        public void StockUnderTenDraws()
+        {
+            var window = Open();
+            var full = Show(window, "2891");
+
+            var area = Chart(window).WorkChart.ChartAreas["ChartArea0"];
+            Assert.Equal(261, Chart(window).WorkChart.Series["ChartArea0.Candlestick.Candlestick0"].Points.Count);
+            Assert.True(area.AxisY.Minimum <= (double)full.Min(b => b.Low) && area.AxisY.Maximum >= (double)full.Max(b => b.High));
+        }
+
+        [Fact]
+        public void IndexFiveMinuteBarsTakeTheAmountAsVolume()
+        {
+            var window = Open("minutes/TSE.csv", TseMinutes);
+            MarketData.Instance["TSE"].Date = 20261211;
+            var full = Show(window, "TSE", 3);
+
+            Assert.Equal((100m, 102m, 99m, 101m, 0L, 1200L), (full[0].Open, full[0].High, full[0].Low, full[0].Close, full[0].Lots, full[0].Amount));
+            Assert.Single(full);
+            Assert.Equal(0.012, Chart(window).WorkChart.Series["ChartArea1.Column.量"].Points[0].YValues[0], 6);
+        }
+
+        [Fact]
+        public void OneMinuteOfDataMakesOneFiveMinuteBar()
+        {
+            var window = Open("minutes/2330.csv", "Time,Open,High,Low,Close,Volume\n2026/12/11 09:00,1465.14,1466,1464.5,1465.5,80\n");
+            MarketData.Instance["2330"].Date = 20261211;
+            var full = Show(window, "2330", 3);
+
+            Assert.Equal((new DateTime(2026, 12, 11, 9, 0, 0), 1465.5m, 80L), (full.Single().Time, full.Single().Close, full.Single().Lots));
+        }
+
+        [Fact]
+        public void MonthBarOfAMonthsLastDayStaysInThatMonth()
+        {
+            var window = Open();
+            MarketData.Instance["2330"].Date = 20261231;
+            var full = Show(window, "2330", 2);
+
+            Assert.Equal((new DateTime(2026, 12, 1), new DateTime(2026, 12, 31), 1463.26m), (full.Last().Time, full.Last().EndTime, full.Last().Close));
+        }
+
+        [Fact]
+        public void LayoutButtonsSetOneToThreePanes()
+        {
+            var window = Open();
+            Show(window, "2330");
+
+            Layout(window, "R1");
+            Assert.Equal(new[] { "ChartArea0" }, Chart(window).WorkChart.ChartAreas.Select(a => a.Name));
+            Layout(window, "R2");
+            Assert.Equal(2, Chart(window).WorkChart.ChartAreas.Count);
+            Assert.Equal(261, Chart(window).WorkChart.Series["ChartArea1.Column.量"].Points.Count);
+            Layout(window, "R3");
+            Assert.Equal(261, Chart(window).WorkChart.Series["ChartArea2.FastLine.%K"].Points.Count);
+        }
+
+        [Fact]
+        public void LayoutAndParametersComeBackAfterTheProgramRestarts()
+        {
+            var window = Open();
+            Layout(window, "R2");
+            Start.Field<List<Actor>>(Chart(window), "actorList").OfType<DefaultVolume>().Single().MA1 = 10;
+            window.GetFormMain().Close();
+            Profile.Save();
+
+            var again = (CandleChartPelvatec)Start.MainWindow(true).GetBaseForm(typeof(CandleChartPelvatec));
+            Application.DoEvents();
+
+            var actors = Start.Field<List<Actor>>(Chart(again), "actorList");
+            Assert.Equal(new[] { typeof(DefaultCandle), typeof(DefaultVolume) }, actors.Select(a => a.GetType()));
+            Assert.Equal(10, ((DefaultVolume)actors[1]).MA1);
+        }
+
+        [Fact]
+        public void UnknownSymbolLeavesTheChart()
+        {
+            var window = Open();
+            var full = Show(window, "2454");
+            var label = Start.Field<ToolStripLabel>(window, "toolStripLabelCurrent").Text;
+
+            Start.Field<ToolStripTextBox>(window, "toolStripTextBoxSymbol").Text = "9999";
+            Start.Field<ToolStripButton>(window, "toolStripButtonGo").PerformClick();
+            Manager.RaiseAction(new ActionSignal { Action = ActionSignals.UpdateUI });
+
+            Assert.Equal((label, "9999"), (Start.Field<ToolStripLabel>(window, "toolStripLabelCurrent").Text, Start.Field<ToolStripTextBox>(window, "toolStripTextBoxSymbol").Text));
+            Assert.Equal((261, 1301.24m), (full.Count, full[3].Open));
+            Assert.Equal(261, Chart(window).WorkChart.Series["ChartArea0.Candlestick.Candlestick0"].Points.Count);
+        }
+    }
+}
