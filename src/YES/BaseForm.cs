@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using YES.ConfigureStyle;
 using YES.Data;
 using YES.Flow;
 using YES.Forms;
@@ -59,7 +60,14 @@ namespace YES
                     grid.DataBindingComplete += (s, a) => { foreach (DataGridViewColumn column in grid.Columns) column.AutoSizeMode = mode; };
                     grid.CellValueChanged += (s, a) => grid.AutoResizeColumn(a.ColumnIndex, mode);
                 }
+            ConfigureAttribute.Restore(this);
             base.OnLoad(e);
+        }
+
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            ConfigureAttribute.Store(this);
+            base.OnFormClosing(e);
         }
 
         static IEnumerable<DataGridView> Grids(Control parent) =>
