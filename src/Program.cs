@@ -26,6 +26,7 @@ namespace YES
         /// <summary>The main window registered for this client; the day starts once it shows.</summary>
         internal static FormMain CreateMainForm()
         {
+            Manager.Instance.CreateControl();
             var main = (FormMain)Activator.CreateInstance(ModuleDefine.MainFormTypes[ClientType.Windows]);
             main.Shown += (s, e) => Manager.Start();
             return main;

@@ -33,7 +33,6 @@ namespace YES
         /// <summary>Starts the day on the user interface thread, after sign-in.</summary>
         public static void Start()
         {
-            Instance.CreateControl();
             Instance.RunActiveFunction = true;
             RaiseAction(new ActionSignal { Action = ActionSignals.DailyBeginning });
             RaiseAction(new ActionSignal { Action = ActionSignals.MarketReady });

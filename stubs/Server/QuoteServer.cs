@@ -27,8 +27,9 @@ namespace Stubs
         {
             get
             {
-                if (clockOffset == null)
+                if (clockOffset == null || clockFolder != DataFolder.Path)
                 {
+                    clockFolder = DataFolder.Path;
                     var table = DataFolder.Read("clock");
                     clockOffset = table.Rows.Count == 0 ? TimeSpan.Zero
                         : DateTime.Today + TimeSpan.Parse((string)table.Rows[0]["Time"], CultureInfo.InvariantCulture) - DateTime.Now;
@@ -37,6 +38,7 @@ namespace Stubs
             }
         }
         static TimeSpan? clockOffset;
+        static string clockFolder;
 
         /// <summary>candles/&lt;symbol&gt;.csv (Date,Open,High,Low,Close,Lots,Amount,OI): a security's daily bars, oldest first.</summary>
         public static DataTable Candles(string symbol) => DataFolder.Read(System.IO.Path.Combine("candles", symbol));

@@ -28,6 +28,7 @@ namespace YES.Tests
                 File.WriteAllText(Path.Combine(folder, fileAndText[i]), fileAndText[i + 1]);
             Environment.SetEnvironmentVariable("YES_DATA", folder);
             Environment.SetEnvironmentVariable("YES_PROFILE", Path.Combine(folder, "profile.json"));
+            Profile.Load();
             return folder;
         }
 
@@ -45,6 +46,18 @@ namespace YES.Tests
             main.Show();
             Application.DoEvents();
             return main;
+        }
+
+        /// <summary>Runs the message loop until the condition holds or the time is up; tells whether it held.</summary>
+        public static bool Pump(Func<bool> until, int milliseconds = 5000)
+        {
+            var end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (!until() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            return until();
         }
 
         public static T Field<T>(object owner, string name) =>

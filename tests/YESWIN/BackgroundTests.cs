@@ -1,0 +1,134 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Obbera.Helper;
+using Xunit;
+using YES.Flow;
+using YES.Forms;
+using YES.Modules.Common;
+using YES.Modules.Common.Realtime;
+using YES.Modules.YESWIN;
+using YES.Modules.YESWIN.Order;
+using YES.Trade;
+
+namespace YES.Tests.YESWIN
+{
+    public class BackgroundTests
+    {
+        const string Approved = "daytrade.csv";
+
+        [Fact]
+        public void TheHeartbeatStartsTheDayThenTicksAndUpdates()
+        {
+            Start.Data();
+            int begun = 0, ticks = 0, updates = 0;
+            ActionEventDelegate count = e =>
+            {
+                if (e.Action == ActionSignals.DailyBeginning) begun++;
+                if (e.Action == ActionSignals.Tick) ticks++;
+                if (e.Action == ActionSignals.UpdateUI) updates++;
+            };
+            Manager.ActionEvent += count;
+            var main = Start.MainWindow();
+            Start.Pump(() => ticks >= 2, 3000);
+            Manager.ActionEvent -= count;
+            Assert.Equal(1, begun);
+            Assert.True(ticks >= 2 && updates > ticks);
+            main.Dispose();
+        }
+
+        [Fact]
+        public void DailyBeginningShowsTheNewWebActivitiesAndWritesTheReadsBack()
+        {
+            Start.Data("activities.csv", "Function,NotificationAction,Title,URL\nF1,webviewurl,活動一,https://web.example/a1\nF2,webviewurl,活動二,https://web.example/a2\nF3,none,活動三,\n");
+            Profile.ActivesString = "F0|2020/01/02;F2|" + DateTime.Today.ToString("yyyy/MM/dd");
+            var main = Start.MainWindow();
+            Assert.True(Start.Pump(() => Application.OpenForms.OfType<ActiveBrowser>().Any()));
+            Assert.Equal(new[] { "活動一" }, Application.OpenForms.OfType<ActiveBrowser>().Select(f => f.Text));
+            var reads = Profile.ActivesString.Split(';').Select(r => r.Split('|')[0]);
+            Assert.Equal(new[] { "F0", "F2", "F1", "F3" }, reads);
+            main.Dispose();
+        }
+
+        [Fact]
+        public void TheStatementCheckTurnsTheElectronicDocumentItems()
+        {
+            Start.Data("clock.csv", "Time\n12:00:00\n", "statement.csv", "Kind,Market,Broker,Account,Date\nUnapplied,1,9A00,1234567,\nUnapplied,2,9A00,F000123,\nUnapplied,4,9A00,8888888,\n");
+            var main = Start.MainWindow();
+            var browse = Start.Field<ToolStripItem>(main, "toolStripMenuItemStatementBrowse");
+            Assert.True(Start.Pump(() => !browse.Available));
+            Assert.True(Start.Field<ToolStripItem>(main, "toolStripMenuItemStatementApplyF").Available);
+            Assert.Equal("訂閱電子月對帳單-證券/外國證券", Start.Field<ToolStripItem>(main, "toolStripMenuItemStatementApplyS").Text);
+            main.Dispose();
+        }
+
+        [Fact]
+        public void DayTradingShowsOnlyWithApprovalAndItsClickOpensTheWindow()
+        {
+            Start.Data(Approved, "UID,Broker,Account,IsOffset\nA123456789,9A00,1234567,N\n");
+            var main = Start.MainWindow();
+            var item = Start.Field<ToolStripItem>(main, "menuItemDayTrading");
+            Assert.True(Start.Pump(() => item.Available));
+            Assert.True(AccountList.CurrentList.Single(a => a.Market == "1").DayTradingOrder);
+            item.PerformClick();
+            Assert.Single(Application.OpenForms.OfType<FormOrderDayTrading>());
+
+            Start.Data();
+            main = Start.MainWindow();
+            item = Start.Field<ToolStripItem>(main, "menuItemDayTrading");
+            Assert.False(Start.Pump(() => item.Available, 1500));
+            Assert.Equal(new[] { "請先申請現股當沖策略贏家權限" }, Dialogs.Run(() => item.PerformClick()));
+            Assert.Empty(Application.OpenForms.OfType<FormOrderDayTrading>());
+            main.Dispose();
+        }
+
+        [Fact]
+        public void TheDayTradeReminderNamesTheOpenAccountsOnceBefore1329()
+        {
+            Start.Data(Approved, "UID,Broker,Account,IsOffset\nA123456789,9A00,1234567,Y\n", "clock.csv", "Time\n13:20:00\n");
+            var main = Start.MainWindow();
+            Start.Pump(() => AccountList.CurrentList.Any(a => a.DayTradingOrder));
+            var shown = Dialogs.Run(() => Start.Call(main, "timer2_Tick", null, EventArgs.Empty));
+            Assert.Contains("帳號：9A00-1234567", shown.Single());
+            Assert.False(Start.Field<Timer>(main, "timer2").Enabled);
+
+            Start.Data(Approved, "UID,Broker,Account,IsOffset\nA123456789,9A00,1234567,Y\n", "clock.csv", "Time\n13:40:00\n");
+            main = Start.MainWindow();
+            Start.Pump(() => AccountList.CurrentList.Any(a => a.DayTradingOrder));
+            Assert.Empty(Dialogs.Run(() => Start.Call(main, "timer2_Tick", null, EventArgs.Empty)));
+            Assert.False(Start.Field<Timer>(main, "timer2").Enabled);
+            main.Dispose();
+        }
+
+        static void Send(FormMain main, object message)
+        {
+            string key = Start.Field<string>(main, "AesKey"), iv = Start.Field<string>(main, "AesIv");
+            var text = AES.EncryptAES256(JSONHelper.Serialize(message), key, iv);
+            var data = new FormYESWIN.CopyDataStruct { lpData = Marshal.StringToHGlobalUni(text), cbData = text.Length * 2 };
+            var pointer = Marshal.AllocHGlobal(Marshal.SizeOf(data));
+            Marshal.StructureToPtr(data, pointer, false);
+            var m = Message.Create(main.Handle, FormYESWIN.WM_COPYDATA, IntPtr.Zero, pointer);
+            typeof(FormYESWIN).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { m });
+        }
+
+        [Fact]
+        public void AgentMessagesAreDecodedIntoOrdersWindowsAndToggles()
+        {
+            Start.Data();
+            var main = Start.MainWindow();
+            string key = Start.Field<string>(main, "AesKey"), iv = Start.Field<string>(main, "AesIv");
+            var order = new FormYESWIN.OrderFormat { ScreenId = "9004", Broker = "9A00", Account = "1234567", Side = "S", Symbol = "2330", Quantity = 2000, Price = 1460 };
+            Send(main, new FormYESWIN.Win32MessageOutputFormat { Function = "Order", OutData = AES.EncryptAES256(JSONHelper.Serialize(order), key, iv) });
+            var box = Application.OpenForms.OfType<FormOrderBox>().Single();
+            Assert.Contains(Dialogs.Controls(box).OfType<ListBox>().Single().Items.Cast<string>(), o => o.Contains("Sell 2330 2@1460"));
+
+            Send(main, new FormYESWIN.Win32MessageOutputFormat { Function = "Invoke" });
+            Assert.Equal("即時新聞 - Show", Application.OpenForms.OfType<NewsPages>().Single().Text);
+            Send(main, new FormYESWIN.Win32MessageOutputFormat { Function = "Toggle" });
+            Assert.Single(Application.OpenForms.OfType<FormOrder>());
+            main.Dispose();
+        }
+    }
+}
