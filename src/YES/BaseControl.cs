@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using YES.Data;
@@ -33,5 +34,9 @@ namespace YES
         internal void RaiseAction(ActionSignal signal) => ActionEvent?.Invoke(signal);
 
         internal void RaiseQuote(QuoteSignal signal) => QuoteEvent?.Invoke(signal);
+
+        /// <summary>Mono moves a panel that scales its own children without sizing it when its window scales; .NET sizes it too.</summary>
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified) =>
+            base.ScaleControl(factor, specified == BoundsSpecified.Location && AutoScaleMode != AutoScaleMode.Inherit ? BoundsSpecified.All : specified);
     }
 }

@@ -1,9 +1,11 @@
 // Stand-in for the broker's quote server: securities, quote rights, the server clock and
-// candle history, all read from the data folder (see README: securities.csv, rights.csv,
-// clock.csv, candles/<symbol>.csv, minutes/<symbol>.csv).
+// candle history, quotes and reference lists, all read from the data folder (see README: securities.csv,
+// rights.csv, clock.csv, candles/<symbol>.csv, minutes/<symbol>.csv, information/<name>.csv).
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
+using System.Linq;
 
 namespace Stubs
 {
@@ -43,5 +45,19 @@ namespace Stubs
 
         /// <summary>minutes/&lt;symbol&gt;.csv (Time,Open,High,Low,Close,Volume): a security's minute bars, oldest first.</summary>
         public static DataTable Minutes(string symbol) => DataFolder.Read(System.IO.Path.Combine("minutes", symbol));
+
+        /// <summary>The last quote of each of the securities: their rows of securities.csv as it is now.</summary>
+        public static DataTable Quotes(IEnumerable<string> symbols)
+        {
+            var wanted = new HashSet<string>(symbols);
+            var table = Securities();
+            foreach (var row in table.Rows.Cast<DataRow>().Where(r => !wanted.Contains(((string)r["Symbol"]).Trim())).ToList())
+                table.Rows.Remove(row);
+            return table;
+        }
+
+        /// <summary>information/&lt;name&gt;.csv: a reference list, one line a row with its cells joined by commas (G.TW: ID,Name,Kind,…,Symbols with ';' between symbols).</summary>
+        public static List<string> Information(string name) =>
+            DataFolder.Read(System.IO.Path.Combine("information", name)).Rows.Cast<DataRow>().Select(r => string.Join(",", r.ItemArray)).ToList();
     }
 }

@@ -9,7 +9,8 @@ namespace YES.Data
 {
     public enum MarketType { SEC001, SEC006, AFT002, YDE, Portfolio, Index, Stock, Futures, Foreign, Option }
 
-    public enum GroupType { None, TXF, MXF, EXF, FXF, XIF, GTF, INDEX_FUTURE, IDX_T, IDX_T2, OPT_ON_TAIEX_FUTURE, STD_TXO }
+    /// <summary>A market's groups; the TAIEX futures (TXF) and their options (STD_TXO) go under other names too, IDX_T2 is the mini-TAIEX.</summary>
+    public enum GroupType { None, TXF, MXF, EXF, FXF, XIF, GTF, STD_TXO, INDEX_FUTURE = TXF, IDX_T = TXF, IDX_T2 = MXF, OPT_ON_TAIEX_FUTURE = STD_TXO }
 
     public enum DataType { Quote }
 
@@ -57,6 +58,22 @@ namespace YES.Data
             for (int i = 0; i < rights.Length && i < data.UserRights.Length; i++)
                 data.UserRights[i] = rights[i];
             Instance = data;
+        }
+
+        /// <summary>Takes the quote the quote server sends for a security.</summary>
+        internal static void Quote(SECItem item, DataRow row)
+        {
+            var quote = Create(row);
+            item.Reference = quote.Reference;
+            item.Price = quote.Price;
+            item.Open = quote.Open;
+            item.High = quote.High;
+            item.Low = quote.Low;
+            item.BidPrice = quote.BidPrice;
+            item.AskPrice = quote.AskPrice;
+            item.CumulativeVolume = quote.CumulativeVolume;
+            if (item is SECOption option && quote is SECOption sent)
+                option.Delta = sent.Delta;
         }
 
         static SECItem Create(DataRow row)

@@ -5,6 +5,8 @@ using System.Linq;
 using System.Windows.Forms;
 using YES.ConfigureStyle;
 using YES.Data;
+using YES.Flow;
+using YES.Trade;
 
 namespace YES.Forms
 {
@@ -29,6 +31,7 @@ namespace YES.Forms
             Controls.Add(tabControlPages);
             Controls.Add(menuMain);
             MainMenuStrip = menuMain;
+            Manager.ActionEvent += FormMain_ActionEvent;
         }
 
         protected override void OnLoad(EventArgs e)
@@ -125,6 +128,19 @@ namespace YES.Forms
                 Profile.IsETTV = ettv.Checked;
                 Profile.IsAgentOn = agent.Checked;
             }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            Manager.ActionEvent -= FormMain_ActionEvent;
+            base.Dispose(disposing);
+        }
+
+        /// <summary>An order handed to the main window goes to the order server signed; its answer comes back as OrderReply.</summary>
+        void FormMain_ActionEvent(ActionSignal e)
+        {
+            if (e.Action == ActionSignals.Order && e.Source is OrderListObject order && TradeCenter.SignOrder(ref order, order.Account, this))
+                new RequestService(OrderDataSet.Create(new BindableList(1) { order }), this);
         }
 
         static Form Dialog(string title, Control content, Size size)

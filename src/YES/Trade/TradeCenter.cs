@@ -10,5 +10,12 @@ namespace YES.Trade
         /// <summary>Signs a text with the customer's certificate; empty when it is not signed.</summary>
         public static string SignMessage(string text, string caNumber, string uid, Form owner, bool detached, bool withTime) =>
             Stubs.CertificateSigner.Sign(text, caNumber, uid);
+
+        /// <summary>Signs an order with the account's certificate; false when it is not signed.</summary>
+        public static bool SignOrder(ref OrderListObject order, AccountData account, Form owner)
+        {
+            order.Signature = SignMessage(order.SignedText, account?.CANumber, account?.UID, owner, false, false);
+            return order.Signature.Length > 0;
+        }
     }
 }

@@ -1,14 +1,9 @@
 #region 載入命名空間
 using System;
-using System.CodeDom.Compiler;
-using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using YES.DataType;
 using YES.Data;
-using YES.Data.Other;
-using YES.Controls;
 using YES.Modules.FASTWIN.Controls;
 #endregion
 

@@ -1,19 +1,11 @@
 using System;
-using System.Drawing;
 
-using System.Windows.Forms;
 using YES.Modules.FASTWIN.Controls;
 using System.ComponentModel;
-using YES.Flow;
-using Obbera.Helper;
 using YES.Data;
-using Obbera.YF;
 
 using YES.Modules.YESWIN.YF;
-using YES.GALMEVIA;
-using YUtils;
 using YES.Modules.FASTWIN.UserControls;
-using YUtils.Defines;
 
 namespace YES.Modules.FASTWIN
 {

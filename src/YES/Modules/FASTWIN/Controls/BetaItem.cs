@@ -1,10 +1,8 @@
 using System;
 using System.Collections;
 using System.ComponentModel;
-using System.Windows.Forms;
 using Obbera.Helper;
 using YES.Data;
-using YES.Data.API;
 
 namespace YES.Modules.FASTWIN.Controls
 {
@@ -138,9 +136,9 @@ namespace YES.Modules.FASTWIN.Controls
             {
                 //yes20 在這要依前面的設定
                 double price;
-                // CmpPrice uses the last price and BidPrice uses the bid. Any other setting falls
+                // Price uses the last price and BidPrice uses the bid. Any other setting falls
                 // through to the ask price.
-                if (_visibleprice == VisibleWhatPrice.CmpPrice)
+                if (_visibleprice == VisibleWhatPrice.Price)
                 {
                     price = owner.Price;
                 }
