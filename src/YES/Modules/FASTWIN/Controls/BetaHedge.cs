@@ -322,7 +322,8 @@ namespace YES.Modules.FASTWIN.Controls
                                     }
                                 }
                             }
-                            else
+                        }
+                        else
                             {
                                 SECOption optionData = SECOption.GetOption(result.Items[i].Commodity.Trim(),
                                                                            double.Parse(result.Items[i].StrikePrice),
@@ -346,14 +347,13 @@ namespace YES.Modules.FASTWIN.Controls
                                     }
                                 }
                             }
-                        }
                     }
                     try
                     {
                         // Column 6 is the 在倉 (inventory) column after setc1FutureCaption reorders
                         // the columns.
-                        c1Future.Invalidate(0, 6);
                         c1Future.Invalidate(1, 6);
+                        c1Future.Invalidate(2, 6);
                         for (int i = 0; i < c1Option.Rows.Count; i++)
                         {
                             c1Option.Invalidate(i, 6);
@@ -439,6 +439,8 @@ namespace YES.Modules.FASTWIN.Controls
                 // Remaining time is shown in days when above 1 day, in hours when above 0.05 day
                 // (1.2 hours), and otherwise in minutes rounded up. For example, 0.04 day = 57.6
                 // minutes is shown as 58 分.
+                if (taiexFuture != null)
+                {
                 double resultdate = Math.Max(0, (taiexFuture.Expire - Watch.Time).TotalDays);
                 if (resultdate > 1)
                 {
@@ -452,14 +454,14 @@ namespace YES.Modules.FASTWIN.Controls
                 {
                     labelDate.Text = Strings.Format("到期時間: {0:0} 分", Math.Ceiling(resultdate * 24 * 60));
                 }
+                }
             }
         }
 
         /// <summary>
         /// Picks the five strikes centred on the strike nearest to the given price, keyed by strike
-        /// so callers can test membership. An empty array leaves the nearest index at 0, and so
-        /// does a nearest strike in the first slot; either way the result is empty. Otherwise the
-        /// two strikes on each side of the nearest are read by index.
+        /// so callers can test membership. Near either end of the list the strikes past it are
+        /// left out, and an empty array gives an empty result.
         /// </summary>
         private Dictionary<double, double> getBestFiveStrikePrice(double price, double[] priceArray)
         {
@@ -478,13 +480,9 @@ namespace YES.Modules.FASTWIN.Controls
                 }
             }
 
-            if (minLocal != 0)
+            for (int i = Math.Max(0, minLocal - 2); i <= Math.Min(priceArray.Length - 1, minLocal + 2); i++)
             {
-                result.Add(priceArray[minLocal - 2], priceArray[minLocal - 2]);
-                result.Add(priceArray[minLocal - 1], priceArray[minLocal - 1]);
-                result.Add(priceArray[minLocal], priceArray[minLocal]);
-                result.Add(priceArray[minLocal + 1], priceArray[minLocal + 1]);
-                result.Add(priceArray[minLocal + 2], priceArray[minLocal + 2]);
+                result.Add(priceArray[i], priceArray[i]);
             }
             return result;
         }

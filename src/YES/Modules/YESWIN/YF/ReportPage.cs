@@ -14,10 +14,8 @@ namespace YES.Modules.YESWIN.YF
 
         public ReportPage()
         {
-            foreach (var caption in new[] { "時間", "帳號", "商品", "買賣", "價格", "數量", "委託書號", "狀態" })
-                list.Columns.Add(caption, 60);
-            list.Columns[0].Width = 110;
-            list.Columns[7].Width = 100;
+            foreach (var (caption, width) in new[] { ("時間", 120), ("帳號", 90), ("商品", 110), ("買賣", 40), ("價格", 60), ("數量", 40), ("委託書號", 60), ("狀態", 100) })
+                list.Columns.Add(caption, width);
             Controls.Add(list);
             ActionEvent += e =>
             {
