@@ -29,7 +29,7 @@ namespace YES.Tests.FASTWIN
 
         public const string Candles = "Date,Open,High,Low,Close,Lots,Amount,OI\n";
 
-        /// <summary>The data folder, with files (name, text) of the test's own over it.</summary>
+        /// <summary>The main window on this market, with files (name, text) of the test's own over it.</summary>
         public static FormMain Open(params string[] files)
         {
             Start.Data(new[]

@@ -22,8 +22,7 @@ namespace YES.Tests.FASTWIN
             return hedge;
         }
 
-        static bool Busy(BetaHedge hedge, string worker = "bgWorkerInitOptionList") =>
-            Start.Field<BackgroundWorker>(hedge, worker).IsBusy || Start.Field<BackgroundWorker>(hedge, "bgWorkerGetInventory").IsBusy;
+        static bool Busy(BetaHedge hedge, string worker) => Start.Field<BackgroundWorker>(hedge, worker).IsBusy;
 
         /// <summary>Each row as "name hedge held need".</summary>
         static string[] Rows(BetaHedge hedge, string grid)
@@ -40,7 +39,7 @@ namespace YES.Tests.FASTWIN
             Assert.Equal(new[] { "TXO 10000P 14 0 14", "TXO 10100P 12 0 12", "TXO 10200P 10 0 10", "TXO 9800P 23 0 23", "TXO 9900P 18 0 18" }, Rows(hedge, "c1Option"));
 
             Start.Field<RadioButton>(hedge, "radioButtonBullHedge").PerformClick();
-            Fastwin.Until(() => !Busy(hedge) && Rows(hedge, "c1Option")[0].Contains("C"));
+            Fastwin.Until(() => !Busy(hedge, "bgWorkerInitOptionList") && Rows(hedge, "c1Option")[0].Contains("C"));
             var ratio = Start.Field<TextBox>(hedge, "textBoxHedgeRatio");
             ratio.Text = "5a";
             Assert.Equal(new[] { "避險比率不是正確值" }, Dialogs.Run(() => Start.Call(hedge, "textBoxHedgeRatio_Leave", null, null)));

@@ -97,6 +97,7 @@ namespace YES.Data
                 derivative.Contract = text("Contract");
                 derivative.PointValue = whole("PointValue", 1);
                 derivative.Margin = double.IsNaN(number("Margin")) ? 0 : number("Margin");
+                derivative.Underlying = text("Underlying");
             }
             item.Symbol = text("Symbol");
             item.Name = text("Name");

@@ -49,6 +49,9 @@ namespace YES.Data
         public int PointValue;
         public double Margin;
 
+        /// <summary>The symbol of the index the derivative follows.</summary>
+        public string Underlying;
+
         /// <summary>The margin a long position of qty lots holds.</summary>
         public virtual double GetLongCost(double price, double qty, bool original) => Margin * qty;
     }

@@ -9,7 +9,8 @@ namespace YES.Data
 {
     /// <summary>
     /// Quote subscriptions. A subscribed security's quote arrives from the quote server when it is subscribed and
-    /// at every Tick after; it goes to the owners' QuoteEvent, then ValueChanged goes to the open windows.
+    /// at every Tick after; it goes to the owners' QuoteEvent (a disposed owner's subscription ends), then
+    /// ValueChanged goes to the open windows.
     /// </summary>
     public static class Subscriber
     {
@@ -63,8 +64,13 @@ namespace YES.Data
             {
                 MarketData.Quote(item, rows[item.Symbol]);
                 var signal = new QuoteSignal { Source = item, Fields = Enum.GetValues(typeof(QuoteFields)).Cast<QuoteFields>().ToList() };
-                List<object> list;
-                lock (owners) list = owners.TryGetValue(item, out var found) ? found.ToList() : new List<object>();
+                var list = new List<object>();
+                lock (owners)
+                    if (owners.TryGetValue(item, out var found))
+                    {
+                        found.RemoveAll(o => o is Control closed && closed.IsDisposed);
+                        list.AddRange(found);
+                    }
                 foreach (var control in list.OfType<BaseControl>())
                     control.RaiseQuote(signal);
             }

@@ -1,9 +1,4 @@
 using System;
-using System.Drawing;
-using System.Windows.Forms;
-using Obbera.Helper;
-using YES.Flow;
-using YES.Data;
 using YES.Modules.YESWIN.YF;
 using YES.Modules.FASTWIN.Controls;
 

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using YES.Data;
 using Obbera.Helper;
 using YES.Flow;
-using YES.Modules.YESWIN.YF;
 
 namespace YES.Modules.FASTWIN
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 using YES.Data;
@@ -87,11 +86,11 @@ namespace YES.Modules.FASTWIN.Controls
                         dgArbitrage[symbolDic[e.Source.Symbol], 1].Value = e.Source.Price;
                     }
                     // Spread needs both prices; if either is NaN the spread cells are blanked
-                    // rather than showing NaN. Example: index 17,250.5, futures 17,240 gives
+                    // rather than showing NaN. Example: futures 17,250.5, index 17,240 gives
                     // spread 10.50; with a point value of 200 the spread value is 2,100.
                     if (!double.IsNaN(this.secIndex.Price) && !double.IsNaN(e.Source.Price))
                     {
-                        dgArbitrage[symbolDic[e.Source.Symbol], 2].Value = Strings.Format("{0:#,##0.00}", this.secIndex.Price - e.Source.Price);
+                        dgArbitrage[symbolDic[e.Source.Symbol], 2].Value = Strings.Format("{0:#,##0.00}", e.Source.Price - this.secIndex.Price);
                         // Spread value is always shown unsigned; only the spread row keeps the
                         // sign.
                         dgArbitrage[symbolDic[e.Source.Symbol], 3].Value = Strings.Format("{0:#,###,###,##0}", Math.Abs((this.secIndex.Price - e.Source.Price) * this.futurePointValue));
@@ -122,8 +121,7 @@ namespace YES.Modules.FASTWIN.Controls
                                     // the value round-tripping through ToString under the current
                                     // culture.
                                     double Price = double.Parse(dgArbitrage[i,1].Value.ToString());
-                                    // Here the sign is futures minus index, opposite to the
-                                    // futures-tick path above.
+                                    // Futures minus index, as in the futures-tick path above.
                                     dgArbitrage[i, 2].Value = Strings.Format("{0:#,##0.00}", Price - e.Source.Price);
                                     dgArbitrage[i, 3].Value = Strings.Format("{0:#,###,###,##0}", Math.Abs((Price - e.Source.Price) * this.futurePointValue));
                                 }
@@ -183,6 +181,34 @@ namespace YES.Modules.FASTWIN.Controls
                     return;
                 }
             }
+        }
+
+        /// <summary>
+        /// Shows the group's near and next month futures, in columns 1 and 2, against the index they follow.
+        /// </summary>
+        public void SetFuture(GroupType type)
+        {
+            foreach (string symbol in this.symbolDic.Keys)
+                Subscriber.Unsubscribe(MarketData.Instance[symbol], DataType.Quote, this, false);
+            Subscriber.Unsubscribe(this.secIndex, DataType.Quote, this, false);
+            this.symbolDic.Clear();
+            cleardgArbitrageCell();
+            SECFuture near = SECFollowFuture.GetFollowee(type, 1);
+            this.secIndex = MarketData.Instance[near?.Underlying];
+            this.futurePointValue = near?.PointValue ?? 0;
+            for (int i = 1; i < dgArbitrage.ColumnCount; i++)
+            {
+                SECFuture future = SECFollowFuture.GetFollowee(type, i);
+                if (future != null)
+                {
+                    this.symbolDic[future.Symbol] = i;
+                    dgArbitrage[i, 0].Value = future.Name;
+                    dgArbitrage[i, 4].Value = future.Expire.ToString("yyyy/MM/dd");
+                }
+            }
+            Subscriber.Subscribe(this.secIndex, DataType.Quote, this);
+            foreach (string symbol in this.symbolDic.Keys)
+                Subscriber.Subscribe(MarketData.Instance[symbol], DataType.Quote, this);
         }
 
         /// <summary>

@@ -7,7 +7,6 @@ using System.ComponentModel;
 using YES.Data;
 using YES.Flow;
 
-using Obbera.Global;
 using Obbera.Helper;
 
 
@@ -195,6 +194,17 @@ namespace YES.Modules.FASTWIN.Controls
                 }
                 subscribeIndex(symbol);
             }
+        }
+
+        /// <summary>
+        /// Shows the index that the commodity's futures follow, named in column 0.
+        /// </summary>
+        private void subscribeIndex(string symbol)
+        {
+            Subscriber.Unsubscribe(this.secIndex, DataType.Quote, this, false);
+            this.secIndex = MarketData.Instance[MarketData.Instance.Items.OfType<SECFuture>().FirstOrDefault(f => f.Commodity == symbol)?.Underlying];
+            dgIndex[0, 0].Value = this.secIndex?.Name;
+            Subscriber.Subscribe(this.secIndex, DataType.Quote, this);
         }
 
         private void cleardgIndexCell()

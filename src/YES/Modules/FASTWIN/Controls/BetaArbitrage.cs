@@ -2,18 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using System.IO;
 using System.ComponentModel;
 
 using YES.Data;
 using YES.Flow;
-using YES.FastSpan;
 using YES.Trade;
 
-using YES.Modules.YESWIN;
-using YES.Modules.YESWIN.Order;
 using Obbera.Helper;
-using YES.Modules.Common;
 
 namespace YES.Modules.FASTWIN.Controls
 {
@@ -397,7 +392,7 @@ namespace YES.Modules.FASTWIN.Controls
         {
             OrderListObject order = null;
 
-            BuySell bs = BuySell.Null;
+            BuySell bs = BuySell.None;
             if (qty > 0)
                 bs = BuySell.Buy;
             else
@@ -613,9 +608,9 @@ namespace YES.Modules.FASTWIN.Controls
                 FormArbitragePreOrder fapo = new FormArbitragePreOrder();
                 fapo.MotherForm = parentOwner;
                 fapo.ArbitrageItem = futureList[e.RowIndex].Owner;
-                // The displayed lot text is parsed back to an int. Thousands separators added by
-                // the hedge format would make int.Parse throw for values of 1,000 or more.
-                fapo.ArbitrageAmount = int.Parse(dgFuture[5, e.RowIndex].Value.ToString());
+                // The displayed lot text, with the thousands separators of the hedge format, is
+                // parsed back to an int.
+                fapo.ArbitrageAmount = int.Parse(dgFuture[5, e.RowIndex].Value.ToString(), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture);
                 // Row 0 is the near month and goes to target column 1; any other row goes to
                 // column 2.
                 if (e.RowIndex == 0)//期現價差-Col-1-近月/列-3原/現有
@@ -643,7 +638,7 @@ namespace YES.Modules.FASTWIN.Controls
                 FormArbitragePreOrder fapo = new FormArbitragePreOrder();
                 fapo.MotherForm = parentOwner;
                 fapo.ArbitrageItem = optionList[e.RowIndex].Owner;
-                fapo.ArbitrageAmount = int.Parse(dgOption[5, e.RowIndex].Value.ToString());
+                fapo.ArbitrageAmount = int.Parse(dgOption[5, e.RowIndex].Value.ToString(), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture);
                 if (e.RowIndex == 0)//期現價差-Col-1-近價/列-3原/現有
                 {
                     fapo.TargetCol = 1;
@@ -666,7 +661,7 @@ namespace YES.Modules.FASTWIN.Controls
         private void sendOrderBox(YES.Trade.OrderListObject order)
         {
             // An empty portfolio is reported as a data error before the futures order is appended.
-            // The first row switches the order box to the futures account.
+            // The first row switches the order box to the securities account.
             YES.Data.BindableList list = parentOwner.GetBetaAnalysisControl().GetPortfolio(this.cbxAccountSecurity.account, this.radioButtonLongSecurities.Checked ? BuySell.Buy : BuySell.Sell);
             if (list.Count == 0)
             {
@@ -682,7 +677,7 @@ namespace YES.Modules.FASTWIN.Controls
                 YES.Trade.OrderListObject item = list[i] as YES.Trade.OrderListObject;
 
                 if (i == 0)
-                    formOrderBox.combox_Account.SelectedItem = cbxAccountFuture.account;
+                    formOrderBox.combox_Account.SelectedItem = cbxAccountSecurity.account;
 
                 formOrderBox.ADD_c1PreOrderBox(item);
             }
@@ -797,7 +792,7 @@ namespace YES.Modules.FASTWIN.Controls
                 YES.Trade.OrderListObject item = list[i] as YES.Trade.OrderListObject;
 
                 if (i == 0)
-                    formOrderBox.combox_Account.SelectedItem = cbxAccountFuture.account;
+                    formOrderBox.combox_Account.SelectedItem = cbxAccountSecurity.account;
 
                 formOrderBox.ADD_c1PreOrderBox(item);
             }

@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
 using YES.Modules.Common;
 using YES.Trade;
@@ -18,6 +19,7 @@ namespace YES.Modules.YESWIN.Order
         {
             Controls.Add(orders);
             Controls.Add(combox_Account);
+            combox_Account.Items.AddRange(AccountList.CurrentList.ToArray<object>());
         }
 
         public void ADD_c1PreOrderBox(OrderListObject order) =>
