@@ -149,7 +149,7 @@ namespace YES.Forms
         static Form Dialog(string title, Control content, Size size)
         {
             var ok = new Button { Text = "確定", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
-            var dialog = new Form { Text = title, ClientSize = size, StartPosition = FormStartPosition.CenterParent, AcceptButton = ok };
+            var dialog = new Form { Text = title, ClientSize = size, StartPosition = FormStartPosition.CenterScreen, AcceptButton = ok };
             dialog.Controls.Add(content);
             dialog.Controls.Add(ok);
             return dialog;
