@@ -19,12 +19,11 @@ namespace YES.Trade
         public BuySell BuySell;
         public PriceFlag PriceFlag;
         public double Price, Quantity;
-        public string ScreenId;
         public RealOrderData RealOrderData = new RealOrderData();
         public string Signature;
 
         public static OrderListObject Stk_OrderStraregy(AccountData account, TradeKind kind, string symbol, BuySell bs, PriceFlag flag, double price, int lots, string oddLot, object tag, string screenId) =>
-            new OrderListObject { Account = account, Kind = kind, Symbol = symbol, BuySell = bs, PriceFlag = flag, Price = price, Quantity = lots, ScreenId = screenId };
+            new OrderListObject { Account = account, Kind = kind, Symbol = symbol, BuySell = bs, PriceFlag = flag, Price = price, Quantity = lots };
 
         public static OrderListObject Reg_Order(AccountData account, TradeKind kind, string symbol, BuySell bs, string contract, double price, int quantity, object tag) =>
             new OrderListObject { Account = account, Kind = kind, Symbol = symbol + contract, BuySell = bs, Price = price, Quantity = quantity };
