@@ -38,14 +38,14 @@ namespace YES
             var login = Stubs.SignInServer.Login();
             var list = new AccountList();
             string text(DataRow row, string column) => row.Table.Columns.Contains(column) && !(row[column] is DBNull) ? ((string)row[column]).Trim() : "";
-            foreach (DataRow row in Stubs.SignInServer.Accounts().Rows)
+            var uid = login == null ? "GUEST" : text(login, "LoginUID");
+            foreach (DataRow row in Stubs.SignInServer.Accounts(uid).Rows)
                 list.Add(new AccountData
                 {
                     UID = text(row, "UID"), Broker = text(row, "Broker"), Account = text(row, "Account"), Name = text(row, "Name"),
                     Password = text(row, "Password"), CANumber = text(row, "CANumber"), Market = text(row, "Market"),
                     CanDayTrade = text(row, "CanDayTrade") == "true",
                 });
-            var uid = login == null ? "GUEST" : text(login, "LoginUID");
             list.CanTurstAuthorization = login != null && text(login, "CanTurstAuthorization") == "true";
             list.IsEasyVIPAuthority = Stubs.SignInServer.Granted(uid, "EasyVIP");
             list.IsMutiEasyVIPAuthority = Stubs.SignInServer.Granted(uid, "MutiEasyVIP");

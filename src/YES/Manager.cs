@@ -24,20 +24,34 @@ namespace YES
 
         readonly Timer tick = new Timer { Interval = 1000 }, updateUI = new Timer { Interval = 250 };
 
+        /// <summary>The server's date the day began on.</summary>
+        DateTime day;
+
         protected Manager()
         {
-            tick.Tick += (s, e) => RaiseAction(new ActionSignal { Action = ActionSignals.Tick });
+            tick.Tick += (s, e) =>
+            {
+                if (Obbera.Helper.Watch.Time.Date != day)
+                    BeginDay();
+                RaiseAction(new ActionSignal { Action = ActionSignals.Tick });
+            };
             updateUI.Tick += (s, e) => RaiseAction(new ActionSignal { Action = ActionSignals.UpdateUI });
         }
 
-        /// <summary>Starts the day on the user interface thread, after sign-in.</summary>
+        /// <summary>Starts the day on the user interface thread, after sign-in; the heartbeat starts each new day of the server's clock.</summary>
         public static void Start()
         {
-            Instance.RunActiveFunction = true;
-            RaiseAction(new ActionSignal { Action = ActionSignals.DailyBeginning });
+            Instance.BeginDay();
             RaiseAction(new ActionSignal { Action = ActionSignals.MarketReady });
             Instance.tick.Start();
             Instance.updateUI.Start();
+        }
+
+        void BeginDay()
+        {
+            day = Obbera.Helper.Watch.Time.Date;
+            RunActiveFunction = true;
+            RaiseAction(new ActionSignal { Action = ActionSignals.DailyBeginning });
         }
 
         /// <summary>Asks the sign-in server for the session token; 0 when it is given.</summary>

@@ -25,7 +25,7 @@ namespace Stubs
         {
             string field(DataRow row, string column) => ((string)row[column]).Trim();
             var text = SignedText(broker, account, symbol, side, price, quantity);
-            error = !SignInServer.Accounts().Rows.Cast<DataRow>().Any(r => field(r, "UID") == uid && field(r, "Broker") == broker && field(r, "Account") == account) ? "查無此帳號"
+            error = !SignInServer.Accounts(uid).Rows.Cast<DataRow>().Any(r => field(r, "Broker") == broker && field(r, "Account") == account) ? "查無此帳號"
                 : !(quantity > 0) ? "委託數量有誤"
                 : !DataFolder.Read("certificates").Rows.Cast<DataRow>().Any(r => field(r, "UID") == uid && CertificateSigner.Sign(text, field(r, "CANumber"), uid) == signature) ? "憑證簽章驗證失敗"
                 : null;

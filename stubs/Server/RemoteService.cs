@@ -52,7 +52,7 @@ namespace Quartet.Cores.Helper
                 return new R_StatementWebURL { ResultID = page.ResultID, StatementWebURL = page.WebChangeURl };
             }
 
-            /// <summary>activities.csv (Function,NotificationAction,Title,URL): each activity, refused ("00001") when the reads say it was shown today.</summary>
+            /// <summary>activities.csv (Function,NotificationAction,Title,URL): each activity, refused ("00001") when the reads say it was shown today by the server's clock.</summary>
             public R_GetActivities_S_1809[] GetActivities_1809(PackKind pack, string broker, string account, string uid, string password, InputActivities_S[] reads) =>
                 Rows("activities").Select(r => new R_GetActivities_S_1809
                 {
@@ -60,7 +60,7 @@ namespace Quartet.Cores.Helper
                     NotificationAction = Field(r, "NotificationAction"),
                     Title = Field(r, "Title"),
                     URL = Field(r, "URL"),
-                    ResultID = reads != null && reads.Any(read => read.Function == Field(r, "Function") && read.Date.Date == DateTime.Today) ? "00001" : "00000",
+                    ResultID = reads != null && reads.Any(read => read.Function == Field(r, "Function") && read.Date.Date == (DateTime.Now + QuoteServer.ClockOffset).Date) ? "00001" : "00000",
                 }).ToArray();
 
             /// <summary>daytrade.csv (UID,Broker,Account,IsOffset): the customer's accounts approved for day-trading strategies.</summary>
@@ -115,8 +115,8 @@ namespace Quartet.Cores.Helper
             /// <summary>
             /// trades.csv (Broker,Account,Market,StockID,Name,TradeDate,TradeType,BuySell,TradeCcy,SettleCcy,Unitcost,Netamtb,
             /// Tradeqty,Costprz,Netamt,Botrate,Profit,Note): an account's foreign trades. Type 1 sums the sells' profit per
-            /// market and stock in a year, 4 in a date range; 2 and 5 list one stock's sells in them; 3 lists one stock's trades
-            /// in a date range. No trade gives "查無資料".
+            /// market and stock in a year, 4 in a date range; 2 and 5 list one stock's sells in them (5 numbered, Seq); 3 lists
+            /// one stock's trades in a date range. No trade gives "查無資料".
             /// </summary>
             public R_ResultDataSet A_GetTax_D(PackKind pack, string uid, string password, string broker, string account, string type,
                 string exchange, string year, string stockId, string start, string end)
@@ -134,7 +134,7 @@ namespace Quartet.Cores.Helper
                 var list = rows.OrderBy(date).ToList();
                 if (list.Count == 0)
                     return new R_ResultDataSet { ResultID = "00001", ResultMessage = "查無資料" };
-                var columns = type == "1" || type == "4" ? Summary : type == "3" ? Term : Detail;
+                var columns = type == "1" || type == "4" ? Summary : type == "3" ? Term : type == "2" ? Detail.Take(Detail.Length - 1).ToArray() : Detail;
                 var table = new DataTable();
                 foreach (var column in columns)
                     table.Columns.Add(column);

@@ -10,7 +10,14 @@ namespace Stubs
     {
         public static DataRow Login() => DataFolder.Read("login").Rows.Cast<DataRow>().FirstOrDefault();
 
-        public static DataTable Accounts() => DataFolder.Read("accounts");
+        /// <summary>The accounts of the login alone.</summary>
+        public static DataTable Accounts(string uid)
+        {
+            var table = DataFolder.Read("accounts");
+            foreach (var row in table.Rows.Cast<DataRow>().Where(r => ((string)r["UID"]).Trim() != uid).ToList())
+                table.Rows.Remove(row);
+            return table;
+        }
 
         /// <summary>Whether a bought or granted right (VIP, Pro, hit price) is held: never.</summary>
         public static bool Granted(string uid, string right) => false;

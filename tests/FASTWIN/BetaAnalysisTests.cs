@@ -58,6 +58,23 @@ namespace YES.Tests.FASTWIN
         }
 
         [Fact]
+        public void AWatchListOffersItsFuturesNotItsStocks()
+        {
+            var analysis = Analysis("profile.json", "{\";UserSelectName;0\": \"我的\", \";UserSelect;0\": \"A,TXF202612\"}");
+            string[] listed = null;
+            Dialogs.Run(() => Fastwin.Find<Button>(analysis, "自訂組合").PerformClick(), form =>
+            {
+                if (listed != null || !(form is FormCustomPortfolio custom)) return;
+                var tree = Start.Field<TreeView>(custom, "treeViewKind");
+                tree.Nodes[0].Expand();
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                listed = Start.Field<ListView>(custom, "listViewDetail").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                custom.DialogResult = DialogResult.Cancel;
+            });
+            Assert.Equal(new[] { "TXF202612" }, listed);
+        }
+
+        [Fact]
         public void BetaAndCorrelationOfKnownSeries()
         {
             var analysis = Analysis();

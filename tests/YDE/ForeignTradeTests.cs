@@ -63,6 +63,7 @@ namespace YES.Tests.YDE
             Assert.Equal(new[] { "1,234.57", "50.5" }, Column(detail, 12));
             Assert.Equal(new[] { "100.5", "2,000", "10", "200", "1,990", "30.5" }, Enumerable.Range(6, 6).Select(c => $"{detail[c, 0].Value}"));
             Assert.Equal("單位成本", detail.Columns[6].HeaderText);
+            Assert.Equal((13, "已實現損益"), (detail.Columns.Count, detail.Columns[12].HeaderText));
         }
 
         [Fact]

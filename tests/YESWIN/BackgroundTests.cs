@@ -53,6 +53,18 @@ namespace YES.Tests.YESWIN
         }
 
         [Fact]
+        public void ANewDayOnTheServersClockBeginsTheDayAgain()
+        {
+            Start.Data("clock.csv", "Time\n23:59:57\n", "activities.csv", "Function,NotificationAction,Title,URL\nF1,webviewurl,活動一,https://web.example/a1\n");
+            var main = Start.MainWindow();
+            Assert.Equal(new[] { "證券閃電快手風險預告" }, Dialogs.Run(() => Start.Click(main, "menuItemOrderEasy")));
+            Assert.True(Start.Pump(() => Application.OpenForms.OfType<ActiveBrowser>().Count() == 1));
+            Assert.True(Start.Pump(() => Application.OpenForms.OfType<ActiveBrowser>().Count() == 2, 6000));
+            Assert.Equal(new[] { "證券閃電快手風險預告" }, Dialogs.Run(() => Start.Click(main, "menuItemOrderEasy")));
+            main.Dispose();
+        }
+
+        [Fact]
         public void TheStatementCheckTurnsTheElectronicDocumentItems()
         {
             Start.Data("clock.csv", "Time\n12:00:00\n", "statement.csv", "Kind,Market,Broker,Account,Date\nUnapplied,1,9A00,1234567,\nUnapplied,2,9A00,F000123,\nUnapplied,4,9A00,8888888,\n");

@@ -26,7 +26,8 @@ namespace YES.Tests.YESWIN
         [Fact]
         public void QueryItemsShowOnlyForTheMarketsHeld()
         {
-            Start.Data("accounts.csv", "UID,Broker,Account,Name,Password,CANumber,Market,CanDayTrade\nA1,9A00,F1,A,p,CA,2,false\n");
+            Start.Data("accounts.csv", "UID,Broker,Account,Name,Password,CANumber,Market,CanDayTrade\nA123456789,9A00,F1,A,p,CA,2,false\n" +
+                "Z999999999,9A00,S1,Z,p,CA,1,false\nZ999999999,9A00,Y1,Z,p,CA,4,false\n");
             var main = Start.MainWindow();
             var query = (ToolStripMenuItem)Item(main, "menuItemQuery");
             Assert.All(query.DropDownItems.Cast<ToolStripItem>().Where(i => i.Text.StartsWith("證券-") || i.Text.StartsWith("外國證券-")), i => Assert.False(i.Available));

@@ -7,7 +7,8 @@ using System.Linq;
 
 namespace YES.Data
 {
-    public enum MarketType { SEC001, SEC006, AFT002, YDE, Portfolio, Index, Stock, Futures, Foreign, Option }
+    /// <summary>A security's market; the futures market (AFT002) and the foreign one (YDE) go under other names too.</summary>
+    public enum MarketType { SEC001, SEC006, AFT002, YDE, Portfolio, Index, Stock, Option, Futures = AFT002, Foreign = YDE }
 
     /// <summary>A market's groups; the TAIEX futures (TXF) and their options (STD_TXO) go under other names too, IDX_T2 is the mini-TAIEX.</summary>
     public enum GroupType { None, TXF, MXF, EXF, FXF, XIF, GTF, STD_TXO, INDEX_FUTURE = TXF, IDX_T = TXF, IDX_T2 = MXF, OPT_ON_TAIEX_FUTURE = STD_TXO }
