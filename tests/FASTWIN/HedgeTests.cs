@@ -59,22 +59,24 @@ namespace YES.Tests.FASTWIN
             Assert.Equal("TXO 9900P 18 0 18", Rows(hedge, "c1Option")[4]);
         }
 
+        /// <summary>A user's click on the grid's cell of the item's row and the column.</summary>
+        static void Click(BetaHedge hedge, string grid, string item, string column)
+        {
+            var c1 = Start.Field<C1FlexGrid>(hedge, grid);
+            var row = Enumerable.Range(1, c1.Rows.Count - 1).First(r => (string)c1[r, 0] == item);
+            var x = Enumerable.Range(0, c1.Cols[column].Index).Sum(c => c1.Cols[c].Width) + 2;
+            Start.Call(c1, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x, row * c1.Rows.DefaultSize + 2, 0));
+            Start.Call(c1, "OnClick", System.EventArgs.Empty);
+        }
+
         [Fact]
         public void ClickingLotsSendsIocOrderListedInReport()
         {
             var hedge = Hedge("positions.csv", "Broker,Account,Mode,Commodity,Month,NetLotsBuy,NetLotSell,StrikePrice,CP\n9A00,F000123,M2,TXO,202612,2,0,10000,P\n");
-            void click(string grid, string item, string column)
-            {
-                var c1 = Start.Field<C1FlexGrid>(hedge, grid);
-                var row = Enumerable.Range(1, c1.Rows.Count - 1).First(r => (string)c1[r, 0] == item);
-                var x = Enumerable.Range(0, c1.Cols[column].Index).Sum(c => c1.Cols[c].Width) + 2;
-                Start.Call(c1, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x, row * c1.Rows.DefaultSize + 2, 0));
-                Start.Call(c1, "OnClick", System.EventArgs.Empty);
-            }
             Rows(hedge, "c1Option");
-            click("c1Future", "台指12", "HedgeAmount");
-            click("c1Option", "TXO 10000P", "NeedHedgeAmount");
-            click("c1Option", "TXO 9900P", "BidPrice");
+            Click(hedge, "c1Future", "台指12", "HedgeAmount");
+            Click(hedge, "c1Option", "TXO 10000P", "NeedHedgeAmount");
+            Click(hedge, "c1Option", "TXO 9900P", "BidPrice");
 
             var report = Start.Field<ListView>(Start.Field<ReportPage>(hedge.FindForm(), "reportPage"), "list");
             Fastwin.Until(() => report.Items.Count == 3);
@@ -82,6 +84,20 @@ namespace YES.Tests.FASTWIN
                 report.Items.Cast<ListViewItem>().Select(i => string.Join(" ", i.SubItems[2].Text, i.SubItems[3].Text, i.SubItems[4].Text, i.SubItems[5].Text)));
             Assert.All(report.Items.Cast<ListViewItem>(), i => Assert.Equal("委託成功", i.SubItems[7].Text));
             Assert.All(Stubs.OrderServer.Orders().Rows.Cast<System.Data.DataRow>(), r => Assert.Equal("IOC Assign", r["Kind"] + " " + r["PriceFlag"]));
+        }
+
+        [Fact]
+        public void AnOrderWithoutPriceOrFuturesAccountIsShownNotSent()
+        {
+            var hedge = Hedge("securities.csv", Fastwin.Securities.Replace("MXF,0,1,9990,10000,,,,9999,10001", "MXF,0,1,,,,,,,"),
+                "positions.csv", "Broker,Account,Mode,Commodity,Month,NetLotsBuy,NetLotSell,StrikePrice,CP\n9A00,F000123,M1,MXF,202612,1,0,,\n");
+            Assert.Equal("小台12 0 1 -1", Rows(hedge, "c1Future")[1]);
+            Assert.Equal(new[] { "無委託價格" }, Dialogs.Run(() => { Click(hedge, "c1Future", "小台12", "NeedHedgeAmount"); Application.DoEvents(); }));
+            Assert.Equal(0, Stubs.OrderServer.Orders().Rows.Count);
+
+            hedge = Hedge("accounts.csv", "UID,Broker,Account,Name,Password,CANumber,Market,CanDayTrade\nA123456789,9A00,1234567,王小明,pass1234,CA0001,1,true\n");
+            Assert.Equal(new[] { "請選擇下單帳號" }, Dialogs.Run(() => { Click(hedge, "c1Future", "台指12", "HedgeAmount"); Application.DoEvents(); }));
+            Assert.Equal(0, Stubs.OrderServer.Orders().Rows.Count);
         }
 
         [Fact]

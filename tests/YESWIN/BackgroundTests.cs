@@ -113,16 +113,22 @@ namespace YES.Tests.YESWIN
             typeof(FormYESWIN).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { m });
         }
 
+        /// <summary>The strategy platform's "Order" message, its order encrypted inside.</summary>
+        static void Send(FormMain main, FormYESWIN.OrderFormat order) =>
+            Send(main, new FormYESWIN.Win32MessageOutputFormat { Function = "Order", OutData = AES.EncryptAES256(JSONHelper.Serialize(order), Start.Field<string>(main, "AesKey"), Start.Field<string>(main, "AesIv")) });
+
         [Fact]
         public void AgentMessagesAreDecodedIntoOrdersWindowsAndToggles()
         {
             Start.Data();
             var main = Start.MainWindow();
-            string key = Start.Field<string>(main, "AesKey"), iv = Start.Field<string>(main, "AesIv");
-            var order = new FormYESWIN.OrderFormat { ScreenId = "9004", Broker = "9A00", Account = "1234567", Side = "S", Symbol = "2330", Quantity = 2000, Price = 1460 };
-            Send(main, new FormYESWIN.Win32MessageOutputFormat { Function = "Order", OutData = AES.EncryptAES256(JSONHelper.Serialize(order), key, iv) });
+            Send(main, new FormYESWIN.OrderFormat { ScreenId = "9004", Broker = "9A00", Account = "1234567", Side = "S", Symbol = "2330", Quantity = 2000, Price = 1460 });
             var box = Application.OpenForms.OfType<FormOrderBox>().Single();
-            Assert.Contains(Dialogs.Controls(box).OfType<ListBox>().Single().Items.Cast<string>(), o => o.Contains("Sell 2330 2@1460"));
+            Assert.Equal(new[] { "9A00-1234567 王小明 Sell 2330 2@1460" }, Dialogs.Controls(box).OfType<ListBox>().Single().Items.Cast<string>());
+            Send(main, new FormYESWIN.OrderFormat { ScreenId = "9001", Broker = "9A00", Account = "1234567", Side = "B", Symbol = "2317", Quantity = 3000, Price = 219.5 });
+            var center = Application.OpenForms.OfType<FormOrder>().Single();
+            Assert.True(Start.Pump(() => center.Text == "下單中心 - 2317"));
+            Assert.Equal(new[] { "9A00-1234567 王小明 Buy 2317 3@219.5" }, Dialogs.Controls(center).OfType<ListBox>().Single().Items.Cast<string>());
 
             Send(main, new FormYESWIN.Win32MessageOutputFormat { Function = "Invoke" });
             Assert.Equal("即時新聞 - Show", Application.OpenForms.OfType<NewsPages>().Single().Text);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Obbera.Helper;
 using YES.ConfigureStyle;
 using YES.Data;
 using YES.Flow;
@@ -139,10 +140,14 @@ namespace YES.Forms
             base.Dispose(disposing);
         }
 
-        /// <summary>An order handed to the main window goes to the order server signed; its answer comes back as OrderReply.</summary>
+        /// <summary>An order handed to the main window goes to the order server signed; its answer comes back as OrderReply. An order its check refused is shown and not sent.</summary>
         void FormMain_ActionEvent(ActionSignal e)
         {
-            if (e.Action == ActionSignals.Order && e.Source is OrderListObject order && TradeCenter.SignOrder(ref order, order.Account, this))
+            if (e.Action != ActionSignals.Order || !(e.Source is OrderListObject order))
+                return;
+            if (!String.IsNullOrEmpty(order.RealOrderData.ErrorMsg))
+                Utility.ShowMessage(order.RealOrderData.ErrorMsg);
+            else if (TradeCenter.SignOrder(ref order, order.Account, this))
                 new RequestService(OrderDataSet.Create(new BindableList(1) { order }), this);
         }
 

@@ -6,7 +6,7 @@ using YES.Trade;
 
 namespace YES.Modules.YESWIN.Order
 {
-    /// <summary>下單匣: the orders put in the box, listed under the account chosen above them.</summary>
+    /// <summary>下單匣: the orders put in the box, listed under their own account, or the one chosen above them where they have none.</summary>
     [Description("下單匣")]
     public class FormOrderBox : BaseForm
     {
@@ -23,6 +23,6 @@ namespace YES.Modules.YESWIN.Order
         }
 
         public void ADD_c1PreOrderBox(OrderListObject order) =>
-            orders.Items.Add(string.Format("{0} {1} {2} {3}@{4}", combox_Account.SelectedItem, order.BuySell, order.Symbol, order.Quantity, order.Price));
+            orders.Items.Add(string.Format("{0} {1} {2} {3}@{4}", order.Account ?? combox_Account.account, order.BuySell, order.Symbol, order.Quantity, order.Price));
     }
 }

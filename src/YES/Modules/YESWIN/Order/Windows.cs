@@ -1,10 +1,27 @@
 using System.ComponentModel;
+using YES.Data;
+using YES.Flow;
+using YES.Trade;
 
 namespace YES.Modules.YESWIN.Order
 {
+    /// <summary>下單中心: the strategy platform's orders (AddOrder), listed as the order box lists them, and the security they name (NewQuote).</summary>
     [Description("下單中心")]
-    public class FormOrder : BaseForm
+    public class FormOrder : FormOrderBox
     {
+        public FormOrder()
+        {
+            ActionEvent += e =>
+            {
+                if (e.Action == ActionSignals.AddOrder && e.Source is OrderListObject order)
+                    ADD_c1PreOrderBox(order);
+                else if (e.Action == ActionSignals.NewQuote && e.Source is SECItem item)
+                {
+                    Current = item;
+                    Text = Title(GetType()) + " - " + item.Symbol;
+                }
+            };
+        }
     }
 
     [Description("下單小子")]
