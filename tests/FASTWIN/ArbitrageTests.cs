@@ -75,6 +75,7 @@ namespace YES.Tests.FASTWIN
                     profit = style.ForeColor;
                     preOrder.BeginInvoke(new System.Action(() => Fastwin.Find<Button>(preOrder, button).PerformClick()));
                 });
+                Assert.True(form.Enabled && form.GetFormMain().Enabled);
             }
             trial("期權下單");
             Assert.Equal(new[]

@@ -58,6 +58,18 @@ namespace YES.Tests.FASTWIN
         }
 
         [Fact]
+        public void CustomPortfolioClosedByEachButtonLeavesTheWindowsUsable()
+        {
+            var analysis = Analysis("profile.json", "{\";UserSelectName;0\": \"我的\"}");
+            foreach (var button in new[] { "buttonCancel", "buttonOK" })
+            {
+                Assert.Contains("避險自選組合設定", Custom(analysis, custom => Start.Field<Button>(custom, button).PerformClick()));
+                Assert.True(analysis.FindForm().Enabled && ((FormHedge)analysis.FindForm()).GetFormMain().Enabled);
+            }
+            Assert.Equal(new[] { "A", "B" }, Start.Field<BindingList<BetaItem>>(analysis, "items").Select(r => r.Symbol));
+        }
+
+        [Fact]
         public void BetaAndCorrelationOfKnownSeries()
         {
             var analysis = Analysis();

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -127,9 +128,24 @@ namespace YES.Tests.History
         public void LayoutAndParametersComeBackAfterTheProgramRestarts()
         {
             var window = Open();
+            var main = window.GetFormMain();
             Layout(window, "R2");
-            Start.Field<List<Actor>>(Chart(window), "actorList").OfType<DefaultVolume>().Single().MA1 = 10;
-            window.GetFormMain().Close();
+            var chart = Chart(window);
+            foreach (var button in new[] { "buttonCancel", "buttonSubmit" })
+            {
+                bool done = false;
+                chart.ContextMenuStrip.Show(chart.WorkChart, new Point(chart.WorkChart.Width / 2, chart.WorkChart.Height * 9 / 10));
+                Dialogs.Run(() => chart.ContextMenuStrip.Items["toolStripMenuItemChartAreaSetting"].PerformClick(), dialog =>
+                {
+                    if (done) return;
+                    done = true;
+                    ((DataGridView)dialog.Controls.Find("dataGridViewParameter", true)[0])[1, 0].Value = "10";
+                    dialog.BeginInvoke(new Action(() => ((Button)dialog.Controls[button]).PerformClick()));
+                });
+                Assert.True(window.Enabled && main.Enabled);
+            }
+            main.Close();
+            Assert.True(main.IsDisposed);
             Profile.Save();
 
             var again = (CandleChartPelvatec)Start.MainWindow(true).GetBaseForm(typeof(CandleChartPelvatec));

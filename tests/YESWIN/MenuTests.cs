@@ -96,13 +96,16 @@ namespace YES.Tests.YESWIN
         {
             Start.Data();
             var main = Start.MainWindow();
+            string[] listed = null;
             Dialogs.Run(() => Start.Field<ToolStripItem>(main, "toolStripButtonNew").PerformClick(), dialog =>
             {
                 var list = Dialogs.Controls(dialog).OfType<ListBox>().Single();
+                listed = list.Items.Cast<string>().ToArray();
                 list.SelectedItem = "[9006]海外所得";
                 dialog.DialogResult = DialogResult.OK;
             });
             Open<ForeignTax>();
+            Assert.Equal(new[] { "FormArbitrage", "FormHedge" }, listed.Where(t => t.StartsWith("Form")));
             main.Dispose();
         }
 

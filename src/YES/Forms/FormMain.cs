@@ -81,11 +81,11 @@ namespace YES.Forms
         public static void ErrorOrder(object order) =>
             Application.OpenForms.OfType<FormMain>().First().GetBaseForm(typeof(FormErrorOrder));
 
-        /// <summary>開啟新功能: the user picks any window of the program and it opens.</summary>
+        /// <summary>開啟新功能: the user picks any window of the program that opens on its own, and it opens.</summary>
         protected void menuItemCreateControl_Click(object sender, EventArgs e)
         {
             var types = GetType().Assembly.GetTypes()
-                .Where(t => typeof(BaseForm).IsAssignableFrom(t) && !t.IsAbstract && t.Name != nameof(BaseForm) && t.GetConstructor(Type.EmptyTypes) != null)
+                .Where(t => typeof(BaseForm).IsAssignableFrom(t) && !t.IsAbstract && t.Name != nameof(BaseForm) && t.Name != nameof(Modules.FASTWIN.FormArbitragePreOrder) && t.GetConstructor(Type.EmptyTypes) != null)
                 .OrderBy(BaseForm.Title).ToList();
             var list = new ListBox { Dock = DockStyle.Fill, DataSource = types.Select(BaseForm.Title).ToList() };
             using (var dialog = Dialog("開啟新功能", list, new Size(300, 400)))

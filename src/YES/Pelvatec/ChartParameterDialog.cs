@@ -260,7 +260,7 @@ namespace YES.Pelvatec
                 // color only as its background.
                 this.OwnerActor.Owner.SetSeriesProperties(this.OwnerActor.Key, this.dataGridViewStyle[0, i].Value.ToString(), this.dataGridViewStyle[1, i].Style.BackColor, style, width);
             }
-            this.Dispose();
+            this.Close();
         }
 
         /// <summary>

@@ -245,7 +245,7 @@ namespace YES.Modules.FASTWIN
         {
             _parentOwner.GetBetaArbitrageControl().StockPreOrder();
             // The dialog closes after handing the stock leg to the order box.
-            base.Dispose();
+            base.Close();
         }
 
         private void buttonFutureOptionOrder_Click(object sender, EventArgs e)
@@ -259,7 +259,7 @@ namespace YES.Modules.FASTWIN
             {
                 _parentOwner.GetBetaArbitrageControl().OptionOrder(_arbitrageCol, _arbitrageRow);
             }
-            base.Dispose();
+            base.Close();
         }
 
         protected override void Dispose(bool disposing)

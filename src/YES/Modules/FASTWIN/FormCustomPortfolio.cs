@@ -421,7 +421,7 @@ namespace YES.Modules.FASTWIN
             // AddPortfolio.
             if (this.listViewPortfolio.Items.Count == 0)
             {
-                this.Dispose();
+                this.Close();
                 return;
             }
 
@@ -449,9 +449,9 @@ namespace YES.Modules.FASTWIN
                 // Call the CancelAsync method to cancel the asynchronous operation.
                 backgroundWorkerBatchAdd.CancelAsync();
             }
-            // The form is disposed right after cancellation is requested, so it closes whether or
-            // not a batch was running.
-            this.Dispose();
+            // The form is closed right after cancellation is requested, whether or not a batch was
+            // running.
+            this.Close();
         }
 
         private void backgroundWorkerBatchAdd_DoWork(object sender, DoWorkEventArgs e)
@@ -514,7 +514,7 @@ namespace YES.Modules.FASTWIN
             this.Cursor = Cursors.Default;
             // The form closes after every batch, whether the worker finished normally or hit an
             // exception inside DoWork.
-            this.Dispose();
+            this.Close();
         }
         #endregion
 
