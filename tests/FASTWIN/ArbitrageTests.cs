@@ -95,5 +95,20 @@ namespace YES.Tests.FASTWIN
             var box = (FormOrderBox)form.GetFormMain().GetBaseForm(typeof(FormOrderBox));
             Assert.Equal(new[] { "9A00-1234567 王小明 Sell A 2000@1000" }, Start.Field<ListBox>(box, "orders").Items.Cast<string>());
         }
+
+        [Fact]
+        public void EstimateWithoutCapitalShowsNoReturn()
+        {
+            var form = Arbitrage("");
+            string[] estimate = null;
+            Dialogs.Run(() => Start.Call(form.GetBetaArbitrageControl(), "dgFuture_CellClick", null, new DataGridViewCellEventArgs(6, 0)), dialog =>
+            {
+                if (estimate != null || !(dialog is FormArbitragePreOrder preOrder)) return;
+                Manager.RaiseAction(new ActionSignal { Action = ActionSignals.ValueChanged });
+                estimate = Cells(Start.Field<DataGridView>(preOrder, "dgView"), 1, 4);
+                preOrder.Close();
+            });
+            Assert.Equal(new[] { "需備金額(期權為維持保證金) 0 0 $0", "理論報酬率(理論獲利 / 總金額)   " }, estimate);
+        }
     }
 }

@@ -191,9 +191,9 @@ namespace YES.Modules.FASTWIN
             this.dgView[3, 2].Value = Strings.Format("{0:$#,###,###0}", stockFee + optionFee);
             // Profit is the spread market value minus both legs' round-trip fees.
             this.dgView[3, 3].Value = Strings.Format("{0:#,###,###0}", totalarbitrageMarketValue - optionFee - stockFee);
-            // Return divides profit by the total capital; a total of zero makes this division
-            // throw.
-            this.dgView[3, 4].Value = Strings.Format("{0:0.00%}", (totalarbitrageMarketValue - optionFee - stockFee) / (stockValue + optionValue));
+            // Return divides profit by the total capital; with no capital it stays empty.
+            if (stockValue + optionValue != 0)
+                this.dgView[3, 4].Value = Strings.Format("{0:0.00%}", (totalarbitrageMarketValue - optionFee - stockFee) / (stockValue + optionValue));
         }
 
         private void FormArbitragePreOrder_ActionEvent(ActionSignal e)
