@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -57,7 +58,10 @@ namespace YES.Tests.History
         [Fact]
         public void WeekBarsSpanMondayToFriday()
         {
-            var full = Show(Open(), "2330", 1);
+            var window = Open();
+            // The queried weeks alone: merging the day's quote sets the week's lots to the day's volume.
+            MarketData.Instance["2330"].Date = 0;
+            var full = Show(window, "2330", 1);
 
             Assert.All(full, b => Assert.True(b.EndTime >= b.Time && (b.EndTime - b.Time).TotalDays <= 4 && b.EndTime.DayOfWeek >= b.Time.DayOfWeek));
             var last = full.Last();
@@ -96,6 +100,34 @@ namespace YES.Tests.History
             var full = Show(window, "2330", 3);
 
             Assert.Equal((new DateTime(2026, 12, 11, 9, 0, 0), 1465.5m, 80L), (full.Single().Time, full.Single().Close, full.Single().Lots));
+        }
+
+        [Fact]
+        public void LiveQuoteAndMinuteReachTheChart()
+        {
+            var window = Open();
+            var folder = Environment.GetEnvironmentVariable("YES_DATA");
+            var full = Show(window, "2330");
+            var securities = Path.Combine(folder, "securities.csv");
+            File.WriteAllText(securities, File.ReadAllText(securities).Replace("2330,台積電,Stock,SEC001,None,2,1000,20261211,1465.14,1463.26,1465.14,1466.91", "2330,台積電,Stock,SEC001,None,2,1000,20261211,1465.14,1470,1465.14,1470"));
+            Manager.RaiseAction(new ActionSignal { Action = ActionSignals.Tick });
+            Assert.Equal((1470m, 1470m), (full.Last().High, full.Last().Close));
+
+            Show(window, "2330", 4);
+            File.AppendAllText(Path.Combine(folder, "minutes", "2330.csv"), "2026/12/11 10:00,1464.22,1465,1464.1,1464.9,30\n");
+            Manager.RaiseAction(new ActionSignal { Action = ActionSignals.Tick });
+            Assert.Equal((61, new DateTime(2026, 12, 11, 10, 0, 0), 1464.9m), (full.Count, full.Last().Time, full.Last().Close));
+        }
+
+        [Fact]
+        public void MinuteWithoutTradesLeavesNoBar()
+        {
+            var window = Open("minutes/2330.csv", "Time,Open,High,Low,Close,Volume\n2026/12/11 09:00,,,,,0\n2026/12/11 09:01,1465,1466,1464,1465.5,80\n2026/12/11 09:02,1465.5,1467,1465,1466,40\n");
+            var full = Show(window, "2330", 4);
+            Assert.Equal(new[] { (1, 1464m), (2, 1465m) }, full.Select(b => (b.Time.Minute, b.Low)));
+
+            full = Show(window, "2330", 3);
+            Assert.Equal((0, 1465m, 1464m), (full.Single().Time.Minute, full.Single().Open, full.Single().Low));
         }
 
         [Fact]

@@ -134,6 +134,57 @@ namespace YES.Tests.Pelvatec
             Assert.Equal(new[] { "ChartArea0", "ChartArea1" }, chart.WorkChart.ChartAreas.Select(a => a.Name));
         }
 
+        [Fact]
+        public void SmallNegativeMacdDraws()
+        {
+            // DIFF 0, -0.00167, -0.00139
+            var chart = Plot(Candles(20, 19.99, 19.99), new SECItem(), new DefaultMACD { N1 = 2, N2 = 3, M = 2 });
+            Assert.Equal((-0.01, 0), (chart.WorkChart.ChartAreas["ChartArea0"].AxisY.Minimum, chart.WorkChart.ChartAreas["ChartArea0"].AxisY.Maximum));
+        }
+
+        /// <summary>Opens the context menu at the height y of the chart and clicks an item, or the indicator under it.</summary>
+        static void Menu(Chart chart, int y, string item, string indicator = null)
+        {
+            chart.ContextMenuStrip.Show(chart.WorkChart, new Point(300, y));
+            var menu = (ToolStripMenuItem)chart.ContextMenuStrip.Items[item];
+            (indicator == null ? menu : menu.DropDownItems.Cast<ToolStripMenuItem>().SelectMany(c => c.DropDownItems.Cast<ToolStripItem>()).First(i => i.Text == indicator)).PerformClick();
+        }
+
+        /// <summary>The panes' actors in order, each keyed by its own pane's unique name, and every series in a pane.</summary>
+        static void Panes(Chart chart, params Type[] actors)
+        {
+            var names = chart.WorkChart.ChartAreas.Select(a => a.Name).ToList();
+            var list = Start.Field<List<Actor>>(chart, "actorList");
+            Assert.Equal(actors, list.Select(a => a.GetType()));
+            Assert.Equal(names, list.Select(a => a.Key));
+            Assert.Equal(names.Count, names.Distinct().Count());
+            Assert.All(chart.WorkChart.Series, s => Assert.Contains(s.ChartArea, names));
+        }
+
+        [Fact]
+        public void PanesAfterTheMiddleOneIsRemovedKeepTheirNamesAndActors()
+        {
+            var data = Candles(20, 22, 21);
+            var chart = Plot(data, new SECItem(), new DefaultCandle(), new DefaultVolume(), new DefaultKD());
+            using (var form = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(0, 0), ClientSize = new Size(600, 600) })
+            {
+                chart.Dock = DockStyle.Fill;
+                form.Controls.Add(chart);
+                form.Show();
+                Menu(chart, 300, "toolStripMenuItemChartAreaRemove");
+                Menu(chart, 450, "toolStripMenuItemChartAreaChange", "MACD");
+                Panes(chart, typeof(DefaultCandle), typeof(DefaultMACD));
+                Menu(chart, 450, "toolStripMenuItemChartAreaNew", "RSI");
+                Panes(chart, typeof(DefaultCandle), typeof(DefaultMACD), typeof(DefaultRSI));
+            }
+            chart.SetActors(new DefaultCandle(), new DefaultVolume(), new DefaultKD());
+            chart.SetPriceVolume(new SECItem(), data);
+            Panes(chart, typeof(DefaultCandle), typeof(DefaultVolume), typeof(DefaultKD));
+            chart.SetActors(new DefaultCandle(), new DefaultVolume());
+            chart.SetPriceVolume(new SECItem(), data);
+            Panes(chart, typeof(DefaultCandle), typeof(DefaultVolume));
+        }
+
         class Fx : Actor
         {
             public DataSeries Ma(DataSeries s, int p) => MA(s, p);

@@ -244,6 +244,7 @@ namespace YES.Pelvatec
                 if (i < workChart.ChartAreas.Count)
                 {
                     area = workChart.ChartAreas[i];
+                    area.Name = chartAreaName;
                     // Only the first area shows X axis labels; the other panes share its X axis
                     // through alignment.
                     setChartArea(ref area, i == 0);
@@ -755,13 +756,8 @@ namespace YES.Pelvatec
             if (htr.ChartArea != null
                 && htr.ChartArea.Name != "ChartArea0")
             {
-                Int32 index;
-                // The actor index comes from the last character of the area name, so this only
-                // works while there are at most ten areas, ChartArea0 to ChartArea9, and their
-                // names keep the same order as actorList.
-                if (!Int32.TryParse(htr.ChartArea.Name.Substring(
-                    htr.ChartArea.Name.Length - 1), out index))
-                    return;
+                // The pane's actor is the one keyed by the area's name.
+                Int32 index = actorList.IndexOf(getActor(htr.ChartArea.Name));
 
                 ActorTreeNode node = (ActorTreeNode)e.Data.GetData(
                     "Obbera.Pelvatec.ActorTreeNode");
@@ -971,7 +967,7 @@ namespace YES.Pelvatec
                 isMinusTemp = true;
                 tempInt = ((int)(value * 100)).ToString();
                 tempString = tempInt.ToString();
-                tempStr = tempString.Substring(1, tempString.Length - 1);
+                tempStr = tempString.Substring(Math.Min(1, tempString.Length - 1));
             }
 
             String minValue;
@@ -1255,8 +1251,7 @@ namespace YES.Pelvatec
         //指標新增選項
         private void targetNew_Click(object sender, EventArgs e)
         {
-            // New areas are named after the current count, so at most three panes, ChartArea0 to
-            // ChartArea2, are allowed here.
+            // At most three panes are allowed here.
             if (workChart.ChartAreas.Count >= 3)
             {
                 MessageBox.Show("目前最多只能有3個指標,再多畫面會亂掉");
@@ -1276,9 +1271,11 @@ namespace YES.Pelvatec
                 if (obj == null)
                     return;
 
-                // The new area's name follows the current count, so it keeps the same index as the
-                // actor appended to actorList below.
+                // The new area's name follows the current count, or the next number no area has
+                // taken when a pane above it was removed.
                 int rowNumber = workChart.ChartAreas.Count;
+                while (workChart.ChartAreas.FindByName(string.Format("ChartArea{0}", rowNumber)) != null)
+                    rowNumber++;
 
                 string chartAreaName = string.Format("ChartArea{0}", rowNumber);
                 string titleName = string.Format("Title{0}", rowNumber);
@@ -1320,11 +1317,9 @@ namespace YES.Pelvatec
 
                 if (htr.ChartArea != null)
                 {
-                    Int32 rowNumber;
-                    // Same naming rule as the drag-and-drop handler: the last character of the
-                    // area name is the index into actorList.
-                    if (!Int32.TryParse(htr.ChartArea.Name.Substring(htr.ChartArea.Name.Length - 1), out rowNumber))
-                        return;
+                    // As in the drag-and-drop handler, the pane's actor is the one keyed by the
+                    // area's name.
+                    Int32 rowNumber = actorList.IndexOf(getActor(htr.ChartArea.Name));
 
                     actorList[rowNumber] = actor;
                     SeriesRemove(htr.ChartArea.Name);

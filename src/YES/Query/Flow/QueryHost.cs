@@ -73,7 +73,8 @@ namespace YES.Query.Flow
         {
             var minute = query.Interval == IntervalType.Minute;
             var table = minute ? Stubs.QuoteServer.Minutes(query.Item.Symbol) : Stubs.QuoteServer.Candles(query.Item.Symbol);
-            var bars = table.Rows.Cast<DataRow>().Select(Bar).ToList();
+            // A minute without trades (no Close) is left out, as DetailData has it.
+            var bars = table.Rows.Cast<DataRow>().Where(r => !minute || decimal.TryParse(r["Close"] as string, NumberStyles.Float, CultureInfo.InvariantCulture, out _)).Select(Bar).ToList();
             if (minute && query.Item is SECIndex)
                 bars.ForEach(b => { b.Amount = b.Lots * 10; b.Lots = 0; });
             Func<CandleItem, DateTime> period;

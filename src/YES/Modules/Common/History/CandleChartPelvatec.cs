@@ -978,9 +978,10 @@ namespace YES.Modules.Common.History
                     // next window starts after the minute keyed by candleDataMinuteEndTime.
                     while (time8 <= this.currentDetail.CandleDataMinute1[candleDataMinuteEndTime].Time)//time8 需等於 m1.MaxTime
                     {
-                        // The opening values come from the minute at preindex, which is the first
-                        // minute not yet used. If that minute is empty, the bar takes its open
-                        // from that empty minute.
+                        // The opening values come from the minute at preindex, the first minute
+                        // not yet used, past any minutes without trades.
+                        while (preindex < this.currentDetail.CandleDataMinute1.Count - 1 && this.currentDetail.CandleDataMinute1.Values[preindex].Close == int.MinValue)
+                            preindex++;
                         open = (decimal)this.currentDetail.Owner.PriceDouble(this.currentDetail.CandleDataMinute1.Values[preindex].Open);
                         high = (decimal)this.currentDetail.Owner.PriceDouble(this.currentDetail.CandleDataMinute1.Values[preindex].High);
                         low = (decimal)this.currentDetail.Owner.PriceDouble(this.currentDetail.CandleDataMinute1.Values[preindex].Low);
