@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
 using Obbera.Pelvatec;
 using Obbera.Pelvatec.DefaultActors;
 using Xunit;
@@ -186,6 +187,34 @@ namespace YES.Tests.History
             var actors = Start.Field<List<Actor>>(Chart(again), "actorList");
             Assert.Equal(new[] { typeof(DefaultCandle), typeof(DefaultVolume) }, actors.Select(a => a.GetType()));
             Assert.Equal(10, ((DefaultVolume)actors[1]).MA1);
+        }
+
+        static (int, ChartDashStyle, int) Style(CandleChartPelvatec window, string series)
+        {
+            var s = Chart(window).WorkChart.Series[series];
+            return (s.Color.ToArgb(), s.BorderDashStyle, s.BorderWidth);
+        }
+
+        [Fact]
+        public void LineStylesStayThroughQuotesPeriodsAndRestart()
+        {
+            var window = Open();
+            var main = window.GetFormMain();
+            Show(window, "2330");
+            Chart(window).SetSeriesProperties("ChartArea2", "%D", Color.Magenta, ChartDashStyle.Dash, 3);
+            var chosen = (Color.Magenta.ToArgb(), ChartDashStyle.Dash, 3);
+
+            Manager.RaiseAction(new ActionSignal { Action = ActionSignals.Tick });
+            Show(window, "2330", 3);
+            Assert.Equal(chosen, Style(window, "ChartArea2.FastLine.%D"));
+            Assert.Equal((Color.Tomato.ToArgb(), ChartDashStyle.Solid, 1), Style(window, "ChartArea2.FastLine.%K"));
+            main.Close();
+            Profile.Save();
+
+            var again = (CandleChartPelvatec)Start.MainWindow(true).GetBaseForm(typeof(CandleChartPelvatec));
+            Application.DoEvents();
+            Show(again, "2330");
+            Assert.Equal(chosen, Style(again, "ChartArea2.FastLine.%D"));
         }
 
         [Fact]

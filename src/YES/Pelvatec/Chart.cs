@@ -208,7 +208,13 @@ namespace YES.Pelvatec
 
             // Reset clears series and limits and lets each actor set up again before Perform
             // recomputes with the new data; configure only restores line styles after the series
-            // exist.
+            // exist. Without one, the lines keep the styles they have now.
+            if (configure == null)
+            {
+                configure = new ConfigureChart();
+                foreach (Series series in workChart.Series)
+                    configure.Add(new ConfigureSeries(series.Name, series.Color, series.BorderDashStyle, series.BorderWidth));
+            }
             Reset();
             Perform(configure);
         }
