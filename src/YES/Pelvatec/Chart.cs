@@ -86,6 +86,14 @@ namespace YES.Pelvatec
             }
 
             //儲存線條設定
+            return currentSeriesConfigure(configure).ToString();
+        }
+
+        /// <summary>
+        /// 目前的線條設定加入設定檔
+        /// </summary>
+        ConfigureChart currentSeriesConfigure(ConfigureChart configure)
+        {
             for (int i = 0; i < workChart.Series.Count; i++)
             {
                 configure.Add(
@@ -95,7 +103,7 @@ namespace YES.Pelvatec
                     workChart.Series[i].BorderWidth));
             }
 
-            return configure.ToString();
+            return configure;
         }
 
         /// <summary>
@@ -209,12 +217,7 @@ namespace YES.Pelvatec
             // Reset clears series and limits and lets each actor set up again before Perform
             // recomputes with the new data; configure only restores line styles after the series
             // exist. Without one, the lines keep the styles they have now.
-            if (configure == null)
-            {
-                configure = new ConfigureChart();
-                foreach (Series series in workChart.Series)
-                    configure.Add(new ConfigureSeries(series.Name, series.Color, series.BorderDashStyle, series.BorderWidth));
-            }
+            configure = configure ?? currentSeriesConfigure(new ConfigureChart());
             Reset();
             Perform(configure);
         }
