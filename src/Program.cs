@@ -37,7 +37,7 @@ namespace YES
         {
             var login = Stubs.SignInServer.Login();
             var list = new AccountList();
-            string text(DataRow row, string column) => row.Table.Columns.Contains(column) && !(row[column] is DBNull) ? ((string)row[column]).Trim() : "";
+            string text(DataRow row, string column) => Stubs.DataFolder.Text(row, column);
             var uid = login == null ? "GUEST" : text(login, "LoginUID");
             foreach (DataRow row in Stubs.SignInServer.Accounts(uid).Rows)
                 list.Add(new AccountData

@@ -20,13 +20,14 @@ namespace YES
 
         public FormMain GetFormMain() => Application.OpenForms.OfType<FormMain>().FirstOrDefault();
 
-        internal static IEnumerable<BaseControl> Within(Control parent)
+        /// <summary>The controls of a kind inside a control, at any depth.</summary>
+        internal static IEnumerable<T> Within<T>(Control parent) where T : Control
         {
             foreach (Control child in parent.Controls)
             {
-                if (child is BaseControl control)
+                if (child is T control)
                     yield return control;
-                foreach (var inner in Within(child))
+                foreach (var inner in Within<T>(child))
                     yield return inner;
             }
         }

@@ -1,12 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using YES.ConfigureStyle;
 using YES.Data;
 using YES.Flow;
-using YES.Forms;
 
 namespace YES
 {
@@ -34,12 +32,10 @@ namespace YES
             Text = Title(GetType()) + " - " + command;
         }
 
-        public FormMain GetFormMain() => Application.OpenForms.OfType<FormMain>().FirstOrDefault();
-
         internal void RaiseAction(ActionSignal signal)
         {
             ActionEvent?.Invoke(signal);
-            foreach (var control in BaseControl.Within(this))
+            foreach (var control in BaseControl.Within<BaseControl>(this))
                 control.RaiseAction(signal);
         }
 
@@ -53,7 +49,7 @@ namespace YES
         protected override void OnLoad(EventArgs e)
         {
             if (Type.GetType("Mono.Runtime") != null)
-                foreach (var grid in Grids(this).Where(g => g.AutoSizeColumnsMode.ToString().Contains("Cells")))
+                foreach (var grid in BaseControl.Within<DataGridView>(this).Where(g => g.AutoSizeColumnsMode.ToString().Contains("Cells")))
                 {
                     var mode = (DataGridViewAutoSizeColumnMode)grid.AutoSizeColumnsMode;
                     grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
@@ -69,8 +65,5 @@ namespace YES
             ConfigureAttribute.Store(this);
             base.OnFormClosing(e);
         }
-
-        static IEnumerable<DataGridView> Grids(Control parent) =>
-            parent.Controls.Cast<Control>().SelectMany(c => c is DataGridView grid ? new[] { grid } : Grids(c));
     }
 }

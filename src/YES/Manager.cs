@@ -15,7 +15,7 @@ namespace YES
         public static event ActionEventDelegate ActionEvent;
         public static event DataEventDelegate DataEvent;
 
-        public static Manager Instance { get; private set; } = new Manager();
+        public static Manager Instance { get; } = new Manager();
 
         /// <summary>Set at sign-in: the day's activities are still to be shown.</summary>
         public bool RunActiveFunction { get; set; }

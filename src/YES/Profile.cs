@@ -22,9 +22,8 @@ namespace YES
 
         public static ProfileData Data { get; private set; } = new ProfileData();
 
-        /// <summary>The security the windows last showed; until one is set, the market's first.</summary>
-        public static SECItem Current { get => current ?? MarketData.Instance.Items.FirstOrDefault(); set => current = value; }
-        static SECItem current;
+        /// <summary>The security a window shows first: the market's first.</summary>
+        public static SECItem Current => MarketData.Instance.Items.FirstOrDefault();
 
         public static string FilePath => Environment.GetEnvironmentVariable("YES_PROFILE")
             ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "YES", "profile.json");

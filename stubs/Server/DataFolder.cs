@@ -1,7 +1,6 @@
 // Stand-in support: the broker's servers answer from plain CSV files in one data folder,
 // stubs/data (copied beside the program) unless the setting YES_DATA names another.
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Text;
@@ -19,7 +18,7 @@ namespace Stubs
             }
         }
 
-        /// <summary>Reads data/name.csv (first line: column names) into a table of strings; an absent file gives an empty table.</summary>
+        /// <summary>Reads data/name.csv (first line: column names) into a table of trimmed strings; an absent file gives an empty table.</summary>
         public static DataTable Read(string name)
         {
             var table = new DataTable(name);
@@ -29,46 +28,22 @@ namespace Stubs
             var lines = File.ReadAllLines(file, Encoding.UTF8);
             if (lines.Length == 0)
                 return table;
-            foreach (var column in Split(lines[0]))
+            foreach (var column in lines[0].Split(','))
                 table.Columns.Add(column.Trim());
             for (int i = 1; i < lines.Length; i++)
             {
                 if (lines[i].Trim().Length == 0)
                     continue;
                 var row = table.NewRow();
-                var cells = Split(lines[i]);
-                for (int c = 0; c < cells.Count && c < table.Columns.Count; c++)
-                    row[c] = cells[c];
+                var cells = lines[i].Split(',');
+                for (int c = 0; c < cells.Length && c < table.Columns.Count; c++)
+                    row[c] = cells[c].Trim();
                 table.Rows.Add(row);
             }
             return table;
         }
 
-        static List<string> Split(string line)
-        {
-            var cells = new List<string>();
-            var cell = new StringBuilder();
-            bool quoted = false;
-            for (int i = 0; i < line.Length; i++)
-            {
-                char ch = line[i];
-                if (ch == '"')
-                {
-                    if (quoted && i + 1 < line.Length && line[i + 1] == '"')
-                        cell.Append(line[++i]);
-                    else
-                        quoted = !quoted;
-                }
-                else if (ch == ',' && !quoted)
-                {
-                    cells.Add(cell.ToString());
-                    cell.Clear();
-                }
-                else
-                    cell.Append(ch);
-            }
-            cells.Add(cell.ToString());
-            return cells;
-        }
+        /// <summary>A row's cell, empty where the file has no such column or the line no such cell.</summary>
+        public static string Text(DataRow row, string column) => row.Table.Columns.Contains(column) && !(row[column] is DBNull) ? (string)row[column] : "";
     }
 }

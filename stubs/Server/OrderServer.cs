@@ -8,6 +8,8 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using Obbera.Server;
+using Quartet.Cores.Helper;
 
 namespace Stubs
 {
@@ -23,11 +25,10 @@ namespace Stubs
         public static string Send(string uid, string broker, string account, string symbol, string side, double price, double quantity,
             string priceFlag, string kind, string signature, out string error)
         {
-            string field(DataRow row, string column) => ((string)row[column]).Trim();
             var text = SignedText(broker, account, symbol, side, price, quantity);
-            error = !SignInServer.Accounts(uid).Rows.Cast<DataRow>().Any(r => field(r, "Broker") == broker && field(r, "Account") == account) ? "查無此帳號"
+            error = !SignInServer.Accounts(uid).Rows.Cast<DataRow>().Any(r => DataFolder.Text(r, "Broker") == broker && DataFolder.Text(r, "Account") == account) ? "查無此帳號"
                 : !(quantity > 0) ? "委託數量有誤"
-                : !DataFolder.Read("certificates").Rows.Cast<DataRow>().Any(r => field(r, "UID") == uid && CertificateSigner.Sign(text, field(r, "CANumber"), uid) == signature) ? "憑證簽章驗證失敗"
+                : RemoteService.Trade.A_SignMessage(PackKind.TSKey, uid, text, signature) != "1" ? "憑證簽章驗證失敗"
                 : null;
             lock (file)
             {

@@ -53,7 +53,7 @@ namespace Stubs
         {
             var wanted = new HashSet<string>(symbols);
             var table = Securities();
-            foreach (var row in table.Rows.Cast<DataRow>().Where(r => !wanted.Contains(((string)r["Symbol"]).Trim())).ToList())
+            foreach (var row in table.Rows.Cast<DataRow>().Where(r => !wanted.Contains((string)r["Symbol"])).ToList())
                 table.Rows.Remove(row);
             return table;
         }

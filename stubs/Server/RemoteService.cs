@@ -13,9 +13,8 @@ namespace Quartet.Cores.Helper
 {
     public static class RemoteService
     {
-        public static int Usage { get; private set; }
-
-        public static void CountUsage() => Usage++;
+        /// <summary>A use of a function, which the server counts for the broker; nothing here reads the count.</summary>
+        public static void CountUsage() { }
 
         public static TradeService Trade { get; } = new TradeService();
 
@@ -23,18 +22,16 @@ namespace Quartet.Cores.Helper
         {
             static IEnumerable<DataRow> Rows(string name) => DataFolder.Read(name).Rows.Cast<DataRow>();
 
-            static string Field(DataRow row, string column) => row.Table.Columns.Contains(column) && !(row[column] is DBNull) ? ((string)row[column]).Trim() : "";
-
             /// <summary>The strategy platform is a right the customer buys: none is granted here.</summary>
             public int A_StrategyPlatformLevel(string uid, string function) => 0;
 
             /// <summary>weburl.csv (Function,ResultID,URL): the page of a function code, the command after its address.</summary>
             public R_WebChangeURL D_WebChangeURL_S(PackKind pack, string uid, string password, string function, string command)
             {
-                var row = Rows("weburl").FirstOrDefault(r => Field(r, "Function") == function);
+                var row = Rows("weburl").FirstOrDefault(r => DataFolder.Text(r, "Function") == function);
                 if (row == null)
                     return new R_WebChangeURL { ResultID = "99999", ResultMessage = "查無此功能" };
-                return new R_WebChangeURL { ResultID = Field(row, "ResultID"), WebChangeURl = Field(row, "URL") + command };
+                return new R_WebChangeURL { ResultID = DataFolder.Text(row, "ResultID"), WebChangeURl = DataFolder.Text(row, "URL") + command };
             }
 
             public R_WebChangeURL D_WebChangeURL_S_2304(PackKind pack, string uid, string password, string function, string command, string kind) =>
@@ -56,18 +53,18 @@ namespace Quartet.Cores.Helper
             public R_GetActivities_S_1809[] GetActivities_1809(PackKind pack, string broker, string account, string uid, string password, InputActivities_S[] reads) =>
                 Rows("activities").Select(r => new R_GetActivities_S_1809
                 {
-                    Function = Field(r, "Function"),
-                    NotificationAction = Field(r, "NotificationAction"),
-                    Title = Field(r, "Title"),
-                    URL = Field(r, "URL"),
-                    ResultID = reads != null && reads.Any(read => read.Function == Field(r, "Function") && read.Date.Date == (DateTime.Now + QuoteServer.ClockOffset).Date) ? "00001" : "00000",
+                    Function = DataFolder.Text(r, "Function"),
+                    NotificationAction = DataFolder.Text(r, "NotificationAction"),
+                    Title = DataFolder.Text(r, "Title"),
+                    URL = DataFolder.Text(r, "URL"),
+                    ResultID = reads != null && reads.Any(read => read.Function == DataFolder.Text(r, "Function") && read.Date.Date == (DateTime.Now + QuoteServer.ClockOffset).Date) ? "00001" : "00000",
                 }).ToArray();
 
             /// <summary>daytrade.csv (UID,Broker,Account,IsOffset): the customer's accounts approved for day-trading strategies.</summary>
             public R_GetApproveDayTradeAccount A_GetApproveDayTradeAccount(PackKind pack, string uid, string password, string broker, string account)
             {
-                var items = Rows("daytrade").Where(r => Field(r, "UID") == uid)
-                    .Select(r => new ApproveDayTradeAccountItem { Broker = Field(r, "Broker"), Account = Field(r, "Account") }).ToArray();
+                var items = Rows("daytrade").Where(r => DataFolder.Text(r, "UID") == uid)
+                    .Select(r => new ApproveDayTradeAccountItem { Broker = DataFolder.Text(r, "Broker"), Account = DataFolder.Text(r, "Account") }).ToArray();
                 return new R_GetApproveDayTradeAccount { ResultID = "00000", ApprovCount = items.Length, Items = items };
             }
 
@@ -75,8 +72,8 @@ namespace Quartet.Cores.Helper
                 new R_SmartTradeOffsetReply_S
                 {
                     ResultID = "00000",
-                    items = Rows("daytrade").Where(r => Field(r, "UID") == uid && Field(r, "Broker") == broker && Field(r, "Account") == account)
-                        .Select(r => new SmartTradeOffsetReplyItem { Broker = broker, Account = account, IsOffset = Field(r, "IsOffset") }).ToArray(),
+                    items = Rows("daytrade").Where(r => DataFolder.Text(r, "UID") == uid && DataFolder.Text(r, "Broker") == broker && DataFolder.Text(r, "Account") == account)
+                        .Select(r => new SmartTradeOffsetReplyItem { Broker = broker, Account = account, IsOffset = DataFolder.Text(r, "IsOffset") }).ToArray(),
                 };
 
             /// <summary>
@@ -86,12 +83,12 @@ namespace Quartet.Cores.Helper
             public R_GetStatementStatus_1303 A_GetStatementStatus_1303(PackKind pack, string uid, string password, bool all, StatementType[] types, bool detail)
             {
                 var rows = Rows("statement").ToList();
-                var unread = rows.Where(r => Field(r, "Kind") == "Unread").ToList();
+                var unread = rows.Where(r => DataFolder.Text(r, "Kind") == "Unread").ToList();
                 return new R_GetStatementStatus_1303
                 {
                     ResultID = "00000",
-                    Items = rows.Where(r => Field(r, "Kind") == "Unapplied")
-                        .Select(r => new R_UserLogOnItem_1303 { Market = Field(r, "Market"), Broker = Field(r, "Broker"), Account = Field(r, "Account") }).ToArray(),
+                    Items = rows.Where(r => DataFolder.Text(r, "Kind") == "Unapplied")
+                        .Select(r => new R_UserLogOnItem_1303 { Market = DataFolder.Text(r, "Market"), Broker = DataFolder.Text(r, "Broker"), Account = DataFolder.Text(r, "Account") }).ToArray(),
                     Information = unread.Count == 0 ? new StatementInformation_1303() : new StatementInformation_1303
                     {
                         Type = new[] { StatementType.Month },
@@ -99,9 +96,9 @@ namespace Quartet.Cores.Helper
                         {
                             new StatementItems_1303
                             {
-                                Market = unread.Select(r => Field(r, "Market")).ToArray(),
-                                BrokerAccount = unread.Select(r => Field(r, "Broker") + Field(r, "Account")).ToArray(),
-                                Date = unread.Select(r => Field(r, "Date")).ToArray(),
+                                Market = unread.Select(r => DataFolder.Text(r, "Market")).ToArray(),
+                                BrokerAccount = unread.Select(r => DataFolder.Text(r, "Broker") + DataFolder.Text(r, "Account")).ToArray(),
+                                Date = unread.Select(r => DataFolder.Text(r, "Date")).ToArray(),
                             },
                         },
                     },
@@ -121,16 +118,16 @@ namespace Quartet.Cores.Helper
             public R_ResultDataSet A_GetTax_D(PackKind pack, string uid, string password, string broker, string account, string type,
                 string exchange, string year, string stockId, string start, string end)
             {
-                DateTime date(DataRow r) => DateTime.TryParse(Field(r, "TradeDate"), out var d) ? d : DateTime.MinValue;
-                var rows = Rows("trades").Where(r => Field(r, "Broker") == broker && Field(r, "Account") == account);
+                DateTime date(DataRow r) => DateTime.TryParse(DataFolder.Text(r, "TradeDate"), out var d) ? d : DateTime.MinValue;
+                var rows = Rows("trades").Where(r => DataFolder.Text(r, "Broker") == broker && DataFolder.Text(r, "Account") == account);
                 if (type == "1" || type == "2")
                     rows = rows.Where(r => date(r).Year.ToString() == year);
                 else if (DateTime.TryParse(start, out var from) && DateTime.TryParse(end, out var to))
                     rows = rows.Where(r => date(r) >= from.Date && date(r) <= to.Date);
                 if (type != "1" && type != "4")
-                    rows = rows.Where(r => Field(r, "StockID") == stockId && (exchange == "" || Field(r, "Market") == exchange));
+                    rows = rows.Where(r => DataFolder.Text(r, "StockID") == stockId && (exchange == "" || DataFolder.Text(r, "Market") == exchange));
                 if (type != "3")
-                    rows = rows.Where(r => Field(r, "BuySell") == "S");
+                    rows = rows.Where(r => DataFolder.Text(r, "BuySell") == "S");
                 var list = rows.OrderBy(date).ToList();
                 if (list.Count == 0)
                     return new R_ResultDataSet { ResultID = "00001", ResultMessage = "查無資料" };
@@ -139,12 +136,12 @@ namespace Quartet.Cores.Helper
                 foreach (var column in columns)
                     table.Columns.Add(column);
                 if (columns == Summary)
-                    foreach (var stock in list.GroupBy(r => Field(r, "Market") + "|" + Field(r, "StockID")))
-                        table.Rows.Add(Field(stock.First(), "Market"), Field(stock.First(), "StockID"), Field(stock.First(), "Name"),
-                            stock.Sum(r => decimal.TryParse(Field(r, "Profit"), out var p) ? p : 0).ToString(System.Globalization.CultureInfo.InvariantCulture));
+                    foreach (var stock in list.GroupBy(r => DataFolder.Text(r, "Market") + "|" + DataFolder.Text(r, "StockID")))
+                        table.Rows.Add(DataFolder.Text(stock.First(), "Market"), DataFolder.Text(stock.First(), "StockID"), DataFolder.Text(stock.First(), "Name"),
+                            stock.Sum(r => decimal.TryParse(DataFolder.Text(r, "Profit"), out var p) ? p : 0).ToString(System.Globalization.CultureInfo.InvariantCulture));
                 else
                     for (int i = 0; i < list.Count; i++)
-                        table.Rows.Add(columns.Select(c => c == "Seq" ? (i + 1).ToString() : Field(list[i], c)).ToArray<object>());
+                        table.Rows.Add(columns.Select(c => c == "Seq" ? (i + 1).ToString() : DataFolder.Text(list[i], c)).ToArray<object>());
                 var data = new DataSet();
                 data.Tables.Add(table);
                 return new R_ResultDataSet { ResultID = "00000", Data = data };
@@ -155,17 +152,17 @@ namespace Quartet.Cores.Helper
                 new R_GetPosition_F
                 {
                     ResultID = "00000",
-                    Items = Rows("positions").Where(r => Field(r, "Broker") == broker && Field(r, "Account") == account)
+                    Items = Rows("positions").Where(r => DataFolder.Text(r, "Broker") == broker && DataFolder.Text(r, "Account") == account)
                         .Select(r => new PositionItem_F
                         {
-                            Mode = Field(r, "Mode"), Commodity = Field(r, "Commodity"), Month = Field(r, "Month"), NetLotsBuy = Field(r, "NetLotsBuy"),
-                            NetLotSell = Field(r, "NetLotSell"), StrikePrice = Field(r, "StrikePrice"), CP = Field(r, "CP"),
+                            Mode = DataFolder.Text(r, "Mode"), Commodity = DataFolder.Text(r, "Commodity"), Month = DataFolder.Text(r, "Month"), NetLotsBuy = DataFolder.Text(r, "NetLotsBuy"),
+                            NetLotSell = DataFolder.Text(r, "NetLotSell"), StrikePrice = DataFolder.Text(r, "StrikePrice"), CP = DataFolder.Text(r, "CP"),
                         }).ToArray(),
                 };
 
             /// <summary>certificates.csv (UID,CANumber): accepts ("1") a signature made with the customer's registered certificate, else "0".</summary>
             public string A_SignMessage(PackKind pack, string uid, string text, string signature) =>
-                Rows("certificates").Any(r => Field(r, "UID") == uid && CertificateSigner.Sign(text, Field(r, "CANumber"), uid) == signature) ? "1" : "0";
+                Rows("certificates").Any(r => DataFolder.Text(r, "UID") == uid && CertificateSigner.Sign(text, DataFolder.Text(r, "CANumber"), uid) == signature) ? "1" : "0";
         }
     }
 }

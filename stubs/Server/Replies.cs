@@ -5,7 +5,7 @@ using System.Data;
 
 namespace Obbera.Server
 {
-    public enum PackKind { TSKey, Default }
+    public enum PackKind { TSKey }
 
     public enum ClientType { Default, Windows, YES }
 }

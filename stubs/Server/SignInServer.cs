@@ -14,7 +14,7 @@ namespace Stubs
         public static DataTable Accounts(string uid)
         {
             var table = DataFolder.Read("accounts");
-            foreach (var row in table.Rows.Cast<DataRow>().Where(r => ((string)r["UID"]).Trim() != uid).ToList())
+            foreach (var row in table.Rows.Cast<DataRow>().Where(r => (string)r["UID"] != uid).ToList())
                 table.Rows.Remove(row);
             return table;
         }

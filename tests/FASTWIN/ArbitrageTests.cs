@@ -75,7 +75,7 @@ namespace YES.Tests.FASTWIN
                     profit = style.ForeColor;
                     preOrder.BeginInvoke(new System.Action(() => Fastwin.Find<Button>(preOrder, button).PerformClick()));
                 });
-                Assert.True(form.Enabled && form.GetFormMain().Enabled);
+                Assert.True(form.Enabled && arbitrage.GetFormMain().Enabled);
             }
             trial("期權下單");
             Assert.Equal(new[]
@@ -92,7 +92,7 @@ namespace YES.Tests.FASTWIN
                 string.Join(" ", report.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1).Select(s => s.Text).Where(t => t.Length > 0 && t != "00001")));
 
             trial("現貨送至下單匣");
-            var box = (FormOrderBox)form.GetFormMain().GetBaseForm(typeof(FormOrderBox));
+            var box = (FormOrderBox)arbitrage.GetFormMain().GetBaseForm(typeof(FormOrderBox));
             Assert.Equal(new[] { "9A00-1234567 王小明 Sell A 2000@1000" }, Start.Field<ListBox>(box, "orders").Items.Cast<string>());
         }
 

@@ -81,7 +81,7 @@ namespace YES.Tests.FASTWIN
             foreach (var button in new[] { "buttonCancel", "buttonOK" })
             {
                 Assert.Contains("避險自選組合設定", Custom(analysis, custom => Start.Field<Button>(custom, button).PerformClick()));
-                Assert.True(analysis.FindForm().Enabled && ((FormHedge)analysis.FindForm()).GetFormMain().Enabled);
+                Assert.True(analysis.FindForm().Enabled && analysis.GetFormMain().Enabled);
             }
             Assert.Equal(new[] { "A", "B" }, Start.Field<BindingList<BetaItem>>(analysis, "items").Select(r => r.Symbol));
         }

@@ -41,15 +41,13 @@ namespace YES.Tests.FASTWIN
                 "candles/D.csv", Candles + "2026/12/04,0,0,0,30,0,0,0\n2026/12/07,0,0,0,31,0,0,0\n",
                 "information/G.TW.csv", "ID,Name,Kind,Updated,Count,Symbols\nX1,測試類,A1,,,A;B;C\n",
             }.Concat(files).ToArray());
-            return Start.MainWindow(true);
+            return Start.MainWindow();
         }
 
         /// <summary>Runs the window's messages until the condition holds (at most 10 s).</summary>
         public static void Until(System.Func<bool> done)
         {
-            for (var end = System.DateTime.Now.AddSeconds(10); !done() && System.DateTime.Now < end; System.Threading.Thread.Sleep(20))
-                Application.DoEvents();
-            Assert.True(done());
+            Assert.True(Start.Pump(done, 10000));
         }
 
         public static T Find<T>(Control parent, string name) where T : Control => Dialogs.Controls(parent).OfType<T>().First(c => c.Name == name || c.Text == name);

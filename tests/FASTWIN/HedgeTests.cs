@@ -73,7 +73,6 @@ namespace YES.Tests.FASTWIN
         public void ClickingLotsSendsIocOrderListedInReport()
         {
             var hedge = Hedge("positions.csv", "Broker,Account,Mode,Commodity,Month,NetLotsBuy,NetLotSell,StrikePrice,CP\n9A00,F000123,M2,TXO,202612,2,0,10000,P\n");
-            Rows(hedge, "c1Option");
             Click(hedge, "c1Future", "台指12", "HedgeAmount");
             Click(hedge, "c1Option", "TXO 10000P", "NeedHedgeAmount");
             Click(hedge, "c1Option", "TXO 9900P", "BidPrice");

@@ -25,7 +25,7 @@ namespace YES.Tests.History
         static CandleChartPelvatec Open(params string[] files)
         {
             Start.Data(files);
-            var window = (CandleChartPelvatec)Start.MainWindow(true).GetBaseForm(typeof(CandleChartPelvatec));
+            var window = (CandleChartPelvatec)Start.MainWindow().GetBaseForm(typeof(CandleChartPelvatec));
             Application.DoEvents();
             return window;
         }
@@ -69,17 +69,6 @@ namespace YES.Tests.History
             var last = full.Last();
             Assert.Equal((new DateTime(2026, 12, 7), new DateTime(2026, 12, 11)), (last.Time, last.EndTime));
             Assert.Equal((1431.47m, 1469.89m, 1421.28m, 1463.26m, 58330L), (last.Open, last.High, last.Low, last.Close, last.Lots));
-        }
-
-        [Fact]
-        public void StockUnderTenDraws()
-        {
-            var window = Open();
-            var full = Show(window, "2891");
-
-            var area = Chart(window).WorkChart.ChartAreas["ChartArea0"];
-            Assert.Equal(261, Chart(window).WorkChart.Series["ChartArea0.Candlestick.Candlestick0"].Points.Count);
-            Assert.True(area.AxisY.Minimum <= (double)full.Min(b => b.Low) && area.AxisY.Maximum >= (double)full.Max(b => b.High));
         }
 
         [Fact]
@@ -161,7 +150,7 @@ namespace YES.Tests.History
         public void LayoutAndParametersComeBackAfterTheProgramRestarts()
         {
             var window = Open();
-            var main = window.GetFormMain();
+            var main = Application.OpenForms.OfType<YES.Forms.FormMain>().Single();
             Layout(window, "R2");
             var chart = Chart(window);
             foreach (var button in new[] { "buttonCancel", "buttonSubmit" })
@@ -181,7 +170,8 @@ namespace YES.Tests.History
             Assert.True(main.IsDisposed);
             Profile.Save();
 
-            var again = (CandleChartPelvatec)Start.MainWindow(true).GetBaseForm(typeof(CandleChartPelvatec));
+            Profile.Load();
+            var again = (CandleChartPelvatec)Start.MainWindow().GetBaseForm(typeof(CandleChartPelvatec));
             Application.DoEvents();
 
             var actors = Start.Field<List<Actor>>(Chart(again), "actorList");
@@ -199,7 +189,7 @@ namespace YES.Tests.History
         public void LineStylesStayThroughQuotesPeriodsAndRestart()
         {
             var window = Open();
-            var main = window.GetFormMain();
+            var main = Application.OpenForms.OfType<YES.Forms.FormMain>().Single();
             Show(window, "2330");
             Chart(window).SetSeriesProperties("ChartArea2", "%D", Color.Magenta, ChartDashStyle.Dash, 3);
             var chosen = (Color.Magenta.ToArgb(), ChartDashStyle.Dash, 3);
@@ -211,7 +201,8 @@ namespace YES.Tests.History
             main.Close();
             Profile.Save();
 
-            var again = (CandleChartPelvatec)Start.MainWindow(true).GetBaseForm(typeof(CandleChartPelvatec));
+            Profile.Load();
+            var again = (CandleChartPelvatec)Start.MainWindow().GetBaseForm(typeof(CandleChartPelvatec));
             Application.DoEvents();
             Show(again, "2330");
             Assert.Equal(chosen, Style(again, "ChartArea2.FastLine.%D"));

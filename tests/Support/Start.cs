@@ -33,11 +33,10 @@ namespace YES.Tests
         }
 
         /// <summary>Signs in, loads the market and the modules, and shows the registered main window.</summary>
-        public static FormMain MainWindow(bool profile = false, Action<YES.Trade.AccountList> grant = null)
+        public static FormMain MainWindow(Action<YES.Trade.AccountList> grant = null)
         {
             foreach (var form in Application.OpenForms.Cast<Form>().ToList())
                 form.Dispose();
-            if (profile) Profile.Load();
             Program.SignIn();
             grant?.Invoke(YES.Trade.AccountList.CurrentList);
             MarketData.Load();

@@ -53,13 +53,13 @@ namespace YES.Tests.YESWIN
         {
             Start.Data();
             var main = Start.MainWindow();
-            Start.Field<ToolStripItem>(main, "toolStripButtonQueryStock").PerformClick();
+            Start.Click(main, "toolStripButtonQueryStock");
             var book = Open<BookForm>();
             Assert.Equal("帳務查詢 - 1;預約委託", book.Text);
-            Start.Field<ToolStripItem>(main, "toolStripButtonQueryFuture").PerformClick();
+            Start.Click(main, "toolStripButtonQueryFuture");
             Assert.Same(book, Open<BookForm>());
             Assert.Equal("帳務查詢 - 2;財務查詢", book.Text);
-            Start.Field<ToolStripItem>(main, "toolStripButtonNews").PerformClick();
+            Start.Click(main, "toolStripButtonNews");
             Assert.Equal("即時新聞 - 2", Open<NewsPages>().Text);
             main.Dispose();
         }
@@ -97,7 +97,7 @@ namespace YES.Tests.YESWIN
             Start.Data();
             var main = Start.MainWindow();
             string[] listed = null;
-            Dialogs.Run(() => Start.Field<ToolStripItem>(main, "toolStripButtonNew").PerformClick(), dialog =>
+            Dialogs.Run(() => Start.Click(main, "toolStripButtonNew"), dialog =>
             {
                 var list = Dialogs.Controls(dialog).OfType<ListBox>().Single();
                 listed = list.Items.Cast<string>().ToArray();
@@ -113,8 +113,8 @@ namespace YES.Tests.YESWIN
         public void WatchListsEditedAreKeptAcrossARestart()
         {
             Start.Data();
-            var main = Start.MainWindow(profile: true);
-            Dialogs.Run(() => Start.Field<ToolStripItem>(main, "toolStripButtonUserSelect").PerformClick(), dialog =>
+            var main = Start.MainWindow();
+            Dialogs.Run(() => Start.Click(main, "toolStripButtonUserSelect"), dialog =>
             {
                 var grid = Dialogs.Controls(dialog).OfType<DataGridView>().Single();
                 grid[0, 1].Value = "半導體";

@@ -2,15 +2,12 @@ using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using YES.Data;
-using YES.Forms;
 using YES.Modules.YESWIN.Order;
 
 namespace YES.Tests.YESWIN
 {
     public class OrderEasyTests
     {
-        static void Click(FormMain main, string item) => Start.Field<ToolStripItem>(main, item).PerformClick();
-
         static int Open<T>() where T : Form => Application.OpenForms.OfType<T>().Count();
 
         [Fact]
@@ -18,9 +15,9 @@ namespace YES.Tests.YESWIN
         {
             Start.Data();
             var main = Start.MainWindow();
-            Assert.Equal(new[] { "證券閃電快手風險預告" }, Dialogs.Run(() => Click(main, "menuItemOrderEasy")));
+            Assert.Equal(new[] { "證券閃電快手風險預告" }, Dialogs.Run(() => Start.Click(main, "menuItemOrderEasy")));
             Assert.Equal(1, Open<FormOrderEasy>());
-            Assert.Empty(Dialogs.Run(() => Click(main, "menuItemOrderEasy")));
+            Assert.Empty(Dialogs.Run(() => Start.Click(main, "menuItemOrderEasy")));
             Assert.Equal(2, Open<FormOrderEasy>());
             main.Dispose();
         }
@@ -30,7 +27,7 @@ namespace YES.Tests.YESWIN
         {
             Start.Data("certificates.csv", "UID,CANumber\nA123456789,CA9999\n");
             var main = Start.MainWindow();
-            var shown = Dialogs.Run(() => Click(main, "menuItemOrderEasy"));
+            var shown = Dialogs.Run(() => Start.Click(main, "menuItemOrderEasy"));
             Assert.Contains("勾選失敗", shown.Last());
             Assert.Equal(0, Open<FormOrderEasy>());
             main.Dispose();
@@ -41,7 +38,7 @@ namespace YES.Tests.YESWIN
         {
             Start.Data("accounts.csv", "UID,Broker,Account,Name,Password,CANumber,Market,CanDayTrade\nA123456789,9A00,F1,A,p,CA0001,2,false\n");
             var main = Start.MainWindow();
-            Assert.Equal(new[] { "證券閃電快手僅開放國內證券下單" }, Dialogs.Run(() => Click(main, "menuItemOrderEasy")));
+            Assert.Equal(new[] { "證券閃電快手僅開放國內證券下單" }, Dialogs.Run(() => Start.Click(main, "menuItemOrderEasy")));
             Assert.Equal(0, Open<FormOrderEasy>());
             main.Dispose();
         }
@@ -51,7 +48,7 @@ namespace YES.Tests.YESWIN
         {
             Start.Data("login.csv", "LoginUID,CanTurstAuthorization\nGUEST,false\n", "accounts.csv", "UID,Broker,Account,Name,Password,CANumber,Market,CanDayTrade\n");
             var main = Start.MainWindow();
-            Assert.Empty(Dialogs.Run(() => Click(main, "menuItemOrderEasy")));
+            Assert.Empty(Dialogs.Run(() => Start.Click(main, "menuItemOrderEasy")));
             Assert.Equal(1, Open<FormOrderEasy>());
             main.Dispose();
         }
@@ -85,7 +82,7 @@ namespace YES.Tests.YESWIN
         {
             Start.Data();
             var main = Start.MainWindow(grant: list => list.IsEasyVIPAuthority = true);
-            Assert.Equal(new[] { "閃電快手VIP風險預告" }, Dialogs.Run(() => Click(main, "menuItemOrderEasyVIP")));
+            Assert.Equal(new[] { "閃電快手VIP風險預告" }, Dialogs.Run(() => Start.Click(main, "menuItemOrderEasyVIP")));
             Assert.Equal(1, Open<FormOrderEasyVIP>());
             main.Dispose();
         }

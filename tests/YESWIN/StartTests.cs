@@ -75,13 +75,14 @@ namespace YES.Tests.YESWIN
         public void TheToolbarChoiceIsKeptAcrossARestart()
         {
             Start.Data();
-            var main = Start.MainWindow(profile: true);
-            Item(main, "menuItemToolBar").PerformClick();
+            var main = Start.MainWindow();
+            Start.Click(main, "menuItemToolBar");
             Assert.False(Start.Field<Control>(main, "toolStripButtons").Visible);
             main.Close();
             Profile.Save();
 
-            main = Start.MainWindow(profile: true);
+            Profile.Load();
+            main = Start.MainWindow();
             Assert.False(((ToolStripMenuItem)Item(main, "menuItemToolBar")).Checked);
             Assert.False(Start.Field<Control>(main, "toolStripButtons").Visible);
             main.Dispose();

@@ -18,10 +18,8 @@ namespace Obbera.Helper
         {
             if (double.IsNaN(value) || double.IsInfinity(value))
                 return string.Empty;
-            var text = Math.Abs(value).ToString((thousands ? "N" : "F") + decimals, CultureInfo.InvariantCulture);
-            if (arrow)
-                return (value > 0 ? "▲" : value < 0 ? "▼" : "") + text;
-            return (value < 0 ? "-" : sign && value > 0 ? "+" : "") + text;
+            var text = Math.Abs(value).ToString("F" + decimals, CultureInfo.InvariantCulture);
+            return (arrow ? (value > 0 ? "▲" : value < 0 ? "▼" : "") : value < 0 ? "-" : "") + text;
         }
 
         /// <summary>"yyyyMM" as "yyyy/MM".</summary>

@@ -55,9 +55,7 @@ namespace YES.Data
                 var item = Create(row);
                 data.items[item.Symbol] = item;
             }
-            var rights = Stubs.QuoteServer.UserRights();
-            for (int i = 0; i < rights.Length && i < data.UserRights.Length; i++)
-                data.UserRights[i] = rights[i];
+            data.UserRights = Stubs.QuoteServer.UserRights();
             Instance = data;
         }
 
@@ -79,7 +77,7 @@ namespace YES.Data
 
         static SECItem Create(DataRow row)
         {
-            string text(string column) => row.Table.Columns.Contains(column) && !(row[column] is DBNull) ? ((string)row[column]).Trim() : "";
+            string text(string column) => Stubs.DataFolder.Text(row, column);
             double number(string column) => double.TryParse(text(column), NumberStyles.Float, CultureInfo.InvariantCulture, out var value) ? value : double.NaN;
             int whole(string column, int empty) => int.TryParse(text(column), out var value) ? value : empty;
             T kind<T>(string column, T empty) where T : struct => Enum.TryParse(text(column), out T value) ? value : empty;

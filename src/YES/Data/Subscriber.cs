@@ -43,13 +43,13 @@ namespace YES.Data
                 Arrive(new List<SECItem> { item });
         }
 
-        /// <summary>Ends the owner's subscription; with all, every owner's.</summary>
+        /// <summary>Ends the owner's subscription.</summary>
         public static void Unsubscribe(SECItem item, DataType type, object owner, bool all)
         {
             lock (owners)
                 if (item != null && owners.TryGetValue(item, out var list))
                 {
-                    if (all) list.Clear(); else list.Remove(owner);
+                    list.Remove(owner);
                     if (list.Count == 0)
                         owners.Remove(item);
                 }

@@ -44,10 +44,7 @@ namespace YES.Flow
         public static void QueueAction(ActionSignals action, object data, Form sender)
         {
             var signal = new ActionSignal { Action = action, Source = data };
-            if (Manager.Instance.IsHandleCreated)
-                Manager.Instance.BeginInvoke(new MethodInvoker(() => Manager.RaiseAction(signal)));
-            else
-                Manager.RaiseAction(signal);
+            Manager.Instance.BeginInvoke(new MethodInvoker(() => Manager.RaiseAction(signal)));
         }
     }
 }

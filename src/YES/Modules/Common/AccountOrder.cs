@@ -21,7 +21,7 @@ namespace YES.Modules.Common
         public int Index
         {
             get => SelectedIndex;
-            set => SelectedIndex = value < Items.Count ? value : -1;
+            set => SelectedIndex = value;
         }
 
         /// <summary>Lists the accounts of a market ("1" securities, "2" futures, "4" foreign) and chooses the first.</summary>

@@ -4,6 +4,7 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Threading;
+using Obbera.Helper;
 using YES.Data;
 
 namespace YES.Query.Flow
@@ -16,14 +17,12 @@ namespace YES.Query.Flow
     public class QueryDataItem
     {
         public SECItem Item;
-        public ClientQueryCandleEnum Mode;
         public IntervalType Interval;
         public int Count;
 
         public QueryDataItem(SECItem item, ClientQueryCandleEnum mode, IntervalType interval, int count)
         {
             Item = item;
-            Mode = mode;
             Interval = interval;
             Count = count;
         }
@@ -42,32 +41,21 @@ namespace YES.Query.Flow
         public bool Result;
     }
 
-    /// <summary>Fetches candle history from the quote server in the background and keeps it by query.</summary>
+    /// <summary>Fetches candle history from the quote server in the background.</summary>
     public static class QueryHost
     {
         public static event Action<QueryProgressChangedEventArgs> ProgressChanged;
         public static event Action<QueryCompletedEventArgs> Completed;
 
-        static readonly Dictionary<string, List<CandleItem>> results = new Dictionary<string, List<CandleItem>>();
-
         public static void AddQuery(QueryDataItem item) => ThreadPool.QueueUserWorkItem(s =>
         {
             var data = Load(item);
-            lock (results) results[item.Key] = data;
             ProgressChanged?.Invoke(new QueryProgressChangedEventArgs { Item = item });
             Completed?.Invoke(new QueryCompletedEventArgs { Item = item, Result = data.Count > 0 });
         });
 
-        /// <summary>The history a query fetched, oldest first; with reload, fetched again now.</summary>
-        public static IEnumerable<CandleItem> GetCandleData(QueryDataItem item, bool reload)
-        {
-            lock (results)
-                if (!reload && results.TryGetValue(item.Key, out var data))
-                    return data.ToList();
-            var loaded = Load(item);
-            lock (results) results[item.Key] = loaded;
-            return loaded.ToList();
-        }
+        /// <summary>The history of a query, oldest first, fetched now.</summary>
+        public static IEnumerable<CandleItem> GetCandleData(QueryDataItem item, bool reload) => Load(item);
 
         static List<CandleItem> Load(QueryDataItem query)
         {
@@ -91,8 +79,8 @@ namespace YES.Query.Flow
 
         static CandleItem Bar(DataRow row)
         {
-            string text(string column) => row.Table.Columns.Contains(column) && !(row[column] is DBNull) ? (string)row[column] : "";
-            decimal number(string column) => decimal.TryParse(text(column), NumberStyles.Float, CultureInfo.InvariantCulture, out var value) ? value : 0;
+            string text(string column) => Stubs.DataFolder.Text(row, column);
+            decimal number(string column) => Strings.GetDecimal(text(column), 0);
             var time = DateTime.Parse(text(row.Table.Columns.Contains("Date") ? "Date" : "Time"), CultureInfo.InvariantCulture);
             return new CandleItem(time, time, number("Open"), number("High"), number("Low"), number("Close"),
                 (long)number(row.Table.Columns.Contains("Volume") ? "Volume" : "Lots"), (long)number("Amount"), (int)number("OI"));

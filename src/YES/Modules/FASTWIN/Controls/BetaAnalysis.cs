@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
+using Obbera.Helper;
 using YES.Data;
 using YES.Query.Flow;
 using YES.Trade;
@@ -26,7 +26,6 @@ namespace YES.Modules.FASTWIN.Controls
             Dock = DockStyle.Fill, AllowUserToAddRows = false, RowHeadersVisible = false, BackgroundColor = Color.White,
             SelectionMode = DataGridViewSelectionMode.FullRowSelect, AutoGenerateColumns = false,
         };
-        readonly Label labelTotal = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleLeft };
         ListSortDirection direction;
         string sortedBy;
 
@@ -34,14 +33,14 @@ namespace YES.Modules.FASTWIN.Controls
 
         public VisibleWhatPrice WhatPrice { get; private set; }
 
-        public decimal MarketValue => items.Sum(i => Number(i.MarketValue));
+        public decimal MarketValue => items.Sum(i => Strings.GetDecimal(i.MarketValue, 0));
 
         public decimal Beta
         {
             get
             {
                 var value = MarketValue;
-                return value == 0 ? 0 : items.Sum(i => Number(i.Beta) * Number(i.MarketValue)) / value;
+                return value == 0 ? 0 : items.Sum(i => Strings.GetDecimal(i.Beta, 0) * Strings.GetDecimal(i.MarketValue, 0)) / value;
             }
         }
 
@@ -49,7 +48,6 @@ namespace YES.Modules.FASTWIN.Controls
         {
             var buttonAdd = new Button { Text = "自訂組合", Dock = DockStyle.Left, Width = 80, FlatStyle = FlatStyle.Flat, BackColor = Color.WhiteSmoke };
             var top = new Panel { Dock = DockStyle.Top, Height = 28, BackColor = Color.LightGray, Padding = new Padding(2) };
-            top.Controls.Add(labelTotal);
             top.Controls.Add(buttonAdd);
             Controls.Add(grid);
             Controls.Add(top);
@@ -73,11 +71,7 @@ namespace YES.Modules.FASTWIN.Controls
             grid.UserDeletedRow += (s, e) => Changed();
             grid.UserDeletingRow += (s, e) => Unsubscribe((BetaItem)e.Row.DataBoundItem);
             grid.DataError += (s, e) => grid.CancelEdit();
-            QuoteEvent += e =>
-            {
-                grid.Invalidate();
-                ShowTotal();
-            };
+            QuoteEvent += e => grid.Invalidate();
             Load += (s, e) => Restore();
         }
 
@@ -98,7 +92,6 @@ namespace YES.Modules.FASTWIN.Controls
             foreach (var item in items)
                 item.SetVisibleWhatPrice(price);
             grid.Invalidate();
-            ShowTotal();
         }
 
         /// <summary>Adds the rows, each in place of the row of its symbol and kind.</summary>
@@ -133,7 +126,6 @@ namespace YES.Modules.FASTWIN.Controls
             return list;
         }
 
-        static decimal Number(string text) => decimal.Parse(text, NumberStyles.Number, CultureInfo.InvariantCulture);
 
         static double Measure(SECItem item, Func<double, double, double, double> measure)
         {
@@ -181,12 +173,9 @@ namespace YES.Modules.FASTWIN.Controls
                 Subscriber.Unsubscribe(MarketData.Instance[row.Symbol], DataType.Quote, this, false);
         }
 
-        void ShowTotal() => labelTotal.Text = string.Format(CultureInfo.InvariantCulture, "  組合Beta: {0:0.00}    組合市值: {1:#,##0}", Beta, MarketValue);
-
         /// <summary>The rows go in the profile as "symbol,kind code,amount,beta,correlation" between semicolons.</summary>
         void Changed()
         {
-            ShowTotal();
             Profile.Set(";BetaPortfolio;" + ModuleType, string.Join(";", items.Select(i =>
                 string.Join(",", i.Symbol, (int)Enum.Parse(typeof(InventoryType), i.InvType), i.Amount, i.Beta.Replace(",", ""), i.Correlation.Replace(",", "")))));
         }
@@ -199,7 +188,7 @@ namespace YES.Modules.FASTWIN.Controls
                 var cells = line.Split(',');
                 var item = MarketData.Instance[cells[0]];
                 if (item != null)
-                    rows.Add(new BetaItem(item, Number(cells[3]), (double)Number(cells[4]), (InventoryType)int.Parse(cells[1]), int.Parse(cells[2]), WhatPrice));
+                    rows.Add(new BetaItem(item, Strings.GetDecimal(cells[3], 0), (double)Strings.GetDecimal(cells[4], 0), (InventoryType)int.Parse(cells[1]), int.Parse(cells[2]), WhatPrice));
             }
             AddPortfolio(rows);
         }

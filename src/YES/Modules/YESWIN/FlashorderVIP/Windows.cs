@@ -24,7 +24,6 @@ namespace YES.Modules.YESWIN.FlashorderVIP
         public BankBrowserMutiVIP(string account)
         {
             Text = BaseForm.Title(GetType()) + " - " + account;
-            Instance = this;
             FormClosed += (s, e) => Instance = null;
         }
     }

@@ -52,8 +52,6 @@ namespace YES.Modules.YESWIN.Order
 
         public FormOrderEasyMutiVIP(bool restore)
         {
-            FormOrderEasyMutiVIPInstanceCount++;
-            Disposed += (s, e) => FormOrderEasyMutiVIPInstanceCount--;
         }
 
         public void SetQuteBinding(SECItem item, MarketType market) => Text = BaseForm.Title(GetType()) + " - " + item.Symbol;

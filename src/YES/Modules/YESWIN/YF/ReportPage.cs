@@ -25,12 +25,12 @@ namespace YES.Modules.YESWIN.YF
             Load += (s, e) => UpdateAccount(false);
         }
 
-        /// <summary>Lists the orders of the signed-in accounts; with all, every order the server recorded.</summary>
+        /// <summary>Lists the orders of the signed-in accounts.</summary>
         public void UpdateAccount(bool all)
         {
             var accounts = AccountList.CurrentList.Select(a => a.Broker + a.Account).ToList();
             list.Items.Clear();
-            foreach (var row in Stubs.OrderServer.Orders().Rows.Cast<DataRow>().Reverse().Where(r => all || accounts.Contains(r["Broker"] + "" + r["Account"])))
+            foreach (var row in Stubs.OrderServer.Orders().Rows.Cast<DataRow>().Reverse().Where(r => accounts.Contains(r["Broker"] + "" + r["Account"])))
                 list.Items.Add(new ListViewItem(columns.Select(c => c == "Account" ? row["Broker"] + "-" + row["Account"] : row[c].ToString()).ToArray()));
         }
     }
