@@ -13,8 +13,9 @@ namespace Quartet.Cores.Helper
 {
     public static class RemoteService
     {
-        /// <summary>A use of a function, which the server counts for the broker; nothing here reads the count.</summary>
-        public static void CountUsage() { }
+        public static int Usage { get; private set; }
+
+        public static void CountUsage() => Usage++;
 
         public static TradeService Trade { get; } = new TradeService();
 

@@ -2,6 +2,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using YES.Forms;
+using YES.Report;
 
 namespace YES.Tests.YESWIN
 {
@@ -68,6 +69,19 @@ namespace YES.Tests.YESWIN
             Assert.True(Holds((ToolStripMenuItem)Item(main, "menuItemTrade"), "menuItemOrderEasyVIP"));
             Assert.False(Holds((ToolStripMenuItem)Item(main, "menuItemTrade"), "menuItemOrderEasyMutiVIP"));
             Assert.True(Holds((ToolStripMenuItem)Item(main, "menuItemQueryS11"), "menuItemQueryS1004"));
+            main.Dispose();
+        }
+
+        [Fact]
+        public void MarketReadyReloadsThePositionsOfTheLoginsFuturesAccounts()
+        {
+            Start.Data("accounts.csv", "UID,Broker,Account,Name,Password,CANumber,Market,CanDayTrade\nA123456789,9A00,F1,A,p,CA,2,false\n" +
+                "A123456789,9A00,S1,A,p,CA,1,false\nZ999999999,9A00,F2,Z,p,CA,2,false\n",
+                "positions.csv", "Broker,Account,Mode,Commodity,Month,NetLotsBuy,NetLotSell,StrikePrice,CP\n9A00,F1,M1,TXF,202701,2,0,,\n9A00,F2,M1,MXF,202701,0,3,,\n");
+            var main = Start.MainWindow();
+            Assert.True(Start.Pump(() => ReportManager.Instance.Positions.Keys.Any(a => a.Account == "F1")));
+            var held = ReportManager.Instance.Positions.Single();
+            Assert.Equal(new[] { "TXF" }, held.Value.Items.Select(i => i.Commodity));
             main.Dispose();
         }
 

@@ -780,6 +780,9 @@ namespace YES.Modules.Common.History
                             else
                             {
                                 // A new monthly bar starts on the first of today's month.
+                                time3 = dt.AddDays(1.0);
+                                int year = time3.Year;
+                                time3 = dt.AddDays(1.0);
                                 DateTime time4 = new DateTime(dt.Year, dt.Month, 1);
                                 if (this.Current is SECIndex)
                                 {
@@ -797,6 +800,9 @@ namespace YES.Modules.Common.History
                         }
                         else
                         {
+                            DateTime time3 = dt.AddDays(1.0);
+                            int year = time3.Year;
+                            time3 = dt.AddDays(1.0);
                             DateTime time5 = new DateTime(dt.Year, dt.Month, 1);
                             if (this.Current is SECIndex)
                             {
