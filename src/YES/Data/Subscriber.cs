@@ -59,7 +59,7 @@ namespace YES.Data
         {
             if (items.Count == 0)
                 return;
-            var rows = Stubs.QuoteServer.Quotes(items.Select(i => i.Symbol)).Rows.Cast<DataRow>().ToDictionary(r => ((string)r["Symbol"]).Trim());
+            var rows = Stubs.QuoteServer.Quotes(items.Select(i => i.Symbol)).Rows.Cast<DataRow>().ToDictionary(r => (string)r["Symbol"]);
             foreach (var item in items.Where(i => rows.ContainsKey(i.Symbol)))
             {
                 MarketData.Quote(item, rows[item.Symbol]);
