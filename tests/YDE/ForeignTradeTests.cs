@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -104,6 +105,33 @@ namespace YES.Tests.YDE
         {
             var form = Open(typeof(ForeignTax), "8888888 AAPL 2015/03/02 S 100");
             Assert.Equal(new[] { "查無資料" }, Dialogs.Run(() => Year(form, "2011")));
+        }
+
+        [Fact]
+        public void AFailedQueryShowsItsErrorAndEmptiesTheGridItFills()
+        {
+            const string trades = "8888888 AAPL 2015/03/02 S 100";
+            var form = Open(typeof(ForeignTax), trades);
+            string file = Path.Combine(Environment.GetEnvironmentVariable("YES_DATA"), "trades.csv"), good = File.ReadAllText(file);
+            var summary = Grid(form, "dataGridViewSummary");
+            Year(form, "2015");
+            Click(summary, 0);
+            File.WriteAllText(file, "Broker,Broker\n"); // the server fails on its own data
+            Assert.Single(Dialogs.Run(() => Click(summary, 0)));
+            Assert.Empty(Column(Grid(form, "dataGridView1Detail"), 2));
+            Assert.Single(Dialogs.Run(() => Year(form, "2016")));
+            Assert.Empty(Column(summary, 1));
+
+            File.WriteAllText(file, good);
+            Start.Field<RadioButton>(form, "rbTerm").Checked = true;
+            Start.Field<TextBox>(form, "txtStockID").Text = "AAPL";
+            Start.Field<DateTimePicker>(form, "dateTimePickerStart").Value = new DateTime(2015, 3, 1);
+            var query = Start.Field<Button>(form, "butQuery");
+            Dialogs.Run(query.PerformClick);
+            Assert.Single(Column(summary, 1));
+            File.WriteAllText(file, "Broker,Broker\n");
+            Assert.Single(Dialogs.Run(query.PerformClick), m => m != "外國證券交易所得須知");
+            Assert.Empty(Column(summary, 1));
         }
 
         static BaseForm History()

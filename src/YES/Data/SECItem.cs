@@ -41,9 +41,10 @@ namespace YES.Data
 
     public class SECIndex : SECItem { }
 
+    /// <summary>A security of the Taiwan markets; its futures and options too (SECDerivative).</summary>
     public class SECTW : SECItem { }
 
-    public class SECDerivative : SECItem
+    public class SECDerivative : SECTW
     {
         public string Commodity, Contract;
         public int PointValue;

@@ -244,6 +244,11 @@ namespace YES.Modules.YESWIN
                     }
                 }
 
+                if (p)
+                {
+                    toolStripMenuItemStatement_Text = "請簽署電子同意書";
+                    toolStripMenuItemStatement_ForeColor = Color.Brown;
+                }
                 if (s)
                 {
                     toolStripMenuItemStatement_ForeColor = Color.Brown;
@@ -602,6 +607,7 @@ namespace YES.Modules.YESWIN
                     yw1nnerExePath = subKey.Replace("|", @"\");
                 }
             }
+            regKey.Close();
             return yw1nnerExePath;
         }
 
@@ -789,13 +795,13 @@ namespace YES.Modules.YESWIN
                     if (item != null)
                     {
                         OrderListObject o1 = null;
-                        var account = AccountList.CurrentAccount;
+                        AccountData account = null;
 
                         for (int i = 0; i < AccountList.CurrentList.Count; i++)
                         {
                             if (AccountList.CurrentList[i].Broker == f.Broker &&
                                 AccountList.CurrentList[i].Account == f.Account &&
-                                AccountList.CurrentList[i].Market == "1")
+                                AccountList.CurrentList[i].Market == (item.Market == YES.Data.MarketType.AFT002 ? "2" : "1"))
                                 account = AccountList.CurrentList[i];
                         }
 
@@ -807,7 +813,7 @@ namespace YES.Modules.YESWIN
                         {
                             o1 = OrderListObject.Reg_Order(account, TradeKind.TAIFut, item.Symbol, bs, string.Empty, f.Price, f.Quantity, null);
                         }
-                        if (o1 != null)
+                        if (o1 != null && account != null)
                         {
                             if (f.ScreenId.Contains("9004"))
                             {

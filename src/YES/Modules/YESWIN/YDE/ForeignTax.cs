@@ -116,7 +116,7 @@ namespace YES.Modules.YESWIN.YDE
         /// Type "1" is the yearly per-stock summary, "2" is one stock's trades for that year, and
         /// "3" is one stock's trades between start and end dates. Every type sends the selected
         /// year, but only type "3" sends the dates. A result other than "00000" shows the service
-        /// message, and exceptions are swallowed.
+        /// message; an exception shows its message and empties the grid the query fills.
         /// </summary>
         private void ProcessData(string type, string securityexchange, string stockID, string start, string end)
         {
@@ -177,7 +177,11 @@ namespace YES.Modules.YESWIN.YDE
                     else
                         Utility.ShowMessage(rr.ResultMessage);
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    dataGridViewSummary.DataSource = null;
+                    Utility.ShowMessage(ex.Message);
+                }
             }
             else if (type == "2")// 依年度查詢：明細
             {
@@ -214,7 +218,11 @@ namespace YES.Modules.YESWIN.YDE
                     else
                         Utility.ShowMessage(rr.ResultMessage);
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    dataGridView1Detail.DataSource = null;
+                    Utility.ShowMessage(ex.Message);
+                }
             }
             else if (type == "3")//依區間查詢:個股
             {
@@ -248,7 +256,11 @@ namespace YES.Modules.YESWIN.YDE
                     else
                         Utility.ShowMessage(rr.ResultMessage);
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    dataGridViewSummary.DataSource = null;
+                    Utility.ShowMessage(ex.Message);
+                }
             }
         }
 

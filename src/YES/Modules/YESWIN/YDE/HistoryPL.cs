@@ -73,8 +73,8 @@ namespace YES.Modules.YESWIN.YDE
 
         /// <summary>
         /// Fills the summary grid (type "4") or the detail grid (type "5") from one remote call.
-        /// Exchange and stock ID are sent only for "5". Any exception is swallowed, leaving both
-        /// grids as they were.
+        /// Exchange and stock ID are sent only for "5". An exception shows its message and empties
+        /// the grid the query fills.
         /// </summary>
         private void ProcessData(string type, string securityexchange, string stockID, string start, string end)
         {
@@ -147,7 +147,11 @@ namespace YES.Modules.YESWIN.YDE
                                 Utility.ShowMessage(DS.ResultMessage);
                             }
                         }
-                        catch { }
+                        catch (Exception ex)
+                        {
+                            this.dataGridViewSummary.DataSource = null;
+                            Utility.ShowMessage(ex.Message);
+                        }
                         break;
                     }
                 case "5":
@@ -190,7 +194,11 @@ namespace YES.Modules.YESWIN.YDE
                                 Utility.ShowMessage(DS.ResultMessage);
                             }
                         }
-                        catch { }
+                        catch (Exception ex)
+                        {
+                            this.dataGridView1Detail.DataSource = null;
+                            Utility.ShowMessage(ex.Message);
+                        }
                         break;
                     }
             }
