@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -59,6 +60,7 @@ namespace YES.Tests.Pelvatec
             // EMA2 steps 2/3, EMA3 steps 1/2: 20, 21.333, 21.111, … less 20, 21, 21, 22, 23.5, 23.75
             Assert.Equal(new[] { 0, 0.333, 0.111, 0.37, 0.623, 0.291 }, Y(chart, "ChartArea3.FastLine.DIFF"));
             Assert.Equal(new[] { 0, 0.222, 0.148, 0.296, 0.514, 0.366 }, Y(chart, "ChartArea3.FastLine.DEA"));
+            Assert.Equal(new[] { 0, 0.222, -0.074, 0.148, 0.218, -0.149 }, Y(chart, "ChartArea3.Column.MACD"));
             Assert.Equal(0.7, chart.WorkChart.ChartAreas["ChartArea3"].AxisY.Maximum);
 
             // moves NaN, 2, -1, 2, 2, -1: rises over all moves, two bars at a time
@@ -70,6 +72,21 @@ namespace YES.Tests.Pelvatec
         {
             var chart = Plot(Candles(20, 22), new SECIndex(), new DefaultVolume());
             Assert.Equal(new double[] { 10, 20 }, Y(chart, "ChartArea0.Column.量"));
+        }
+
+        /// <summary>An indicator of another assembly, with a parameter that has no range.</summary>
+        [Category("測試"), DisplayName("雙色K線")]
+        public class Painted : Actor
+        {
+            public int Days = 3;
+            public override void Perform() => PlotCandle(Open, High, Low, Close, Color.Blue, Color.Orange);
+        }
+
+        [Fact]
+        public void CandlesTakeTheColoursAsked()
+        {
+            var candle = Plot(Candles(20, 22), new SECItem(), new Painted()).WorkChart.Series["ChartArea0.Candlestick.Candlestick0"];
+            Assert.Equal(("Blue", "Orange"), (candle["PriceUpColor"], candle["PriceDownColor"]));
         }
 
         [Fact]
@@ -102,6 +119,14 @@ namespace YES.Tests.Pelvatec
         }
 
         [Fact]
+        public void SeriesStylesWithoutActorsReadBack()
+        {
+            var configure = new ConfigureChart();
+            configure.Add(new ConfigureSeries("ChartArea0.FastLine.MA5", Color.Red, ChartDashStyle.Dash, 2));
+            Assert.Equal(ChartDashStyle.Dash, ConfigureChart.FromString(configure.ToString()).GetConfigureSeries("ChartArea0.FastLine.MA5")?.DashStyle);
+        }
+
+        [Fact]
         public void ParameterDialogSubmitChangesParameterAndReplots()
         {
             var candle = new DefaultCandle { MA1 = 2 };
@@ -116,6 +141,24 @@ namespace YES.Tests.Pelvatec
             }
             Assert.Equal(3, candle.MA1);
             Assert.Equal(new[] { N, N, 21, 22, 23, 24 }, Y(chart, "ChartArea0.FastLine.MA5"));
+        }
+
+        [Fact]
+        public void ParameterDialogRefusesNegativeForParameterWithoutRange()
+        {
+            var painted = new Painted();
+            Plot(Candles(20, 22), new SECItem(), painted);
+            using (var dialog = new ChartParameterDialog { OwnerActor = painted })
+            {
+                dialog.Show();
+                var grid = (DataGridView)dialog.Controls.Find("dataGridViewParameter", true).Single();
+                grid.CurrentCell = grid[1, 0];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "-1";
+                Assert.Equal(new[] { "請輸入正確的數值" }, Dialogs.Run(() => grid.EndEdit()));
+                ((Button)dialog.Controls["buttonSubmit"]).PerformClick();
+            }
+            Assert.Equal(3, painted.Days);
         }
 
         [Fact]
@@ -183,6 +226,15 @@ namespace YES.Tests.Pelvatec
             chart.SetActors(new DefaultCandle(), new DefaultVolume());
             chart.SetPriceVolume(new SECItem(), data);
             Panes(chart, typeof(DefaultCandle), typeof(DefaultVolume));
+        }
+
+        [Fact]
+        public void IndicatorOfAnotherAssemblyIsAddedAndReadBack()
+        {
+            var chart = Plot(Candles(20, 22, 21), new SECItem(), new DefaultCandle());
+            Menu(chart, 100, "toolStripMenuItemChartAreaNew", "雙色K線");
+            Panes(chart, typeof(DefaultCandle), typeof(Painted));
+            Assert.Equal(new[] { typeof(DefaultCandle), typeof(Painted) }, chart.DeserializeConfigure(chart.SerializeConfigure()).GetActors().Select(a => a.GetType()));
         }
 
         class Fx : Actor

@@ -50,8 +50,8 @@ namespace Obbera.Pelvatec
             var series = Owner.GetSeries(SeriesChartType.Candlestick,
                 Key, displayName, System.Drawing.Color.AliceBlue, ChartDashStyle.Solid, 1);
 
-            series["PriceUpColor"] = "Red";
-            series["PriceDownColor"] = "Green";
+            series["PriceUpColor"] = ColorTranslator.ToHtml(priceUpColor);
+            series["PriceDownColor"] = ColorTranslator.ToHtml(priceDownpColor);
 
             // Maximum starts at 0, so a window whose highs are all zero or negative never sets the
             // axis maximum.

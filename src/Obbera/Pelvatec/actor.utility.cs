@@ -213,7 +213,7 @@ namespace Obbera.Pelvatec
             if (string.IsNullOrEmpty(ConfigureString)) { return null; }
             var rv = new ConfigureChart();
 
-            var line = ConfigureString.Split(new string[] { "</Data>" }, StringSplitOptions.RemoveEmptyEntries);
+            var line = ConfigureString.Split(new string[] { "</Data>" }, StringSplitOptions.None);
             if (line.Length == 0) { return null; }
            
             foreach (var actorLine in line[0].Split(new string[] { "</Actor>" }, StringSplitOptions.RemoveEmptyEntries))

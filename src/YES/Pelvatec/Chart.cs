@@ -65,7 +65,7 @@ namespace YES.Pelvatec
                 //儲存指標參數設定
                 if (actor.Key != null)
                 {
-                    configure.Add(new ConfigureActor(actor.Key, actor.GetType().ToString()));
+                    configure.Add(new ConfigureActor(actor.Key, actor.GetType().FullName + ", " + actor.GetType().Assembly.GetName().Name));
 
                     FieldInfo[] parameters =
                         actor.GetType().GetFields(ParameterFlags);
@@ -1200,7 +1200,7 @@ namespace YES.Pelvatec
                         continue;
 
                     Indicator listItem =
-                        new Indicator(cateAttribute.Category, nameAttribute.DisplayName, t.ToString());
+                        new Indicator(cateAttribute.Category, nameAttribute.DisplayName, t.AssemblyQualifiedName);
 
                     result[cateAttribute.Category].Add(nameAttribute.DisplayName, listItem);
                 }

@@ -295,16 +295,16 @@ namespace YES.Pelvatec
                         valueClass = this.valueDic[key];
                     }
                 }
-                // The value must be a non-negative int within the inclusive range, for example
-                // 1-100. The edit is cancelled only for fields with a range entry in valueDic.
+                // The value must be a non-negative int, within the inclusive range (for example
+                // 1-100) where valueDic has one for the field; otherwise the edit is cancelled.
                 if (!int.TryParse(e.FormattedValue.ToString(), out i) || i < 0 || (valueClass != null && (i < valueClass.MinValue || i > valueClass.MaxValue)))
                 {
                     message = "請輸入正確的數值";
+                    isMessageShow = true;
                     if (valueClass != null)
                     {
                         // Appends the range to the message, e.g. ":1-100".
                         message += string.Format(":{0}-{1}", this.valueDic[key].MinValue, this.valueDic[key].MaxValue);
-                        isMessageShow = true;
                     }
                 }
 
@@ -327,6 +327,7 @@ namespace YES.Pelvatec
 					this.dataGridViewStyle[e.ColumnIndex, e.RowIndex].Style.BackColor = colorDialog.Color;
 					this.dataGridViewStyle[0, e.RowIndex].Selected = true;
 				}
+                colorDialog.Dispose();
             }
         }
 

@@ -49,6 +49,7 @@ MACD=Moving Average Convergence/Divergence = 移動平均收斂/發散
 
             PlotLine(diff, "DIFF");
             PlotLine(dea, "DEA");
+            PlotStick(macd, "MACD");
         }
     }
 }
