@@ -94,6 +94,14 @@ namespace YES.Tests.History
         }
 
         [Fact]
+        public void FiveMinuteBarsWhenTheDaysOnlyMinuteHadNoTrades()
+        {
+            var window = Open("minutes/2330.csv", "Time,Open,High,Low,Close,Volume\n2026/12/10 13:25,1460,1461,1459,1460,10\n2026/12/11 09:00,,,,,0\n");
+            var full = Show(window, "2330", 3);
+            Assert.Equal(new DateTime(2026, 12, 10, 13, 25, 0), full.Single().Time);
+        }
+
+        [Fact]
         public void LiveQuoteAndMinuteReachTheChart()
         {
             var window = Open();
@@ -119,6 +127,17 @@ namespace YES.Tests.History
 
             full = Show(window, "2330", 3);
             Assert.Equal((0, 1465m, 1464m), (full.Single().Time.Minute, full.Single().Open, full.Single().Low));
+        }
+
+        [Fact]
+        public void WeekAndMonthBarsEndingYesterdayTakeTodaysQuote()
+        {
+            var window = Open("candles/2330.csv", "Date,Open,High,Low,Close,Lots,Amount,OI\n2026/12/09,1459.65,1459.68,1447.05,1453.13,5757,0,0\n2026/12/10,1453.13,1469.89,1447.75,1465.14,9539,0,0\n");
+            foreach (var period in new[] { 1, 2 })
+            {
+                var bar = Show(window, "2330", period).Single();
+                Assert.Equal((new DateTime(2026, 12, 9), new DateTime(2026, 12, 11), 1469.89m, 1447.05m, 1463.26m), (bar.Time, bar.EndTime, bar.High, bar.Low, bar.Close));
+            }
         }
 
         [Fact]

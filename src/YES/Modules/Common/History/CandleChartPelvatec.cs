@@ -668,7 +668,7 @@ namespace YES.Modules.Common.History
                     if ((this.Current.Date > 0) && !double.IsNaN(this.Current.Open))
                     {
                         DateTime dateTime = Obbera.Helper.Utility.GetDateTimeFromObberaDate(this.Current.Date);
-                        if ((full.Count > 0) && (full[full.Count - 1].EndTime == dateTime))
+                        if ((full.Count > 0) && (full[full.Count - 1].EndTime <= dateTime))
                         {
                             // The last bar's week ends on the Saturday after its start. A bar
                             // starting on Sunday 0 gets 6 − 0 = 6 days added, so the week runs
@@ -690,6 +690,7 @@ namespace YES.Modules.Common.History
                                     full[full.Count - 1].Low = num4;
                                 }
                                 full[full.Count - 1].Close = (decimal)this.Current.Price;
+                                full[full.Count - 1].EndTime = dateTime;
                                 if (this.Current is SECIndex)
                                 {
                                     full[full.Count - 1].Amount = (long)(this.Current.CumulativeVolume * 100000.0);
@@ -745,7 +746,7 @@ namespace YES.Modules.Common.History
                     if ((this.Current.Date > 0) && !double.IsNaN(this.Current.Open))
                     {
                         DateTime dt = Obbera.Helper.Utility.GetDateTimeFromObberaDate(this.Current.Date);
-                        if ((full.Count > 0) && (full[full.Count - 1].EndTime == dt))
+                        if ((full.Count > 0) && (full[full.Count - 1].EndTime <= dt))
                         {
                             DateTime time = full[full.Count - 1].Time;
                             // This is the first day of the month after the last bar's start, so
@@ -764,6 +765,7 @@ namespace YES.Modules.Common.History
                                     full[full.Count - 1].Low = num6;
                                 }
                                 full[full.Count - 1].Close = (decimal)this.Current.Price;
+                                full[full.Count - 1].EndTime = dt;
                                 if (this.Current is SECIndex)
                                 {
                                     full[full.Count - 1].Amount = (long)(this.Current.CumulativeVolume * 100000.0);
@@ -826,7 +828,7 @@ namespace YES.Modules.Common.History
                     if ((this.currentDetail.CandleDataMinute1 != null) && (this.currentDetail.CandleDataMinute1.Count > 0))
                     {
                         List<CandleItem> minuteCandleItem = this.getMinuteCandleItem(5, this.currentDetail.CandleDataMinute1.MinTime, this.currentDetail.CandleDataMinute1.MaxTime);
-                        if (full.Count > 0)
+                        if (full.Count > 0 && minuteCandleItem.Count > 0)
                         {
                             // The last bar matching the newest five-minute window is overwritten
                             // with it. If full ends before the first rebuilt bar, the whole series
