@@ -138,6 +138,9 @@ namespace YES.Tests.History
                 var bar = Show(window, "2330", period).Single();
                 Assert.Equal((new DateTime(2026, 12, 9), new DateTime(2026, 12, 11), 1469.89m, 1447.05m, 1463.26m), (bar.Time, bar.EndTime, bar.High, bar.Low, bar.Close));
             }
+            // A week with no trades between: the day's bar starts on its own week's Sunday.
+            window = Open("candles/2330.csv", "Date,Open,High,Low,Close,Lots,Amount,OI\n2026/11/25,1459.65,1459.68,1447.05,1453.13,5757,0,0\n");
+            Assert.Equal(new DateTime(2026, 12, 6), Show(window, "2330", 1).Last().Time);
         }
 
         [Fact]

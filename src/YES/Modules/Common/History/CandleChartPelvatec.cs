@@ -676,7 +676,7 @@ namespace YES.Modules.Common.History
                             DateTime time = full[full.Count - 1].Time;
                             DateTime time3 = time.AddDays((double)Convert.ToInt16((int)(6 - Convert.ToInt16(full[full.Count - 1].Time.DayOfWeek))));
                             // If today still falls in that week, the weekly bar is updated.
-                            // Otherwise a new bar starts on the day after the Saturday.
+                            // Otherwise a new bar starts on the Sunday of today's week.
                             if (time3 >= dateTime)
                             {
                                 decimal num3 = (decimal)this.Current.High;
@@ -706,7 +706,7 @@ namespace YES.Modules.Common.History
                             }
                             else
                             {
-                                DateTime time4 = time3.AddDays(1.0);
+                                DateTime time4 = dateTime.AddDays((double)(0 - Convert.ToInt16(dateTime.DayOfWeek)));
                                 if (this.Current is SECIndex)
                                 {
                                     full.Add(new CandleItem(time4, dateTime, (decimal)this.Current.Open, (decimal)this.Current.High, (decimal)this.Current.Low, (decimal)this.Current.Price, 0L, (long)(this.Current.CumulativeVolume * 100000.0), 0));
