@@ -54,6 +54,14 @@ namespace YES.Tests.FASTWIN
         }
 
         [Fact]
+        public void StrikesAtTheEndOfTheList()
+        {
+            var form = (FormArbitrage)Fastwin.Open("securities.csv", Fastwin.Securities.Replace("TXF,0,1,9990,10000", "TXF,0,1,9990,10290")).GetBaseForm(typeof(FormArbitrage));
+            var options = Start.Field<DataGridView>(form.GetBetaArbitrageControl(), "dgOption");
+            Assert.Equal(new[] { "TXO 10100C", "TXO 10200C", "TXO 10300C" }, Enumerable.Range(0, options.RowCount).Select(r => (string)options[0, r].Value).OrderBy(s => s, System.StringComparer.Ordinal));
+        }
+
+        [Fact]
         public void EstimateThenFuturesOrderAndStockLeg()
         {
             var form = Arbitrage("A,0,2000000,2.0,1.0");

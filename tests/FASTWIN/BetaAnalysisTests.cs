@@ -87,6 +87,21 @@ namespace YES.Tests.FASTWIN
         }
 
         [Fact]
+        public void CancelWhileTheBatchRunsAddsNothing()
+        {
+            var analysis = Analysis("profile.json", "{\";UserSelectName;0\": \"我的\"}");
+            BackgroundWorker worker = null;
+            Custom(analysis, custom =>
+            {
+                worker = Start.Field<BackgroundWorker>(custom, "backgroundWorkerBatchAdd");
+                Start.Field<Button>(custom, "buttonOK").PerformClick();
+                Start.Field<Button>(custom, "buttonCancel").PerformClick();
+            });
+            Fastwin.Until(() => !worker.IsBusy);
+            Assert.Empty(Start.Field<BindingList<BetaItem>>(analysis, "items"));
+        }
+
+        [Fact]
         public void BetaAndCorrelationOfKnownSeries()
         {
             var analysis = Analysis();

@@ -47,6 +47,10 @@ namespace YES.Tests.FASTWIN
             Start.Call(hedge, "textBoxHedgeRatio_Leave", null, null);
             Assert.Equal(new[] { "台指12 1 0 1", "小台12 4 0 4" }, Rows(hedge, "c1Future"));
             Assert.Equal("TXO 10000C 7 0 7", Rows(hedge, "c1Option")[0]);
+
+            ratio.Text = "";
+            Start.Call(hedge, "vScrollBarHedgeRatio_Scroll", null, new ScrollEventArgs(ScrollEventType.SmallDecrement, 0));
+            Assert.Equal("51", ratio.Text);
         }
 
         [Fact]

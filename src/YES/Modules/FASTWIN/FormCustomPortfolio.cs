@@ -199,10 +199,9 @@ namespace YES.Modules.FASTWIN
                         string[] cod = string.Format("{0},,,,,", code).Split(',');
                         if (cod[2] == nod.KindID)
                         {
-                            // Dictionary.Add throws on a repeated name. The catch below then ends
-                            // the scan, so only the entries gathered before the duplicate are
-                            // shown.
-                            dc.Add(cod[1], new ComplexString(cod[1], new object[] { cod[5], cod[0] }));
+                            // A repeated name takes the place of the earlier entry, and the scan
+                            // goes on.
+                            dc[cod[1]] = new ComplexString(cod[1], new object[] { cod[5], cod[0] });
                         }
                     }
                 }
@@ -467,6 +466,12 @@ namespace YES.Modules.FASTWIN
                 //加入組合包
                 foreach (string symbol in symbolList)
                 {
+                    // Cancel ends the batch here, before anything is added or reported.
+                    if (backgroundWorkerBatchAdd.CancellationPending)
+                    {
+                        e.Cancel = true;
+                        return;
+                    }
                     SECItem secItem = MarketData.Instance[symbol];
                     if (secItem != null)
                     {

@@ -120,6 +120,9 @@ namespace YES.Modules.FASTWIN.Controls
             {
                 // Index 0 maps to rank 1 (near month) and index 1 to rank 2.
                 SECFuture sec = YES.Data.SECFollowFuture.GetFollowee(GroupType.INDEX_FUTURE, month + 1);
+                // The previous month's future is released unless a futures row still shows it.
+                if (_underlyingIndexSEC != null && !futureSymbolDic.ContainsKey(_underlyingIndexSEC.Symbol))
+                    YES.Data.Subscriber.Unsubscribe(_underlyingIndexSEC, DataType.Quote, this, false);
                 YES.Data.Subscriber.Subscribe(sec, DataType.Quote, this);
                 this._underlyingIndexSEC = sec;
             }
@@ -221,7 +224,7 @@ namespace YES.Modules.FASTWIN.Controls
         /// Returns the five strikes centred on the one nearest the index price, keyed and valued by
         /// the strike itself. Example: strikes 100,150,200,250,300,350,400 and price 262 give
         /// 150,200,250,300,350. On ties the earlier strike wins, because only a strictly smaller
-        /// distance replaces it.
+        /// distance replaces it. Near either end of the list the strikes past it are left out.
         /// </summary>
         Dictionary<double, double> getBestFiveStrikePrice(double price, double[] priceArray)
         {
@@ -239,17 +242,15 @@ namespace YES.Modules.FASTWIN.Controls
                 }
             }
 
-            // Only when the closest strike is not the first; the two strikes on each side are then
-            // read by position, so the closest strike must have at least two neighbours on both
-            // sides or the array access throws. If the nearest strike is at index 0 the result is
-            // empty and no option rows are built.
-            if (idx != 0)
+            // The two strikes on each side of the closest are read by position where the list has
+            // them; an empty list gives an empty result.
+            if (priceArray.Length > 0)
             {
-                dic.Add(priceArray[idx - 2], priceArray[idx - 2]);
-                dic.Add(priceArray[idx - 1], priceArray[idx - 1]);
+                if (idx >= 2) dic.Add(priceArray[idx - 2], priceArray[idx - 2]);
+                if (idx >= 1) dic.Add(priceArray[idx - 1], priceArray[idx - 1]);
                 dic.Add(priceArray[idx], priceArray[idx]);
-                dic.Add(priceArray[idx + 1], priceArray[idx + 1]);
-                dic.Add(priceArray[idx + 2], priceArray[idx + 2]);
+                if (idx + 1 < priceArray.Length) dic.Add(priceArray[idx + 1], priceArray[idx + 1]);
+                if (idx + 2 < priceArray.Length) dic.Add(priceArray[idx + 2], priceArray[idx + 2]);
             }
             return dic;
         }

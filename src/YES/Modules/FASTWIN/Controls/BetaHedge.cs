@@ -119,7 +119,8 @@ namespace YES.Modules.FASTWIN.Controls
         {
             textBoxHedgeRatio.Text = textBoxHedgeRatio.Text.Trim();
             char[] wordInArray = textBoxHedgeRatio.Text.ToCharArray();
-            if (wordInArray.Length == 0)
+            // Empty text, or digits past the range of an int, are refused as well.
+            if (wordInArray.Length == 0 || !int.TryParse(textBoxHedgeRatio.Text, out _))
             {
                 MessageBox.Show("避險比率不是正確值", "提示訊息", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 textBoxHedgeRatio.Focus();
@@ -348,20 +349,6 @@ namespace YES.Modules.FASTWIN.Controls
                                 }
                             }
                     }
-                    try
-                    {
-                        // Column 6 is the 在倉 (inventory) column after setc1FutureCaption reorders
-                        // the columns.
-                        c1Future.Invalidate(1, 6);
-                        c1Future.Invalidate(2, 6);
-                        for (int i = 0; i < c1Option.Rows.Count; i++)
-                        {
-                            c1Option.Invalidate(i, 6);
-                        }
-                    }
-                    catch (Exception)
-                    {
-                    }
                 }
             }
         }
@@ -505,8 +492,8 @@ namespace YES.Modules.FASTWIN.Controls
             optionList.Clear();
             optionSymbolDic.Clear();
 
-            // An early return leaves initOption false. The background worker then calls this
-            // method again one second later, until the index future has a price.
+            // An early return leaves initOption false. The background worker then has this
+            // method run again one second later, until the index future has a price.
             if (_underlyingIndexSEC == null || double.IsNaN(_underlyingIndexSEC.Price))
             {
                 return;
@@ -637,11 +624,12 @@ namespace YES.Modules.FASTWIN.Controls
         /// <summary>
         /// The scroll bar is vertical, so the up arrow (SmallDecrement) raises the ratio and the
         /// down arrow lowers it. Home sets 100, End sets 0 and page steps move by 5. Results below
-        /// 0 are held at 0.
+        /// 0 are held at 0. Steps start from the ratio in the box, or from the ratio in force when
+        /// the box holds no number.
         /// </summary>
         private void vScrollBarHedgeRatio_Scroll(object sender, ScrollEventArgs e)
         {
-            int hedgeRatio = Convert.ToInt16(textBoxHedgeRatio.Text);
+            int hedgeRatio = int.TryParse(textBoxHedgeRatio.Text, out int typed) ? typed : _hedgeRatio;
             switch (e.Type)
             {
                 case ScrollEventType.Last:
@@ -681,12 +669,18 @@ namespace YES.Modules.FASTWIN.Controls
         private void bgWorkerInitOptionList_DoWork(object sender, DoWorkEventArgs e)
         {
             // Retries once a second while initOption is false. Callers reset the flag to false
-            // before starting the worker so that a new month or direction forces one rebuild.
+            // before starting the worker so that a new month or direction forces one rebuild. The
+            // list is rebuilt on the UI thread, in ProgressChanged.
             while (!initOption)
             {
-                initoptionList();
+                bgWorkerInitOptionList.ReportProgress(0);
                 Thread.Sleep(1000);
             }
+        }
+
+        private void bgWorkerInitOptionList_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+            initoptionList();
         }
 
         /// <summary>
@@ -1050,12 +1044,12 @@ namespace YES.Modules.FASTWIN.Controls
         /// <summary>
         /// Every inventory is zeroed first, so any contract missing from the position reply shows 0
         /// rather than a stale count. The locks match the ones GetInventory_F takes while it writes
-        /// positions.
+        /// positions. The controls are changed on the UI thread, in ProgressChanged and
+        /// RunWorkerCompleted.
         /// </summary>
         private void bgWorkerGetInventory_DoWork(object sender, DoWorkEventArgs e)
         {
-            buttonRefreshInv.Enabled = false;
-            this.Cursor = Cursors.Hand;
+            bgWorkerGetInventory.ReportProgress(0);
             lock (futureList)
             {
                 foreach (HedgeFutureItem hedgeItem in futureList)
@@ -1076,10 +1070,30 @@ namespace YES.Modules.FASTWIN.Controls
             GetInventory_F(accountData.UID, accountData.Broker, accountData.Account, accountData.Password);
         }
 
+        private void bgWorkerGetInventory_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+            buttonRefreshInv.Enabled = false;
+            this.Cursor = Cursors.Hand;
+        }
+
         private void bgWorkerGetInventory_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             buttonRefreshInv.Enabled = true;
             this.Cursor = Cursors.Default;
+            try
+            {
+                // Column 6 is the 在倉 (inventory) column after setc1FutureCaption reorders
+                // the columns.
+                c1Future.Invalidate(1, 6);
+                c1Future.Invalidate(2, 6);
+                for (int i = 0; i < c1Option.Rows.Count; i++)
+                {
+                    c1Option.Invalidate(i, 6);
+                }
+            }
+            catch (Exception)
+            {
+            }
         }
 
         /// <summary>
@@ -1376,14 +1390,18 @@ namespace YES.Modules.FASTWIN.Controls
             // 
             // bgWorkerInitOptionList
             // 
+            this.bgWorkerInitOptionList.WorkerReportsProgress = true;
             this.bgWorkerInitOptionList.WorkerSupportsCancellation = true;
             this.bgWorkerInitOptionList.DoWork += new DoWorkEventHandler(this.bgWorkerInitOptionList_DoWork);
+            this.bgWorkerInitOptionList.ProgressChanged += new ProgressChangedEventHandler(this.bgWorkerInitOptionList_ProgressChanged);
             this.bgWorkerInitOptionList.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.bgWorkerInitOptionList_RunWorkerCompleted);
             // 
             // bgWorkerGetInventory
             // 
+            this.bgWorkerGetInventory.WorkerReportsProgress = true;
             this.bgWorkerGetInventory.WorkerSupportsCancellation = true;
             this.bgWorkerGetInventory.DoWork += new DoWorkEventHandler(this.bgWorkerGetInventory_DoWork);
+            this.bgWorkerGetInventory.ProgressChanged += new ProgressChangedEventHandler(this.bgWorkerGetInventory_ProgressChanged);
             this.bgWorkerGetInventory.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.bgWorkerGetInventory_RunWorkerCompleted);
             // 
             // BetaHedge
