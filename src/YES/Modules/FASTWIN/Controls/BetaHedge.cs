@@ -670,8 +670,8 @@ namespace YES.Modules.FASTWIN.Controls
         {
             // Retries once a second while initOption is false. Callers reset the flag to false
             // before starting the worker so that a new month or direction forces one rebuild. The
-            // list is rebuilt on the UI thread, in ProgressChanged.
-            while (!initOption)
+            // list is rebuilt on the UI thread, in ProgressChanged, until the control is disposed.
+            while (!initOption && !bgWorkerInitOptionList.CancellationPending)
             {
                 bgWorkerInitOptionList.ReportProgress(0);
                 Thread.Sleep(1000);
