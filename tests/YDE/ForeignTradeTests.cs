@@ -110,8 +110,7 @@ namespace YES.Tests.YDE
         [Fact]
         public void AFailedQueryShowsItsErrorAndEmptiesTheGridItFills()
         {
-            const string trades = "8888888 AAPL 2015/03/02 S 100";
-            var form = Open(typeof(ForeignTax), trades);
+            var form = Open(typeof(ForeignTax), "8888888 AAPL 2015/03/02 S 100");
             string file = Path.Combine(Environment.GetEnvironmentVariable("YES_DATA"), "trades.csv"), good = File.ReadAllText(file);
             var summary = Grid(form, "dataGridViewSummary");
             Year(form, "2015");

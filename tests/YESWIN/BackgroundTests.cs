@@ -144,8 +144,8 @@ namespace YES.Tests.YESWIN
 
             Send(main, new FormYESWIN.OrderFormat { ScreenId = "9004", Broker = "9A00", Account = "F000123", Side = "B", Symbol = "TXF202612", Quantity = 1, Price = 27480 });
             Send(main, new FormYESWIN.OrderFormat { ScreenId = "9004", Broker = "9A00", Account = "7654321", Side = "B", Symbol = "2330", Quantity = 1000, Price = 1460 });
-            Assert.Equal("9A00-F000123 王小明 Buy TXF202612 1@27480", Dialogs.Controls(box).OfType<ListBox>().Single().Items.Cast<string>().Last());
-            Assert.Equal(2, Dialogs.Controls(box).OfType<ListBox>().Single().Items.Count);
+            var items = Dialogs.Controls(box).OfType<ListBox>().Single().Items.Cast<string>().ToList();
+            Assert.Equal((2, "9A00-F000123 王小明 Buy TXF202612 1@27480"), (items.Count, items.Last()));
 
             Send(main, new FormYESWIN.Win32MessageOutputFormat { Function = "Invoke" });
             Assert.Equal("即時新聞 - Show", Application.OpenForms.OfType<NewsPages>().Single().Text);

@@ -244,13 +244,9 @@ namespace YES.Modules.FASTWIN.Controls
 
             // The two strikes on each side of the closest are read by position where the list has
             // them; an empty list gives an empty result.
-            if (priceArray.Length > 0)
+            for (int i = Math.Max(0, idx - 2); i <= Math.Min(priceArray.Length - 1, idx + 2); i++)
             {
-                if (idx >= 2) dic.Add(priceArray[idx - 2], priceArray[idx - 2]);
-                if (idx >= 1) dic.Add(priceArray[idx - 1], priceArray[idx - 1]);
-                dic.Add(priceArray[idx], priceArray[idx]);
-                if (idx + 1 < priceArray.Length) dic.Add(priceArray[idx + 1], priceArray[idx + 1]);
-                if (idx + 2 < priceArray.Length) dic.Add(priceArray[idx + 2], priceArray[idx + 2]);
+                dic.Add(priceArray[i], priceArray[i]);
             }
             return dic;
         }
