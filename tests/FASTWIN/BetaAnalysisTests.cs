@@ -91,11 +91,17 @@ namespace YES.Tests.FASTWIN
         {
             var analysis = Analysis("profile.json", "{\";UserSelectName;0\": \"我的\"}");
             BackgroundWorker worker = null;
+            var clicked = new System.Threading.ManualResetEventSlim();
             Custom(analysis, custom =>
             {
+                // The batch waits for both clicks, so it cannot end before Cancel reaches it.
                 worker = Start.Field<BackgroundWorker>(custom, "backgroundWorkerBatchAdd");
+                var batch = (DoWorkEventHandler)System.Delegate.CreateDelegate(typeof(DoWorkEventHandler), custom, "backgroundWorkerBatchAdd_DoWork");
+                worker.DoWork -= batch;
+                worker.DoWork += (sender, e) => { clicked.Wait(); batch(sender, e); };
                 Start.Field<Button>(custom, "buttonOK").PerformClick();
                 Start.Field<Button>(custom, "buttonCancel").PerformClick();
+                clicked.Set();
             });
             Fastwin.Until(() => !worker.IsBusy);
             Assert.Empty(Start.Field<BindingList<BetaItem>>(analysis, "items"));
