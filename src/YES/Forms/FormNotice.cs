@@ -17,7 +17,7 @@ namespace YES.Forms
         {
             if (agreed.Contains(title))
                 return true;
-            var text = File.Exists(htmlPath) ? WebUtilityText(File.ReadAllText(htmlPath)) : htmlPath;
+            var text = File.Exists(htmlPath) ? PlainText(File.ReadAllText(htmlPath)) : htmlPath;
             var document = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical, Dock = DockStyle.Fill, Text = text };
             var agree = new CheckBox { Text = agreeText, Dock = DockStyle.Bottom, AutoSize = true, Visible = agreeText.Length > 0 };
             var ok = new Button { Text = "確定", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom, Enabled = agreeText.Length == 0 };
@@ -34,7 +34,8 @@ namespace YES.Forms
 
         public static void Remove(string title) => agreed.Remove(title);
 
-        static string WebUtilityText(string html) =>
+        /// <summary>The document's text: a line break where a line or block ends, the tags dropped, the entities decoded.</summary>
+        static string PlainText(string html) =>
             System.Net.WebUtility.HtmlDecode(Regex.Replace(Regex.Replace(html, @"<(br|/p|/div|/h\d|/li)[^>]*>", "\r\n", RegexOptions.IgnoreCase), "<[^>]+>", ""));
     }
 }
