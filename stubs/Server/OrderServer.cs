@@ -15,7 +15,7 @@ namespace Stubs
 {
     public static class OrderServer
     {
-        static readonly object file = new object();
+        static readonly object fileLock = new object();
 
         /// <summary>The text of an order that its signature signs.</summary>
         public static string SignedText(string broker, string account, string symbol, string side, double price, double quantity) =>
@@ -30,7 +30,7 @@ namespace Stubs
                 : !(quantity > 0) ? "委託數量有誤"
                 : RemoteService.Trade.A_SignMessage(PackKind.TSKey, uid, text, signature) != "1" ? "憑證簽章驗證失敗"
                 : null;
-            lock (file)
+            lock (fileLock)
             {
                 var path = Path.Combine(DataFolder.Path, "orders.csv");
                 var number = error == null ? (Orders().Rows.Count + 1).ToString("00000") : "";
