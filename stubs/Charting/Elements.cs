@@ -1,6 +1,6 @@
 // Stand-in for the chart elements of System.Windows.Forms.DataVisualization (Microsoft Chart Controls):
 // areas, axes, series with their points, titles and the enums the Pelvatec chart code uses; only the
-// members that code calls. Positions are percent of the chart control, as in the original.
+// members that code calls. Positions are percent of the chart control, as in Microsoft Chart Controls.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Drawing;
