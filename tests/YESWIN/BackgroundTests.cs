@@ -17,7 +17,7 @@ namespace YES.Tests.YESWIN
 {
     public class BackgroundTests
     {
-        const string Approved = "daytrade.csv";
+        const string DayTradeApprovals = "daytrade.csv";
 
         [Fact]
         public void TheHeartbeatStartsTheDayThenTicksAndUpdates()
@@ -79,7 +79,7 @@ namespace YES.Tests.YESWIN
         [Fact]
         public void DayTradingShowsOnlyWithApprovalAndItsClickOpensTheWindow()
         {
-            Start.Data(Approved, "UID,Broker,Account,IsOffset\nA123456789,9A00,1234567,N\n");
+            Start.Data(DayTradeApprovals, "UID,Broker,Account,IsOffset\nA123456789,9A00,1234567,N\n");
             var main = Start.MainWindow();
             var item = Start.Field<ToolStripItem>(main, "menuItemDayTrading");
             Assert.True(Start.Pump(() => item.Available));
@@ -99,14 +99,14 @@ namespace YES.Tests.YESWIN
         [Fact]
         public void TheDayTradeReminderNamesTheOpenAccountsOnceBefore1329()
         {
-            Start.Data(Approved, "UID,Broker,Account,IsOffset\nA123456789,9A00,1234567,Y\n", "clock.csv", "Time\n13:20:00\n");
+            Start.Data(DayTradeApprovals, "UID,Broker,Account,IsOffset\nA123456789,9A00,1234567,Y\n", "clock.csv", "Time\n13:20:00\n");
             var main = Start.MainWindow();
             Start.Pump(() => AccountList.CurrentList.Any(a => a.DayTradingOrder));
             var shown = Dialogs.Run(() => Start.Call(main, "timer2_Tick", null, EventArgs.Empty));
             Assert.Contains("帳號：9A00-1234567", shown.Single());
             Assert.False(Start.Field<Timer>(main, "timer2").Enabled);
 
-            Start.Data(Approved, "UID,Broker,Account,IsOffset\nA123456789,9A00,1234567,Y\n", "clock.csv", "Time\n13:40:00\n");
+            Start.Data(DayTradeApprovals, "UID,Broker,Account,IsOffset\nA123456789,9A00,1234567,Y\n", "clock.csv", "Time\n13:40:00\n");
             main = Start.MainWindow();
             Start.Pump(() => AccountList.CurrentList.Any(a => a.DayTradingOrder));
             Assert.Empty(Dialogs.Run(() => Start.Call(main, "timer2_Tick", null, EventArgs.Empty)));

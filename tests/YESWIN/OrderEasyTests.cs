@@ -8,7 +8,7 @@ namespace YES.Tests.YESWIN
 {
     public class OrderEasyTests
     {
-        static int Open<T>() where T : Form => Application.OpenForms.OfType<T>().Count();
+        static int OpenCount<T>() where T : Form => Application.OpenForms.OfType<T>().Count();
 
         [Fact]
         public void TheQuickOrderWindowOpensAfterTheNoticeAndSignatureThenWithoutThemThatDay()
@@ -16,9 +16,9 @@ namespace YES.Tests.YESWIN
             Start.Data();
             var main = Start.MainWindow();
             Assert.Equal(new[] { "證券閃電快手風險預告" }, Dialogs.Run(() => Start.Click(main, "menuItemOrderEasy")));
-            Assert.Equal(1, Open<FormOrderEasy>());
+            Assert.Equal(1, OpenCount<FormOrderEasy>());
             Assert.Empty(Dialogs.Run(() => Start.Click(main, "menuItemOrderEasy")));
-            Assert.Equal(2, Open<FormOrderEasy>());
+            Assert.Equal(2, OpenCount<FormOrderEasy>());
             main.Dispose();
         }
 
@@ -29,7 +29,7 @@ namespace YES.Tests.YESWIN
             var main = Start.MainWindow();
             var shown = Dialogs.Run(() => Start.Click(main, "menuItemOrderEasy"));
             Assert.Contains("勾選失敗", shown.Last());
-            Assert.Equal(0, Open<FormOrderEasy>());
+            Assert.Equal(0, OpenCount<FormOrderEasy>());
             main.Dispose();
         }
 
@@ -39,7 +39,7 @@ namespace YES.Tests.YESWIN
             Start.Data("accounts.csv", "UID,Broker,Account,Name,Password,CANumber,Market,CanDayTrade\nA123456789,9A00,F1,A,p,CA0001,2,false\n");
             var main = Start.MainWindow();
             Assert.Equal(new[] { "證券閃電快手僅開放國內證券下單" }, Dialogs.Run(() => Start.Click(main, "menuItemOrderEasy")));
-            Assert.Equal(0, Open<FormOrderEasy>());
+            Assert.Equal(0, OpenCount<FormOrderEasy>());
             main.Dispose();
         }
 
@@ -49,7 +49,7 @@ namespace YES.Tests.YESWIN
             Start.Data("login.csv", "LoginUID,CanTurstAuthorization\nGUEST,false\n", "accounts.csv", "UID,Broker,Account,Name,Password,CANumber,Market,CanDayTrade\n");
             var main = Start.MainWindow();
             Assert.Empty(Dialogs.Run(() => Start.Click(main, "menuItemOrderEasy")));
-            Assert.Equal(1, Open<FormOrderEasy>());
+            Assert.Equal(1, OpenCount<FormOrderEasy>());
             main.Dispose();
         }
 
@@ -59,7 +59,7 @@ namespace YES.Tests.YESWIN
             Start.Data();
             var main = Start.MainWindow();
             main.StartFormeasy(MarketData.Instance["2330"]);
-            Assert.Equal(0, Open<FormOrderEasy>());
+            Assert.Equal(0, OpenCount<FormOrderEasy>());
 
             main = Start.MainWindow(grant: list => list.IsHitPriceAuthority = true);
             main.StartFormeasy(MarketData.Instance["2330"]);
@@ -83,7 +83,7 @@ namespace YES.Tests.YESWIN
             Start.Data();
             var main = Start.MainWindow(grant: list => list.IsEasyVIPAuthority = true);
             Assert.Equal(new[] { "閃電快手VIP風險預告" }, Dialogs.Run(() => Start.Click(main, "menuItemOrderEasyVIP")));
-            Assert.Equal(1, Open<FormOrderEasyVIP>());
+            Assert.Equal(1, OpenCount<FormOrderEasyVIP>());
             main.Dispose();
         }
     }
