@@ -44,22 +44,22 @@ D線：K值的M2日移動平均
         {
 
             //求出最近N天中的最高價與最低價
-            DataSeries c = Lowest(Low, N);
-            DataSeries d = Highest(High, N);
+            DataSeries lowest = Lowest(Low, N);
+            DataSeries highest = Highest(High, N);
 
             //求出 RSV(K線的未平滑型態)
-            DataSeries rsv = (Close - c) / (d - c) * 100;
+            DataSeries rsv = (Close - lowest) / (highest - lowest) * 100;
 
             // 取出K 與 D 值
             DataSeries k = SMA(rsv, M1, 1);
             // The second series smooths the first again with period M2, so k must be computed
             // before it.
-            DataSeries K = SMA(k, M2, 1);
+            DataSeries d = SMA(k, M2, 1);
 
             // 畫圖
             PlotLine(k , "%K");
             // The second line is drawn solid blue at width 1 to set it apart from %K.
-            PlotLine(K, "%D", Color.Blue, ChartDashStyle.Solid, 1);
+            PlotLine(d, "%D", Color.Blue, ChartDashStyle.Solid, 1);
         }
 
     }

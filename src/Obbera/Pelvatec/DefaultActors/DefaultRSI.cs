@@ -33,16 +33,16 @@ RSI線：100-100/(1+相對強弱值)
         public override void Perform()
         {
 
-            DataSeries tmp1 = Close - (Close >> 1);
-            // Max keeps only the rising part of tmp1, while Abs counts movement in both
+            DataSeries change = Close - (Close >> 1);
+            // Max keeps only the rising part of change, while Abs counts movement in both
             // directions.
-            DataSeries tmp2 = Max(tmp1, 0);
-            DataSeries tmp3 = Abs(tmp1);
+            DataSeries rise = Max(change, 0);
+            DataSeries movement = Abs(change);
             // Average rise over average total movement, times 100; e.g. rises averaging 3 against
             // movement averaging 4 gives 75.
-            DataSeries rsi1 = MA(tmp2, N1) / MA(tmp3, N1) * 100; //6日
-            DataSeries rsi2 = MA(tmp2, N2) / MA(tmp3, N2) * 100; //12日
-            DataSeries rsi3 = MA(tmp2, N3) / MA(tmp3, N3) * 100; //24日
+            DataSeries rsi1 = MA(rise, N1) / MA(movement, N1) * 100; //6日
+            DataSeries rsi2 = MA(rise, N2) / MA(movement, N2) * 100; //12日
+            DataSeries rsi3 = MA(rise, N3) / MA(movement, N3) * 100; //24日
 
 
             // 畫圖
