@@ -25,10 +25,10 @@ namespace Obbera.Pelvatec
 
             // Only the attribute declared directly on the concrete type counts (inherit is false);
             // without one the full type name is shown.
-            DisplayNameAttribute DisplayNameAttribute =
+            DisplayNameAttribute displayNameAttribute =
                 Attribute.GetCustomAttribute(this.GetType(), typeof(DisplayNameAttribute), false)
                     as DisplayNameAttribute;
-            this.DisplayName = DisplayNameAttribute == null ? this.GetType().ToString() : DisplayNameAttribute.DisplayName;
+            this.DisplayName = displayNameAttribute == null ? this.GetType().ToString() : displayNameAttribute.DisplayName;
         }
 
         public virtual void Setup() { }
@@ -43,21 +43,21 @@ namespace Obbera.Pelvatec
             PlotCandle(Open, High, Low, Close, Color.Red, Color.Green, displayName);
         }
 
-        protected void PlotCandle(DataSeries open, DataSeries high, DataSeries low, DataSeries close, Color priceUpColor, Color priceDownpColor, string displayName = null)
+        protected void PlotCandle(DataSeries open, DataSeries high, DataSeries low, DataSeries close, Color priceUpColor, Color priceDownColor, string displayName = null)
         {
             // The chart series is looked up by this actor's Key, so repeated calls update the same
             // series rather than adding a new one.
             var series = Owner.GetSeries(SeriesChartType.Candlestick,
-                Key, displayName, System.Drawing.Color.AliceBlue, ChartDashStyle.Solid, 1);
+                Key, displayName, Color.AliceBlue, ChartDashStyle.Solid, 1);
 
             series["PriceUpColor"] = ColorTranslator.ToHtml(priceUpColor);
-            series["PriceDownColor"] = ColorTranslator.ToHtml(priceDownpColor);
+            series["PriceDownColor"] = ColorTranslator.ToHtml(priceDownColor);
 
             // Maximum starts at 0, so a window whose highs are all zero or negative never sets the
             // axis maximum.
-            var maximum = (double)0;
+            var maximum = 0.0;
             // MaxValue marks "no low seen"; only a real low moves the axis minimum.
-            var minimum = (double)double.MaxValue;
+            var minimum = double.MaxValue;
 
             // Time, high, low and open are indexed by close.count, so each must hold at least that
             // many points.
@@ -135,8 +135,8 @@ namespace Obbera.Pelvatec
         /// </summary>
         private void updateSeries(Series series, DataSeries source)
         {
-            var maximum = (double)0;
-            var minimum = (double)double.MaxValue;
+            var maximum = 0.0;
+            var minimum = double.MaxValue;
 
             //當動態指標參數調整後有可能造成Point數少於source相對時間數導致Exception
             //https://stackoverflow.com/questions/26883344/adding-a-data-point-to-a-chart-to-all-series

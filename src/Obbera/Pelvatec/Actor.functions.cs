@@ -276,7 +276,7 @@ namespace Obbera.Pelvatec
             // Negative period gives an all-zero series of the same length.
             if (period < 0) { return rv; }
 
-            var v = (double)0;
+            var sum = 0.0;
             for (int i = 0; i < rv.data.Length; ++i)
             {
                 if (i < period - 1)
@@ -287,7 +287,7 @@ namespace Obbera.Pelvatec
                     // windows holding NaN average low.
                     if (!double.IsNaN(series.data[i]))
                     {
-                        v += series.data[i];
+                        sum += series.data[i];
                     }
                     continue;
                 }
@@ -296,7 +296,7 @@ namespace Obbera.Pelvatec
                 // added.
                 if (i >= period && !double.IsNaN(series.data[i - period]))
                 {
-                    v -= series.data[i - period];
+                    sum -= series.data[i - period];
                 }
 
                 if (double.IsNaN(series.data[i]))
@@ -305,8 +305,8 @@ namespace Obbera.Pelvatec
                 }
                 else
                 {
-                    v += series.data[i];
-                    rv.data[i] = v / period;
+                    sum += series.data[i];
+                    rv.data[i] = sum / period;
                 }
             }
             return rv;
@@ -371,8 +371,8 @@ namespace Obbera.Pelvatec
             {
                 var max = series.data[i];
                 // First index of the window; before a full window exists it stays at 0.
-                var min = i >= period ? i - period + 1 : 0;
-                for (int j = i; j >= min; --j)
+                var start = i >= period ? i - period + 1 : 0;
+                for (int j = i; j >= start; --j)
                 {
                     max = Math.Max(max, series.data[j]);
                 }
@@ -395,8 +395,8 @@ namespace Obbera.Pelvatec
             for (int i = 1; i < series.data.Length; ++i)
             {
                 var min = series.data[i];
-                var count = i >= period ? i - period + 1 : 0;
-                for (int j = i; j >= count; --j)
+                var start = i >= period ? i - period + 1 : 0;
+                for (int j = i; j >= start; --j)
                 {
                     min = Math.Min(min, series.data[j]);
                 }

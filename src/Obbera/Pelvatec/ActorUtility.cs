@@ -140,25 +140,25 @@ namespace Obbera.Pelvatec
         {
             var rv = new List<Actor>();
 
-            foreach (var actor in actorDic.Keys)
+            foreach (var key in actorDic.Keys)
             {
                 // Type.GetType returns null when the name can't be resolved, and CreateInstance
                 // then throws.
-                var Actor = Activator.CreateInstance(Type.GetType(actorDic[actor].TypeName)) as Actor;
+                var actor = Activator.CreateInstance(Type.GetType(actorDic[key].TypeName)) as Actor;
 
                 // Types that don't derive from Actor are skipped silently.
-                if (Actor != null) //set parameter
+                if (actor != null) //set parameter
                 {
-                    foreach (FieldInfo item in Actor.GetType().GetFields(YES.Pelvatec.Chart.ParameterFlags))
+                    foreach (FieldInfo item in actor.GetType().GetFields(YES.Pelvatec.Chart.ParameterFlags))
                     {
-                        if (parameterDic.ContainsKey(actor) && parameterDic[actor].ContainsKey(item.Name))
+                        if (parameterDic.ContainsKey(key) && parameterDic[key].ContainsKey(item.Name))
                         {
                             // Stored values are int, so each target field must accept an int.
-                            item.SetValue(Actor, parameterDic[actor][item.Name].Value);
+                            item.SetValue(actor, parameterDic[key][item.Name].Value);
                         }
                     }
 
-                    rv.Add(Actor);
+                    rv.Add(actor);
                 }
             }
 

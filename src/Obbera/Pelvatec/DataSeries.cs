@@ -284,8 +284,8 @@ namespace Obbera.Pelvatec
             var rv = left.shallow();
             if (right < rv.data.Length)
             {
-                // BlockCopy counts bytes, hence 8 per double.
-                Buffer.BlockCopy(left.data, 0, rv.data, right * 8, (rv.data.Length - right) * 8);
+                // BlockCopy counts bytes, not doubles.
+                Buffer.BlockCopy(left.data, 0, rv.data, right * sizeof(double), (rv.data.Length - right) * sizeof(double));
             }
 
             // When right is at least the length, every slot becomes NaN.
@@ -307,7 +307,7 @@ namespace Obbera.Pelvatec
             var rv = left.shallow();
             if (right < left.data.Length)
             {
-                Buffer.BlockCopy(left.data, right * 8, rv.data, 0, (rv.data.Length - right) * 8);
+                Buffer.BlockCopy(left.data, right * sizeof(double), rv.data, 0, (rv.data.Length - right) * sizeof(double));
             }
 
             // Max(0, …) keeps the start in range when the shift is at least the length.
