@@ -35,7 +35,7 @@ namespace YES.Pelvatec
         private TextBox textBoxParameterDescription;
         private Label labelDescription;
         private TabPage tabPageStyle;
-        private Button button1;
+        private Button buttonStyleDefaultValue;
         private DataGridView dataGridViewStyle;
         private Label labelStyle;
         private DataGridViewTextBoxColumn ColumnParameterName;
@@ -285,7 +285,7 @@ namespace YES.Pelvatec
             string message = string.Empty;
             if (e != null && gridView.Columns[e.ColumnIndex].Name == "ColumnParameterValue")
             {
-                int i;
+                int value;
                 string key = gridView[0, e.RowIndex].Tag == null ? string.Empty : gridView[0, e.RowIndex].Tag.ToString();
                 ValueClass valueClass = null;
                 if (!string.IsNullOrEmpty(key))
@@ -297,7 +297,7 @@ namespace YES.Pelvatec
                 }
                 // The value must be a non-negative int, within the inclusive range (for example
                 // 1-100) where valueDic has one for the field; otherwise the edit is cancelled.
-                if (!int.TryParse(e.FormattedValue.ToString(), out i) || i < 0 || (valueClass != null && (i < valueClass.MinValue || i > valueClass.MaxValue)))
+                if (!int.TryParse(e.FormattedValue.ToString(), out value) || value < 0 || (valueClass != null && (value < valueClass.MinValue || value > valueClass.MaxValue)))
                 {
                     message = "請輸入正確的數值";
                     isMessageShow = true;
@@ -396,7 +396,7 @@ namespace YES.Pelvatec
             this.ColumnParameterDescription = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.tabPageStyle = new System.Windows.Forms.TabPage();
             this.labelStyle = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
+            this.buttonStyleDefaultValue = new System.Windows.Forms.Button();
             this.dataGridViewStyle = new System.Windows.Forms.DataGridView();
             this.ColumnStyleName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.ColumnStyleColor = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -539,7 +539,7 @@ namespace YES.Pelvatec
             // tabPageStyle
             // 
             this.tabPageStyle.Controls.Add(this.labelStyle);
-            this.tabPageStyle.Controls.Add(this.button1);
+            this.tabPageStyle.Controls.Add(this.buttonStyleDefaultValue);
             this.tabPageStyle.Controls.Add(this.dataGridViewStyle);
             this.tabPageStyle.Location = new System.Drawing.Point(4, 21);
             this.tabPageStyle.Name = "tabPageStyle";
@@ -557,15 +557,15 @@ namespace YES.Pelvatec
             this.labelStyle.TabIndex = 15;
             this.labelStyle.Text = "樣式:";
             // 
-            // button1
+            // buttonStyleDefaultValue
             // 
-            this.button1.Location = new System.Drawing.Point(5, 574);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(76, 23);
-            this.button1.TabIndex = 10;
-            this.button1.Text = "套用預設值";
-            this.button1.TextAlign = System.Drawing.ContentAlignment.TopCenter;
-            this.button1.UseVisualStyleBackColor = true;
+            this.buttonStyleDefaultValue.Location = new System.Drawing.Point(5, 574);
+            this.buttonStyleDefaultValue.Name = "buttonStyleDefaultValue";
+            this.buttonStyleDefaultValue.Size = new System.Drawing.Size(76, 23);
+            this.buttonStyleDefaultValue.TabIndex = 10;
+            this.buttonStyleDefaultValue.Text = "套用預設值";
+            this.buttonStyleDefaultValue.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.buttonStyleDefaultValue.UseVisualStyleBackColor = true;
             // 
             // dataGridViewStyle
             // 
