@@ -87,12 +87,12 @@ namespace Obbera.Pelvatec
 
             if (maximum > 0)
             {
-                Owner.SetChartAreaMaxinum(series.ChartArea, maximum);
+                Owner.SetChartAreaMaximum(series.ChartArea, maximum);
             }
 
             if (minimum != double.MaxValue)
             {
-                Owner.SetChartAreaMininum(series.ChartArea, minimum);
+                Owner.SetChartAreaMinimum(series.ChartArea, minimum);
             }
         }
 
@@ -155,8 +155,8 @@ namespace Obbera.Pelvatec
                 if (maximum < source.data[i]) { maximum = source.data[i]; }
                 if (minimum > source.data[i]) { minimum = source.data[i]; }
             }
-            if (maximum > 0) { Owner.SetChartAreaMaxinum(series.ChartArea, maximum); }
-            if (minimum != double.MaxValue) { Owner.SetChartAreaMininum(series.ChartArea, minimum); }
+            if (maximum > 0) { Owner.SetChartAreaMaximum(series.ChartArea, maximum); }
+            if (minimum != double.MaxValue) { Owner.SetChartAreaMinimum(series.ChartArea, minimum); }
         }
 
         #endregion plot

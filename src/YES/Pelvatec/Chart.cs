@@ -190,18 +190,18 @@ namespace YES.Pelvatec
 
             for (int i = 0; i < data.Count; i++)
             {
-                CandleItem item2 = data[i];
-                time.Add(item2.Time);
+                CandleItem candle = data[i];
+                time.Add(candle.Time);
 
-                open.Add((double)item2.Open);
-                high.Add((double)item2.High);
-                low.Add((double)item2.Low);
-                close.Add((double)item2.Close);
+                open.Add((double)candle.Open);
+                high.Add((double)candle.High);
+                low.Add((double)candle.Low);
+                close.Add((double)candle.Close);
 
                 // Amount is stored divided by 100000, so 2500000 becomes 25.
-                amount.Add(item2.Amount / 100000d);
-                lots.Add(item2.Lots);
-                issue.Add(item2.OI);
+                amount.Add(candle.Amount / 100000d);
+                lots.Add(candle.Lots);
+                issue.Add(candle.OI);
             }
 
             this.Time = new DataSeriesTime(this, time.ToArray());
@@ -351,10 +351,10 @@ namespace YES.Pelvatec
 
         ChartArea getChartArea(string AreaName, bool AxisXLabelStyleEnabled)
         {
-            ChartArea charArea
+            ChartArea chartArea
                 = new ChartArea(AreaName);
-            setChartArea(ref charArea, AxisXLabelStyleEnabled);
-            return charArea;
+            setChartArea(ref chartArea, AxisXLabelStyleEnabled);
+            return chartArea;
         }
 
         void setTitle(ref Title title, string TitleName, string DockedToChartAreaName)
@@ -466,9 +466,9 @@ namespace YES.Pelvatec
         internal void Perform(ConfigureChart configure = null)
         {
             //依指標資訊取得所需資料並重新計算
-            foreach (Actor t in actorList)
+            foreach (Actor actor in actorList)
             {
-                t.Perform();
+                actor.Perform();
             }
 
             //設定線條的屬性
@@ -564,9 +564,9 @@ namespace YES.Pelvatec
                     // Converts the mouse pixel to a percentage of the whole chart, the unit
                     // PositionToValue takes.
                     double positionX
-                        = ((double)e.X / (double)this.workChart.Width) * 100;
+                        = ((double)e.X / this.workChart.Width) * 100;
                     double positionY
-                        = ((double)e.Y / (double)this.workChart.Height) * 100;
+                        = ((double)e.Y / this.workChart.Height) * 100;
 
                     double valueX = htr.ChartArea.AxisX.PositionToValue(positionX);
                     double valueY = htr.ChartArea.AxisY.PositionToValue(positionY);
@@ -601,10 +601,6 @@ namespace YES.Pelvatec
                     Series series = null;
                     
 
-                    BindingFlags flags
-                        = BindingFlags.Instance |
-                            BindingFlags.DeclaredOnly | BindingFlags.Public;
-
                     for (int i = 0; i < workChart.ChartAreas.Count; i++)
                     {
                         string messages = string.Empty;
@@ -619,7 +615,7 @@ namespace YES.Pelvatec
                                 messages = actor.DisplayName + "(";
 
                                 FieldInfo[] FieldInfos =
-                                    actor.GetType().GetFields(flags);
+                                    actor.GetType().GetFields(ParameterFlags);
 
                                 for (int j = 0; j < FieldInfos.Length; j++)
                                 {
@@ -794,14 +790,14 @@ namespace YES.Pelvatec
         }
 
         /// <summary>
-        /// Running high and low that actors report for one chart area. Mininum starts at
-        /// double.MaxValue so the first reported value always replaces it, while Maxinum starts at
+        /// Running high and low that actors report for one chart area. Minimum starts at
+        /// double.MaxValue so the first reported value always replaces it, while Maximum starts at
         /// 0, so a pane whose values are all negative keeps a maximum of 0.
         /// </summary>
         class LimitClass
         {
-            public double Maxinum;
-            public double Mininum = double.MaxValue;
+            public double Maximum;
+            public double Minimum = double.MaxValue;
         }
         Dictionary<string, LimitClass> chartAreaDistance
             = new Dictionary<string, LimitClass>();
@@ -810,21 +806,21 @@ namespace YES.Pelvatec
         /// Only widens the stored maximum; a smaller value never lowers it until the entry is
         /// removed or Reset clears the dictionary.
         /// </summary>
-        internal void SetChartAreaMaxinum(string ChartAreaName, double AxisYMaxinum)
+        internal void SetChartAreaMaximum(string ChartAreaName, double AxisYMaximum)
         {
             if (!chartAreaDistance.ContainsKey(ChartAreaName))
                 chartAreaDistance.Add(ChartAreaName, new LimitClass());
 
-            if (chartAreaDistance[ChartAreaName].Maxinum < AxisYMaxinum)
-                chartAreaDistance[ChartAreaName].Maxinum = AxisYMaxinum;
+            if (chartAreaDistance[ChartAreaName].Maximum < AxisYMaximum)
+                chartAreaDistance[ChartAreaName].Maximum = AxisYMaximum;
         }
-        internal void SetChartAreaMininum(string ChartAreaName, double AxisYMininum)
+        internal void SetChartAreaMinimum(string ChartAreaName, double AxisYMinimum)
         {
             if (!chartAreaDistance.ContainsKey(ChartAreaName))
                 chartAreaDistance.Add(ChartAreaName, new LimitClass());
 
-            if (chartAreaDistance[ChartAreaName].Mininum > AxisYMininum)
-                chartAreaDistance[ChartAreaName].Mininum = AxisYMininum;
+            if (chartAreaDistance[ChartAreaName].Minimum > AxisYMinimum)
+                chartAreaDistance[ChartAreaName].Minimum = AxisYMinimum;
         }
 
         private void setChartAreasDistance(string chartAreaName)
@@ -845,14 +841,14 @@ namespace YES.Pelvatec
                 if (isPrice)
                 {
                     workChart.ChartAreas[chartAreaName].AxisY.Maximum =
-                        getMaxValue(chartAreaDistance[workChart.ChartAreas[chartAreaName].Name].Maxinum);
+                        getMaxValue(chartAreaDistance[workChart.ChartAreas[chartAreaName].Name].Maximum);
                     workChart.ChartAreas[chartAreaName].AxisY2.Maximum =
                         workChart.ChartAreas[chartAreaName].AxisY.Maximum;
-                    // Mininum still at double.MaxValue means no actor reported a minimum for this
+                    // Minimum still at double.MaxValue means no actor reported a minimum for this
                     // area, so the axis starts at zero.
                     workChart.ChartAreas[chartAreaName].AxisY.Minimum =
-                        (chartAreaDistance[workChart.ChartAreas[chartAreaName].Name].Mininum == double.MaxValue) ?
-                        0 : getMinValue(chartAreaDistance[workChart.ChartAreas[chartAreaName].Name].Mininum);
+                        (chartAreaDistance[workChart.ChartAreas[chartAreaName].Name].Minimum == double.MaxValue) ?
+                        0 : getMinValue(chartAreaDistance[workChart.ChartAreas[chartAreaName].Name].Minimum);
                     workChart.ChartAreas[chartAreaName].AxisY2.Minimum =
                         workChart.ChartAreas[chartAreaName].AxisY.Minimum;
                 }
@@ -862,8 +858,8 @@ namespace YES.Pelvatec
                     // the peak gets 15% headroom, so a peak of 200 becomes 230 and rounds up to
                     // 240.
                     workChart.ChartAreas[chartAreaName].AxisY.Maximum =
-                        (chartAreaDistance[workChart.ChartAreas[chartAreaName].Name].Maxinum <= 100) ?
-                        100 : getMaxValue(chartAreaDistance[workChart.ChartAreas[chartAreaName].Name].Maxinum * 1.15);
+                        (chartAreaDistance[workChart.ChartAreas[chartAreaName].Name].Maximum <= 100) ?
+                        100 : getMaxValue(chartAreaDistance[workChart.ChartAreas[chartAreaName].Name].Maximum * 1.15);
                     workChart.ChartAreas[chartAreaName].AxisY2.Maximum =
                         workChart.ChartAreas[chartAreaName].AxisY.Maximum;
                     workChart.ChartAreas[chartAreaName].AxisY.Minimum = 0;
@@ -890,13 +886,13 @@ namespace YES.Pelvatec
             if (value == 0)
                 return value;
 
-            string tempInt;
+            string digits;
             if (value > 1)
             {
-                tempInt = ((int)value).ToString();
+                digits = ((int)value).ToString();
                 String maxValueTemp
-                    = (Convert.ToInt32(tempInt.Substring(0, Math.Min(2, tempInt.Length))) + 1).ToString();
-                for (int i = 0; i < tempInt.Length - 2; i++)
+                    = (Convert.ToInt32(digits.Substring(0, Math.Min(2, digits.Length))) + 1).ToString();
+                for (int i = 0; i < digits.Length - 2; i++)
                 {
                     maxValueTemp += "0";
                 }
@@ -906,20 +902,18 @@ namespace YES.Pelvatec
 
             string tempStr;
             bool isMinusTemp = false;
-            String tempString;
             if (value > 0)
             {
-                tempInt = ((int)(value * 100)).ToString();
-                tempStr = tempInt;
+                digits = ((int)(value * 100)).ToString();
+                tempStr = digits;
             }
             else
             {
                 isMinusTemp = true;
                 // The cast to int truncates toward zero, so -0.57 becomes -57 and the sign
                 // character is stripped on the next lines to leave the digits "57".
-                tempInt = ((int)(value * 100)).ToString();
-                tempString = tempInt.ToString();
-                tempStr = tempString.Substring(1, tempString.Length - 1);
+                digits = ((int)(value * 100)).ToString();
+                tempStr = digits.Substring(1, digits.Length - 1);
             }
 
             String maxValue;
@@ -947,15 +941,15 @@ namespace YES.Pelvatec
             if (value == 0)
                 return value;
 
-            string tempInt;
+            string digits;
             if (value > 1)
             {
 
-                tempInt = ((int)value).ToString();
+                digits = ((int)value).ToString();
                 String minValueTemp =
-                    (Convert.ToInt32(tempInt.Substring(0, Math.Min(2, tempInt.Length))) - 1).ToString();
+                    (Convert.ToInt32(digits.Substring(0, Math.Min(2, digits.Length))) - 1).ToString();
 
-                for (int i = 0; i < tempInt.Length - 2; i++)
+                for (int i = 0; i < digits.Length - 2; i++)
                 {
                     minValueTemp += "0";
                 }
@@ -965,18 +959,16 @@ namespace YES.Pelvatec
 
             string tempStr;
             bool isMinusTemp = false;
-            String tempString;
             if (value > 0)
             {
-                tempInt = ((int)(value * 100)).ToString();
-                tempStr = tempInt;
+                digits = ((int)(value * 100)).ToString();
+                tempStr = digits;
             }
             else
             {
                 isMinusTemp = true;
-                tempInt = ((int)(value * 100)).ToString();
-                tempString = tempInt.ToString();
-                tempStr = tempString.Substring(Math.Min(1, tempString.Length - 1));
+                digits = ((int)(value * 100)).ToString();
+                tempStr = digits.Substring(Math.Min(1, digits.Length - 1));
             }
 
             String minValue;
@@ -1217,7 +1209,7 @@ namespace YES.Pelvatec
         private void initContextMenuStrip()
         {
             Dictionary<string,
-                Dictionary<string, Indicator>> dic = GetIndicators();
+                Dictionary<string, Indicator>> indicators = GetIndicators();
 
             ToolStripMenuItem toolStripMenuNewItems =
                 contextMenuStrip.Items["toolStripMenuItemChartAreaNew"] as ToolStripMenuItem;
@@ -1225,35 +1217,35 @@ namespace YES.Pelvatec
                 contextMenuStrip.Items["toolStripMenuItemChartAreaChange"] as ToolStripMenuItem;
 
             //Item 內容
-            foreach (string key1 in dic.Keys)
+            foreach (string category in indicators.Keys)
             {
-                ToolStripMenuItem item1 = new ToolStripMenuItem(key1);
+                ToolStripMenuItem categoryItem = new ToolStripMenuItem(category);
 
-                foreach (string key2 in dic[key1].Keys)
+                foreach (string name in indicators[category].Keys)
                 {
-                    ToolStripMenuItem item2 = new ToolStripMenuItem(key2);
-                    item2.Tag = dic[key1][key2];
-                    item2.Click += targetNew_Click;
-                    item1.DropDownItems.Add(item2);
+                    ToolStripMenuItem indicatorItem = new ToolStripMenuItem(name);
+                    indicatorItem.Tag = indicators[category][name];
+                    indicatorItem.Click += targetNew_Click;
+                    categoryItem.DropDownItems.Add(indicatorItem);
                 }
 
-                toolStripMenuNewItems.DropDownItems.Add(item1);
+                toolStripMenuNewItems.DropDownItems.Add(categoryItem);
             }
 
 
-            foreach (string key1 in dic.Keys)
+            foreach (string category in indicators.Keys)
             {
-                ToolStripMenuItem item1 = new ToolStripMenuItem(key1);
+                ToolStripMenuItem categoryItem = new ToolStripMenuItem(category);
 
-                foreach (string key2 in dic[key1].Keys)
+                foreach (string name in indicators[category].Keys)
                 {
-                    ToolStripMenuItem item2 = new ToolStripMenuItem(key2);
-                    item2.Tag = dic[key1][key2];
-                    item2.Click += targetChange_Click;
-                    item1.DropDownItems.Add(item2);
+                    ToolStripMenuItem indicatorItem = new ToolStripMenuItem(name);
+                    indicatorItem.Tag = indicators[category][name];
+                    indicatorItem.Click += targetChange_Click;
+                    categoryItem.DropDownItems.Add(indicatorItem);
                 }
 
-                toolStripMenuChangeItems.DropDownItems.Add(item1);
+                toolStripMenuChangeItems.DropDownItems.Add(categoryItem);
             }
         }
 
@@ -1272,12 +1264,12 @@ namespace YES.Pelvatec
 
             if (indicator != null)
             {
-                object obj = System.Activator.CreateInstance(
+                object instance = Activator.CreateInstance(
                     Type.GetType(indicator.TypeName));
 
                 //類型轉換
-                Actor actor = obj as Actor;
-                if (obj == null)
+                Actor actor = instance as Actor;
+                if (instance == null)
                     return;
 
                 // The new area's name follows the current count, or the next number no area has
@@ -1311,12 +1303,12 @@ namespace YES.Pelvatec
 
             if (indicator != null)
             {
-                object obj = System.Activator.CreateInstance(
+                object instance = Activator.CreateInstance(
                     Type.GetType(indicator.TypeName));
 
-                Actor actor = obj as Actor;
+                Actor actor = instance as Actor;
 
-                if (obj == null) return;
+                if (instance == null) return;
 
                 // Uses the spot where the menu was opened, not the current cursor, because the
                 // cursor has since moved onto the submenu item.
@@ -1347,9 +1339,9 @@ namespace YES.Pelvatec
         /// </summary>
         private void contextMenuStrip_LocationChanged(object sender, EventArgs e)
         {
-            ContextMenuStrip contextMenuTemp = (ContextMenuStrip)sender;
-            menuLocationX = contextMenuTemp.Bounds.X;
-            menuLocationY = contextMenuTemp.Bounds.Y;
+            ContextMenuStrip menu = (ContextMenuStrip)sender;
+            menuLocationX = menu.Bounds.X;
+            menuLocationY = menu.Bounds.Y;
         }
 
         /// <summary>
