@@ -79,7 +79,7 @@ namespace YES.Modules.Common.History
             QueryHost.Completed -= QueryHost_Completed;
         }
 
-        private void CandleChartExpressPelvatec_ActionEvent(ActionSignal e)
+        private void CandleChartPelvatec_ActionEvent(ActionSignal e)
         {
             switch (e.Action)
             {
@@ -95,7 +95,7 @@ namespace YES.Modules.Common.History
                         if (this.delayRefresh > 2 || needRefresh == 0)
                         {
                             this.delayRefresh = 0;
-                            this.needRefresh = -128;
+                            this.needRefresh = sbyte.MinValue;
                             this.mergeData(true);
                         }
                         // Any progress sets needRefresh to 1, so the reload happens on the
@@ -114,9 +114,9 @@ namespace YES.Modules.Common.History
         /// <summary>
         /// −128 means no reload is pending. It can never equal 0 and never counts down.
         /// </summary>
-        private sbyte needRefresh = -128;
+        private sbyte needRefresh = sbyte.MinValue;
 
-        private void CandleChartExpressPelvatec_DataEvent(DataSignal e)
+        private void CandleChartPelvatec_DataEvent(DataSignal e)
         {
             // Signals for any security other than the one shown are ignored.
             if (e.Source != this.Current)
@@ -136,7 +136,7 @@ namespace YES.Modules.Common.History
 
         private void CandleChartPelvatec_FormClosing(object sender, FormClosingEventArgs e)
         {
-            Profile.Set<string>("CandleChartPelvatec_ChartConfigure", this.pelvatecChart.SerializeConfigure());
+            Profile.Set<string>(profileKey, this.pelvatecChart.SerializeConfigure());
         }
 
         private void CandleChartPelvatec_GiveFeedback(object sender, GiveFeedbackEventArgs e)
@@ -161,9 +161,9 @@ namespace YES.Modules.Common.History
             ConfigureChart cc = this.pelvatecChart.DeserializeConfigure(this.chartConfigureString);
             if (cc == null)
             {
-                if (Profile.Data.ContainsKey("CandleChartPelvatec_ChartConfigure"))
+                if (Profile.Data.ContainsKey(profileKey))
                 {
-                    cc = this.pelvatecChart.DeserializeConfigure(Profile.Data["CandleChartPelvatec_ChartConfigure"] as string);
+                    cc = this.pelvatecChart.DeserializeConfigure(Profile.Data[profileKey] as string);
                 }
             }
             if (cc == null)
@@ -527,8 +527,8 @@ namespace YES.Modules.Common.History
             this.Controls.Add(this.splitContainer);
             this.Controls.Add(this.toolStripMenu);
             this.Name = "CandleChartPelvatec";
-            this.ActionEvent += new YES.Flow.ActionEventDelegate(this.CandleChartExpressPelvatec_ActionEvent);
-            this.DataEvent += new YES.Flow.DataEventDelegate(this.CandleChartExpressPelvatec_DataEvent);
+            this.ActionEvent += new YES.Flow.ActionEventDelegate(this.CandleChartPelvatec_ActionEvent);
+            this.DataEvent += new YES.Flow.DataEventDelegate(this.CandleChartPelvatec_DataEvent);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CandleChartPelvatec_FormClosing);
             this.Load += new System.EventHandler(this.CandleChartPelvatec_Load);
             this.Shown += new System.EventHandler(this.CandleChartPelvatec_Shown);
@@ -1092,19 +1092,19 @@ namespace YES.Modules.Common.History
                
         }
 
-        private void QueryHost_Completed(QueryCompletedEventArgs t)
+        private void QueryHost_Completed(QueryCompletedEventArgs e)
         {
             // A query is matched by Key on completion but by reference on progress. Only a
             // successful result forces the reload.
-            if ((t.Item.Key == this.queryDataItem.Key) && t.Result)
+            if ((e.Item.Key == this.queryDataItem.Key) && e.Result)
             {
-                this.delayRefresh = 127;
+                this.delayRefresh = sbyte.MaxValue;
             }
         }
 
-        private void QueryHost_ProgressChanged(QueryProgressChangedEventArgs t)
+        private void QueryHost_ProgressChanged(QueryProgressChangedEventArgs e)
         {
-            if (t.Item == this.queryDataItem)
+            if (e.Item == this.queryDataItem)
             {
                 this.needRefresh = 1;
             }
