@@ -622,15 +622,15 @@ namespace YES.Modules.Common.History
                         // Otherwise today gets a new bar.
                         if ((full.Count > 0) && (full[full.Count - 1].EndTime == time))
                         {
-                            decimal num = (decimal)this.Current.High;
-                            decimal num2 = (decimal)this.Current.Low;
-                            if (full[full.Count - 1].High < num)
+                            decimal high = (decimal)this.Current.High;
+                            decimal low = (decimal)this.Current.Low;
+                            if (full[full.Count - 1].High < high)
                             {
-                                full[full.Count - 1].High = num;
+                                full[full.Count - 1].High = high;
                             }
-                            if (full[full.Count - 1].Low > num2)
+                            if (full[full.Count - 1].Low > low)
                             {
-                                full[full.Count - 1].Low = num2;
+                                full[full.Count - 1].Low = low;
                             }
                             full[full.Count - 1].Close = (decimal)this.Current.Price;
                             if (this.Current is SECIndex)
@@ -674,20 +674,20 @@ namespace YES.Modules.Common.History
                             // starting on Sunday 0 gets 6 − 0 = 6 days added, so the week runs
                             // from Sunday to Saturday.
                             DateTime time = full[full.Count - 1].Time;
-                            DateTime time3 = time.AddDays((double)Convert.ToInt16((int)(6 - Convert.ToInt16(full[full.Count - 1].Time.DayOfWeek))));
+                            DateTime weekEnd = time.AddDays(6 - (int)time.DayOfWeek);
                             // If today still falls in that week, the weekly bar is updated.
                             // Otherwise a new bar starts on the Sunday of today's week.
-                            if (time3 >= dateTime)
+                            if (weekEnd >= dateTime)
                             {
-                                decimal num3 = (decimal)this.Current.High;
-                                decimal num4 = (decimal)this.Current.Low;
-                                if (full[full.Count - 1].High < num3)
+                                decimal high = (decimal)this.Current.High;
+                                decimal low = (decimal)this.Current.Low;
+                                if (full[full.Count - 1].High < high)
                                 {
-                                    full[full.Count - 1].High = num3;
+                                    full[full.Count - 1].High = high;
                                 }
-                                if (full[full.Count - 1].Low > num4)
+                                if (full[full.Count - 1].Low > low)
                                 {
-                                    full[full.Count - 1].Low = num4;
+                                    full[full.Count - 1].Low = low;
                                 }
                                 full[full.Count - 1].Close = (decimal)this.Current.Price;
                                 full[full.Count - 1].EndTime = dateTime;
@@ -706,18 +706,18 @@ namespace YES.Modules.Common.History
                             }
                             else
                             {
-                                DateTime time4 = dateTime.AddDays((double)(0 - Convert.ToInt16(dateTime.DayOfWeek)));
+                                DateTime weekStart = dateTime.AddDays(-(int)dateTime.DayOfWeek);
                                 if (this.Current is SECIndex)
                                 {
-                                    full.Add(new CandleItem(time4, dateTime, (decimal)this.Current.Open, (decimal)this.Current.High, (decimal)this.Current.Low, (decimal)this.Current.Price, 0L, (long)(this.Current.CumulativeVolume * 100000.0), 0));
+                                    full.Add(new CandleItem(weekStart, dateTime, (decimal)this.Current.Open, (decimal)this.Current.High, (decimal)this.Current.Low, (decimal)this.Current.Price, 0L, (long)(this.Current.CumulativeVolume * 100000.0), 0));
                                 }
                                 else if (this.Current is SECDerivative)
                                 {
-                                    full.Add(new CandleItem(time4, dateTime, (decimal)this.Current.Open, (decimal)this.Current.High, (decimal)this.Current.Low, (decimal)this.Current.Price, (long)this.Current.CumulativeVolume, 0L, 0));
+                                    full.Add(new CandleItem(weekStart, dateTime, (decimal)this.Current.Open, (decimal)this.Current.High, (decimal)this.Current.Low, (decimal)this.Current.Price, (long)this.Current.CumulativeVolume, 0L, 0));
                                 }
                                 else
                                 {
-                                    full.Add(new CandleItem(time4, dateTime, (decimal)this.Current.Open, (decimal)this.Current.High, (decimal)this.Current.Low, (decimal)this.Current.Price, (long)this.Current.CumulativeVolume, 0L, 0));
+                                    full.Add(new CandleItem(weekStart, dateTime, (decimal)this.Current.Open, (decimal)this.Current.High, (decimal)this.Current.Low, (decimal)this.Current.Price, (long)this.Current.CumulativeVolume, 0L, 0));
                                 }
                             }
                         }
@@ -725,18 +725,18 @@ namespace YES.Modules.Common.History
                         {
                             // A fresh weekly bar starts on the Sunday of today's week. For
                             // example, a Wednesday (DayOfWeek 3) goes back 3 days.
-                            DateTime time5 = dateTime.AddDays((double)(0 - Convert.ToInt16(dateTime.DayOfWeek)));
+                            DateTime weekStart = dateTime.AddDays(-(int)dateTime.DayOfWeek);
                             if (this.Current is SECIndex)
                             {
-                                full.Add(new CandleItem(time5, dateTime, (decimal)this.Current.Open, (decimal)this.Current.High, (decimal)this.Current.Low, (decimal)this.Current.Price, 0L, (long)(this.Current.CumulativeVolume * 100000.0), 0));
+                                full.Add(new CandleItem(weekStart, dateTime, (decimal)this.Current.Open, (decimal)this.Current.High, (decimal)this.Current.Low, (decimal)this.Current.Price, 0L, (long)(this.Current.CumulativeVolume * 100000.0), 0));
                             }
                             else if (this.Current is SECDerivative)
                             {
-                                full.Add(new CandleItem(time5, dateTime, (decimal)this.Current.Open, (decimal)this.Current.High, (decimal)this.Current.Low, (decimal)this.Current.Price, (long)this.Current.CumulativeVolume, 0L, 0));
+                                full.Add(new CandleItem(weekStart, dateTime, (decimal)this.Current.Open, (decimal)this.Current.High, (decimal)this.Current.Low, (decimal)this.Current.Price, (long)this.Current.CumulativeVolume, 0L, 0));
                             }
                             else
                             {
-                                full.Add(new CandleItem(time5, dateTime, (decimal)this.Current.Open, (decimal)this.Current.High, (decimal)this.Current.Low, (decimal)this.Current.Price, (long)this.Current.CumulativeVolume, 0L, 0));
+                                full.Add(new CandleItem(weekStart, dateTime, (decimal)this.Current.Open, (decimal)this.Current.High, (decimal)this.Current.Low, (decimal)this.Current.Price, (long)this.Current.CumulativeVolume, 0L, 0));
                             }
                         }
                     }
@@ -751,18 +751,18 @@ namespace YES.Modules.Common.History
                             DateTime time = full[full.Count - 1].Time;
                             // This is the first day of the month after the last bar's start, so
                             // one day earlier is that month's last day.
-                            DateTime time3 = new DateTime(time.Year, full[full.Count - 1].Time.Month, 1).AddMonths(1);
-                            if (time3.AddDays(-1.0) >= dt)
+                            DateTime nextMonth = new DateTime(time.Year, full[full.Count - 1].Time.Month, 1).AddMonths(1);
+                            if (nextMonth.AddDays(-1.0) >= dt)
                             {
-                                decimal num5 = (decimal)this.Current.High;
-                                decimal num6 = (decimal)this.Current.Low;
-                                if (full[full.Count - 1].High < num5)
+                                decimal high = (decimal)this.Current.High;
+                                decimal low = (decimal)this.Current.Low;
+                                if (full[full.Count - 1].High < high)
                                 {
-                                    full[full.Count - 1].High = num5;
+                                    full[full.Count - 1].High = high;
                                 }
-                                if (full[full.Count - 1].Low > num6)
+                                if (full[full.Count - 1].Low > low)
                                 {
-                                    full[full.Count - 1].Low = num6;
+                                    full[full.Count - 1].Low = low;
                                 }
                                 full[full.Count - 1].Close = (decimal)this.Current.Price;
                                 full[full.Count - 1].EndTime = dt;
@@ -782,41 +782,35 @@ namespace YES.Modules.Common.History
                             else
                             {
                                 // A new monthly bar starts on the first of today's month.
-                                time3 = dt.AddDays(1.0);
-                                int year = time3.Year;
-                                time3 = dt.AddDays(1.0);
-                                DateTime time4 = new DateTime(dt.Year, dt.Month, 1);
+                                DateTime monthStart = new DateTime(dt.Year, dt.Month, 1);
                                 if (this.Current is SECIndex)
                                 {
-                                    full.Add(new CandleItem(time4, dt, (decimal)this.Current.Open, (decimal)this.Current.High, (decimal)this.Current.Low, (decimal)this.Current.Price, 0L, (long)(this.Current.CumulativeVolume * 100000.0), 0));
+                                    full.Add(new CandleItem(monthStart, dt, (decimal)this.Current.Open, (decimal)this.Current.High, (decimal)this.Current.Low, (decimal)this.Current.Price, 0L, (long)(this.Current.CumulativeVolume * 100000.0), 0));
                                 }
                                 else if (this.Current is SECDerivative)
                                 {
-                                    full.Add(new CandleItem(time4, dt, (decimal)this.Current.Open, (decimal)this.Current.High, (decimal)this.Current.Low, (decimal)this.Current.Price, (long)this.Current.CumulativeVolume, 0L, 0));
+                                    full.Add(new CandleItem(monthStart, dt, (decimal)this.Current.Open, (decimal)this.Current.High, (decimal)this.Current.Low, (decimal)this.Current.Price, (long)this.Current.CumulativeVolume, 0L, 0));
                                 }
                                 else
                                 {
-                                    full.Add(new CandleItem(time4, dt, (decimal)this.Current.Open, (decimal)this.Current.High, (decimal)this.Current.Low, (decimal)this.Current.Price, (long)this.Current.CumulativeVolume, 0L, 0));
+                                    full.Add(new CandleItem(monthStart, dt, (decimal)this.Current.Open, (decimal)this.Current.High, (decimal)this.Current.Low, (decimal)this.Current.Price, (long)this.Current.CumulativeVolume, 0L, 0));
                                 }
                             }
                         }
                         else
                         {
-                            DateTime time3 = dt.AddDays(1.0);
-                            int year = time3.Year;
-                            time3 = dt.AddDays(1.0);
-                            DateTime time5 = new DateTime(dt.Year, dt.Month, 1);
+                            DateTime monthStart = new DateTime(dt.Year, dt.Month, 1);
                             if (this.Current is SECIndex)
                             {
-                                full.Add(new CandleItem(time5, dt, (decimal)this.Current.Open, (decimal)this.Current.High, (decimal)this.Current.Low, (decimal)this.Current.Price, 0L, (long)(this.Current.CumulativeVolume * 100000.0), 0));
+                                full.Add(new CandleItem(monthStart, dt, (decimal)this.Current.Open, (decimal)this.Current.High, (decimal)this.Current.Low, (decimal)this.Current.Price, 0L, (long)(this.Current.CumulativeVolume * 100000.0), 0));
                             }
                             else if (this.Current is SECDerivative)
                             {
-                                full.Add(new CandleItem(time5, dt, (decimal)this.Current.Open, (decimal)this.Current.High, (decimal)this.Current.Low, (decimal)this.Current.Price, (long)this.Current.CumulativeVolume, 0L, 0));
+                                full.Add(new CandleItem(monthStart, dt, (decimal)this.Current.Open, (decimal)this.Current.High, (decimal)this.Current.Low, (decimal)this.Current.Price, (long)this.Current.CumulativeVolume, 0L, 0));
                             }
                             else
                             {
-                                full.Add(new CandleItem(time5, dt, (decimal)this.Current.Open, (decimal)this.Current.High, (decimal)this.Current.Low, (decimal)this.Current.Price, (long)this.Current.CumulativeVolume, 0L, 0));
+                                full.Add(new CandleItem(monthStart, dt, (decimal)this.Current.Open, (decimal)this.Current.High, (decimal)this.Current.Low, (decimal)this.Current.Price, (long)this.Current.CumulativeVolume, 0L, 0));
                             }
                         }
                     }
@@ -874,12 +868,12 @@ namespace YES.Modules.Common.History
                         DateTime time = Obbera.Helper.Utility.GetDateTimeFromObberaDate(this.Current.Date);
                         if (full.Count > 0)
                         {
-                            // time2 and time3 put the first and last minute of the one-minute data
-                            // onto the quote's trading date, so they compare with bar times built
-                            // the same way.
-                            DateTime time2 = new DateTime(time.Year, time.Month, time.Day, currentDetail.CandleDataMinute1.MinTime.Hour, currentDetail.CandleDataMinute1.MinTime.Minute, 0);
-                            DateTime time3 = new DateTime(time.Year, time.Month, time.Day, currentDetail.CandleDataMinute1.MaxTime.Hour, currentDetail.CandleDataMinute1.MaxTime.Minute, 0);
-                            if (full[full.Count - 1].Time == time3)
+                            // firstMinute and lastMinute put the first and last minute of the
+                            // one-minute data onto the quote's trading date, so they compare with bar
+                            // times built the same way.
+                            DateTime firstMinute = new DateTime(time.Year, time.Month, time.Day, currentDetail.CandleDataMinute1.MinTime.Hour, currentDetail.CandleDataMinute1.MinTime.Minute, 0);
+                            DateTime lastMinute = new DateTime(time.Year, time.Month, time.Day, currentDetail.CandleDataMinute1.MaxTime.Hour, currentDetail.CandleDataMinute1.MaxTime.Minute, 0);
+                            if (full[full.Count - 1].Time == lastMinute)
                             {
                                 var candleData = currentDetail.CandleDataMinute1[currentDetail.CandleDataMinute1.MaxTime];
 
@@ -899,14 +893,14 @@ namespace YES.Modules.Common.History
                                     full[full.Count - 1].Lots = candleData.Volume;
                                 }
                             }
-                            else if (full[full.Count - 1].Time < time2)
+                            else if (full[full.Count - 1].Time < firstMinute)
                             {
                                 List<CandleItem> items = this.getMinuteCandleItem(1, currentDetail.CandleDataMinute1.MinTime, currentDetail.CandleDataMinute1.MaxTime);
                                 full.AddRange(items);
                             }
                             else
                             {
-                                DateTime time5 = new DateTime(time.Year, time.Month, time.Day, currentDetail.CandleDataMinute1.MaxTime.Hour, currentDetail.CandleDataMinute1.MaxTime.Minute, 0);
+                                DateTime minute = new DateTime(time.Year, time.Month, time.Day, currentDetail.CandleDataMinute1.MaxTime.Hour, currentDetail.CandleDataMinute1.MaxTime.Minute, 0);
                                 CandleItem item;
                                 var candleData = currentDetail.CandleDataMinute1[currentDetail.CandleDataMinute1.MaxTime];
                                 // An empty newest minute, with a Close of int.MinValue, adds no
@@ -915,15 +909,15 @@ namespace YES.Modules.Common.History
                                 {
                                     if (currentDetail.Owner is SECIndex)
                                     {
-                                        item = new CandleItem(time5, time5, (decimal)currentDetail.Owner.PriceDouble(candleData.Open), (decimal)currentDetail.Owner.PriceDouble(candleData.High), (decimal)currentDetail.Owner.PriceDouble(candleData.Low), (decimal)currentDetail.Owner.PriceDouble(candleData.Close), 0L, candleData.Volume * 10L, 0);
+                                        item = new CandleItem(minute, minute, (decimal)currentDetail.Owner.PriceDouble(candleData.Open), (decimal)currentDetail.Owner.PriceDouble(candleData.High), (decimal)currentDetail.Owner.PriceDouble(candleData.Low), (decimal)currentDetail.Owner.PriceDouble(candleData.Close), 0L, candleData.Volume * 10L, 0);
                                     }
                                     else if (currentDetail.Owner is SECDerivative)
                                     {
-                                        item = new CandleItem(time5, time5, (decimal)currentDetail.Owner.PriceDouble(candleData.Open), (decimal)currentDetail.Owner.PriceDouble(candleData.High), (decimal)currentDetail.Owner.PriceDouble(candleData.Low), (decimal)currentDetail.Owner.PriceDouble(candleData.Close), candleData.Volume, 0L, 0);
+                                        item = new CandleItem(minute, minute, (decimal)currentDetail.Owner.PriceDouble(candleData.Open), (decimal)currentDetail.Owner.PriceDouble(candleData.High), (decimal)currentDetail.Owner.PriceDouble(candleData.Low), (decimal)currentDetail.Owner.PriceDouble(candleData.Close), candleData.Volume, 0L, 0);
                                     }
                                     else
                                     {
-                                        item = new CandleItem(time5, time5, (decimal)currentDetail.Owner.PriceDouble(candleData.Open), (decimal)currentDetail.Owner.PriceDouble(candleData.High), (decimal)currentDetail.Owner.PriceDouble(candleData.Low), (decimal)currentDetail.Owner.PriceDouble(candleData.Close), candleData.Volume, 0L, 0);
+                                        item = new CandleItem(minute, minute, (decimal)currentDetail.Owner.PriceDouble(candleData.Open), (decimal)currentDetail.Owner.PriceDouble(candleData.High), (decimal)currentDetail.Owner.PriceDouble(candleData.Low), (decimal)currentDetail.Owner.PriceDouble(candleData.Close), candleData.Volume, 0L, 0);
                                     }
 
                                     full.Add(item);
@@ -959,9 +953,7 @@ namespace YES.Modules.Common.History
                 // returned.
                 if ((this.Current.Date > 0) && (this.currentDetail.CandleDataMinute1 != null) && (this.currentDetail.CandleDataMinute1.Count > 0))
                 {
-                    DateTime time = Obbera.Helper.Utility.GetDateTimeFromObberaDate(this.Current.Date);
-                    DateTime time2 = this.currentDetail.CandleDataMinute1[candleDataMinuteStartTime].Time;
-                    DateTime time3 = this.currentDetail.CandleDataMinute1[candleDataMinuteStartTime].Time;
+                    DateTime date = Obbera.Helper.Utility.GetDateTimeFromObberaDate(this.Current.Date);
                     decimal open = (decimal)this.currentDetail.Owner.PriceDouble(this.currentDetail.CandleDataMinute1[candleDataMinuteStartTime].Open);
                     decimal high = (decimal)this.currentDetail.Owner.PriceDouble(this.currentDetail.CandleDataMinute1[candleDataMinuteStartTime].High);
                     decimal low = (decimal)this.currentDetail.Owner.PriceDouble(this.currentDetail.CandleDataMinute1[candleDataMinuteStartTime].Low);
@@ -969,16 +961,17 @@ namespace YES.Modules.Common.History
                     long lots = 0L;
                     long amount = 0L;
                     int position = 0;
-                    DateTime t = this.currentDetail.CandleDataMinute1[candleDataMinuteStartTime].Time;
-                    DateTime time8 = this.currentDetail.CandleDataMinute1[candleDataMinuteStartTime].Time;
+                    DateTime windowStart = this.currentDetail.CandleDataMinute1[candleDataMinuteStartTime].Time;
+                    DateTime lastTime = this.currentDetail.CandleDataMinute1[candleDataMinuteStartTime].Time;
                     bool isAdd = false;
-                    time3 = t.AddMinutes((double)(minutes - 1));
+                    DateTime windowEnd = windowStart.AddMinutes(minutes - 1);
 
                     int preindex = 0;
-                    // Each pass of this loop builds at most one bar covering the window from t to
-                    // time3, for example 09:00 to 09:04 when minutes is 5. The loop stops once the
-                    // next window starts after the minute keyed by candleDataMinuteEndTime.
-                    while (time8 <= this.currentDetail.CandleDataMinute1[candleDataMinuteEndTime].Time)//time8 需等於 m1.MaxTime
+                    // Each pass of this loop builds at most one bar covering the window from
+                    // windowStart to windowEnd, for example 09:00 to 09:04 when minutes is 5. The
+                    // loop stops once the next window starts after the minute keyed by
+                    // candleDataMinuteEndTime.
+                    while (lastTime <= this.currentDetail.CandleDataMinute1[candleDataMinuteEndTime].Time)//lastTime 需等於 m1.MaxTime
                     {
                         // The opening values come from the minute at preindex, the first minute
                         // not yet used, past any minutes without trades.
@@ -992,8 +985,8 @@ namespace YES.Modules.Common.History
                         amount = 0L;
                         position = 0;
                         // This scans forward from preindex and stops at the first minute past
-                        // time3. That minute's index becomes the start of the next window, so no
-                        // minute is read twice.
+                        // windowEnd. That minute's index becomes the start of the next window, so
+                        // no minute is read twice.
                         for (int i = preindex; i < this.currentDetail.CandleDataMinute1.Values.Count; i++)
                         {
                             // A Close of int.MinValue marks an empty minute. It is skipped,
@@ -1004,18 +997,18 @@ namespace YES.Modules.Common.History
                                 continue;
                             }
 
-                            if (this.currentDetail.CandleDataMinute1.Values[i].Time <= time3)
+                            if (this.currentDetail.CandleDataMinute1.Values[i].Time <= windowEnd)
                             {
-                                time8 = this.currentDetail.CandleDataMinute1.Values[i].Time;
-                                decimal num7 = (decimal)this.currentDetail.Owner.PriceDouble(this.currentDetail.CandleDataMinute1.Values[i].High);
-                                decimal num8 = (decimal)this.currentDetail.Owner.PriceDouble(this.currentDetail.CandleDataMinute1.Values[i].Low);
-                                if (high < num7)
+                                lastTime = this.currentDetail.CandleDataMinute1.Values[i].Time;
+                                decimal minuteHigh = (decimal)this.currentDetail.Owner.PriceDouble(this.currentDetail.CandleDataMinute1.Values[i].High);
+                                decimal minuteLow = (decimal)this.currentDetail.Owner.PriceDouble(this.currentDetail.CandleDataMinute1.Values[i].Low);
+                                if (high < minuteHigh)
                                 {
-                                    high = num7;
+                                    high = minuteHigh;
                                 }
-                                if (low > num8)
+                                if (low > minuteLow)
                                 {
-                                    low = num8;
+                                    low = minuteLow;
                                 }
 
                                 close = (decimal)this.currentDetail.Owner.PriceDouble(this.currentDetail.CandleDataMinute1.Values[i].Close);
@@ -1046,20 +1039,20 @@ namespace YES.Modules.Common.History
                         // list can have gaps in time.
                         if (isAdd)
                         {
-                            // The bar's start and end take the hour and minute of t and time8, but
-                            // the date of Current.Date. Every bar therefore lands on the quote's
-                            // trading day, whatever date the minute data carries.
-                            DateTime time5 = new DateTime(time.Year, time.Month, time.Day, t.Hour, t.Minute, 0);
-                            DateTime time7 = new DateTime(time.Year, time.Month, time.Day, time8.Hour, time8.Minute, 0);
-                            CandleItem item = new CandleItem(time5, time7, open, high, low, close, lots, amount, position);
+                            // The bar's start and end take the hour and minute of windowStart and
+                            // lastTime, but the date of Current.Date. Every bar therefore lands on the
+                            // quote's trading day, whatever date the minute data carries.
+                            DateTime barStart = new DateTime(date.Year, date.Month, date.Day, windowStart.Hour, windowStart.Minute, 0);
+                            DateTime barEnd = new DateTime(date.Year, date.Month, date.Day, lastTime.Hour, lastTime.Minute, 0);
+                            CandleItem item = new CandleItem(barStart, barEnd, open, high, low, close, lots, amount, position);
                             list.Add(item);
                             isAdd = false;
                         }
                         // The next window begins one minute after the current one ends. With
                         // minutes = 5, a window of 09:00–09:04 is followed by 09:05–09:09.
-                        t = time3.AddMinutes(1.0);
-                        time3 = t.AddMinutes((double)(minutes - 1));
-                        if (t > this.currentDetail.CandleDataMinute1[candleDataMinuteEndTime].Time)
+                        windowStart = windowEnd.AddMinutes(1.0);
+                        windowEnd = windowStart.AddMinutes(minutes - 1);
+                        if (windowStart > this.currentDetail.CandleDataMinute1[candleDataMinuteEndTime].Time)
                         {
                             break;
                         }
