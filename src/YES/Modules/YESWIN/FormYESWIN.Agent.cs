@@ -415,22 +415,22 @@ namespace YES.Modules.YESWIN
 
                 this.顯示工具列.RaisePropertyChanged();
             }
-            reloadDayTradingOrderAccoutWorker.RunWorkerAsync();
-            if (reloads && Profile.IsAgentOn)
+            reloadDayTradingOrderAccountWorker.RunWorkerAsync();
+            if (hasStrategyPlatform && Profile.IsAgentOn)
             {
-                reloadYSTraderAgentWorkerWork.RunWorkerAsync();
+                reloadYSTraderAgentWorker.RunWorkerAsync();
             }
         }
 
         private void FormYESWIN_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (reloadDayTradingOrderAccoutWorker.IsBusy)
+            if (reloadDayTradingOrderAccountWorker.IsBusy)
             {
-                reloadDayTradingOrderAccoutWorker.CancelAsync();
+                reloadDayTradingOrderAccountWorker.CancelAsync();
             }
-            if (reloadYSTraderAgentWorkerWork.IsBusy)
+            if (reloadYSTraderAgentWorker.IsBusy)
             {
-                reloadYSTraderAgentWorkerWork.CancelAsync();
+                reloadYSTraderAgentWorker.CancelAsync();
             }
         }
         private static bool SendArgs(IntPtr targetHWnd, string args)

@@ -296,7 +296,7 @@ namespace YES.Modules.YESWIN
 
                     
                     // Accounts are pushed only when the agent window is already open. Starting the
-                    // agent is left to reloadYSTraderAgentWorker__DoWork.
+                    // agent is left to reloadYSTraderAgentWorker_DoWork.
                     int hwnd = FindWindow(null, "YSTrader.Agent.Yeswin");
                     if (hwnd != 0)
                     {
@@ -332,9 +332,9 @@ namespace YES.Modules.YESWIN
                 #region Day Trading
                 // RunWorkerAsync throws InvalidOperationException while the worker is still busy.
                 // A second DailyBeginning during a running check is therefore skipped, not queued.
-                if (!this.reloadDayTradingOrderAccoutWorker.IsBusy)
+                if (!this.reloadDayTradingOrderAccountWorker.IsBusy)
                 {
-                    this.reloadDayTradingOrderAccoutWorker.RunWorkerAsync();
+                    this.reloadDayTradingOrderAccountWorker.RunWorkerAsync();
                 }
                 #endregion
 
@@ -480,7 +480,7 @@ namespace YES.Modules.YESWIN
         /// This runs on a BackgroundWorker thread. It starts the strategy agent when its window is
         /// missing and sends it the account list in a "Connect" message.
         /// </summary>
-        private void reloadYSTraderAgentWorker__DoWork(object sender, DoWorkEventArgs e)
+        private void reloadYSTraderAgentWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             try
             {
@@ -560,7 +560,7 @@ namespace YES.Modules.YESWIN
         /// This runs on a worker thread. It asks the server about day-trading approval for each
         /// account until the first successful reply.
         /// </summary>
-        private void reloadDayTradingOrderAccoutWorker__DoWork(object sender, DoWorkEventArgs e)
+        private void reloadDayTradingOrderAccountWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             try
             {

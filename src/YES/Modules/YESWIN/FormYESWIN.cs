@@ -221,8 +221,8 @@ namespace YES.Modules.YESWIN
 
         #endregion Components
 
-        BackgroundWorker reloadYSTraderAgentWorkerWork = new BackgroundWorker();
-        BackgroundWorker reloadDayTradingOrderAccoutWorker = new BackgroundWorker();
+        BackgroundWorker reloadYSTraderAgentWorker = new BackgroundWorker();
+        BackgroundWorker reloadDayTradingOrderAccountWorker = new BackgroundWorker();
         private ToolStripMenuItem toolStripMenuItemNote;
         private string _yW1nnerExePath = string.Empty;
         private System.Windows.Forms.Timer timer1;
@@ -238,7 +238,7 @@ namespace YES.Modules.YESWIN
         /// </summary>
         private bool IsNeedOpen1316 = true;
 
-        private bool reloads;
+        private bool hasStrategyPlatform;
 
         public FormYESWIN()
         {
@@ -284,21 +284,21 @@ namespace YES.Modules.YESWIN
 
             RemoteService.CountUsage();
 
-            bool isTrue = true;
+            bool noDayTradeAccount = true;
 
-            // isTrue stays true only when no account in the list can day trade, which includes an
+            // noDayTradeAccount stays true only when no account in the list can day trade, which includes an
             // empty list.
             for (int i = 0; i < AccountList.CurrentList.Count; i++)
             {
                 if (AccountList.CurrentList[i].CanDayTrade)
                 {
-                    isTrue = false;
+                    noDayTradeAccount = false;
                 }
             }
 
             // S1004 is removed only when no account can day trade and the list also lacks trust
             // authorization. Either right alone keeps the item.
-            if (isTrue && !AccountList.CurrentList.CanTurstAuthorization)
+            if (noDayTradeAccount && !AccountList.CurrentList.CanTurstAuthorization)
                 this.menuItemQueryS11.DropDownItems.Remove(menuItemQueryS1004);
 
             // timer1 runs only in the ETTV profile, while timer2 is always started.
@@ -312,31 +312,30 @@ namespace YES.Modules.YESWIN
                 // flag is used and no remote call is made.
                 if (AccountList.CurrentUID != AccountList.FuntcionUID)
                 {
-                    int StrategyLevel = 0;
-                    StrategyLevel = RemoteService.Trade.A_StrategyPlatformLevel(AccountList.CurrentUID, "");
+                    int strategyLevel = RemoteService.Trade.A_StrategyPlatformLevel(AccountList.CurrentUID, "");
 
                     // Level 0 hides the strategy item and records nothing, so the next window for
                     // this user queries again.
-                    if (StrategyLevel == 0)
+                    if (strategyLevel == 0)
                     {
-                        reloads = false;
+                        hasStrategyPlatform = false;
                         contextMenuStrip.Items.Remove(menuItemStrategyPlatform);
                         this.contextMenuMain = this.contextMenuStrip;
                     }
                     else
-                        if (StrategyLevel >= 30)
+                        if (strategyLevel >= 30)
                         {
-                            reloads = true;
+                            hasStrategyPlatform = true;
 
                             AccountList.FuntcionUID = AccountList.CurrentUID;
-                            AccountList.StrategyLevel = string.Format("{0}", StrategyLevel);
+                            AccountList.StrategyLevel = string.Format("{0}", strategyLevel);
                             AccountList.FunctionList["1215"] = true;
                         }
                         else
                         {
                             AccountList.FuntcionUID = AccountList.CurrentUID;
                             AccountList.FunctionList["1215"] = false;
-                            AccountList.StrategyLevel = string.Format("{0}", StrategyLevel);
+                            AccountList.StrategyLevel = string.Format("{0}", strategyLevel);
 
                             contextMenuStrip.Items.Remove(menuItemStrategyPlatform);
                             this.contextMenuMain = this.contextMenuStrip;
@@ -344,12 +343,12 @@ namespace YES.Modules.YESWIN
                 }
                 else
                 {
-                    // If no 1215 entry exists, reloads keeps its default of false and the item is
+                    // If no 1215 entry exists, hasStrategyPlatform keeps its default of false and the item is
                     // removed below.
                     if (AccountList.FunctionList.ContainsKey("1215"))
-                        reloads = AccountList.FunctionList["1215"];
+                        hasStrategyPlatform = AccountList.FunctionList["1215"];
 
-                    if (!reloads)
+                    if (!hasStrategyPlatform)
                     {
                         contextMenuStrip.Items.Remove(menuItemStrategyPlatform);
                         this.contextMenuMain = this.contextMenuStrip;
@@ -360,7 +359,7 @@ namespace YES.Modules.YESWIN
             {
                 // Any failure in the strategy check hides the item. FuntcionUID is not updated
                 // here, so the next window for this user queries again.
-                reloads = false;
+                hasStrategyPlatform = false;
                 contextMenuStrip.Items.Remove(menuItemStrategyPlatform);
                 this.contextMenuMain = contextMenuStrip;
 
@@ -369,8 +368,8 @@ namespace YES.Modules.YESWIN
 
             // Cancellation support is enabled, so CancelAsync on this worker is honoured only if
             // its DoWork handler checks for it.
-            reloadYSTraderAgentWorkerWork.WorkerSupportsCancellation = true;
-            reloadYSTraderAgentWorkerWork.DoWork += new DoWorkEventHandler(reloadYSTraderAgentWorker__DoWork);
+            reloadYSTraderAgentWorker.WorkerSupportsCancellation = true;
+            reloadYSTraderAgentWorker.DoWork += new DoWorkEventHandler(reloadYSTraderAgentWorker_DoWork);
 
             // This is assigned on every path. Branches above that already set it only repeat the
             // same value.
@@ -386,8 +385,8 @@ namespace YES.Modules.YESWIN
             // The trial module item is visible only for the GUEST login.
             this.menuItemTrial.Visible = AccountList.LoginUID == "GUEST";//試用功能模組
 
-            reloadDayTradingOrderAccoutWorker.WorkerSupportsCancellation = true;
-            reloadDayTradingOrderAccoutWorker.DoWork += new DoWorkEventHandler(reloadDayTradingOrderAccoutWorker__DoWork);
+            reloadDayTradingOrderAccountWorker.WorkerSupportsCancellation = true;
+            reloadDayTradingOrderAccountWorker.DoWork += new DoWorkEventHandler(reloadDayTradingOrderAccountWorker_DoWork);
 
             var quote = new System.EventHandler((object s, EventArgs e) =>
             {
@@ -545,24 +544,24 @@ namespace YES.Modules.YESWIN
         /// </summary>
         private void updateQueryMenu()
         {
-            bool tf = false, tfOV = false, tfODD = false;
+            bool hasStock = false, hasFutures = false, hasForeign = false;
 
             for (int i = 0; i < AccountList.CurrentList.Count; i++)
             {
                 var item = AccountList.CurrentList[i];
 
-                if (item.Market == "1") tf = true;
-                else if (item.Market == "2") tfOV = true;
-                else if (item.Market == "4") tfODD = true;
+                if (item.Market == "1") hasStock = true;
+                else if (item.Market == "2") hasFutures = true;
+                else if (item.Market == "4") hasForeign = true;
             }
 
-            this.toolStripButtonQueryStock.Visible = tf;
-            this.toolStripButtonQueryFuture.Visible = tfOV;
-            this.toolStripButtonQueryYDE.Visible = tfODD;
+            this.toolStripButtonQueryStock.Visible = hasStock;
+            this.toolStripButtonQueryFuture.Visible = hasFutures;
+            this.toolStripButtonQueryYDE.Visible = hasForeign;
 
-            this.menuItemQueryS0.Visible = tf;
-            this.menuItemQueryF0.Visible = tfOV;
-            this.menuItemQueryD0.Visible = tfODD;
+            this.menuItemQueryS0.Visible = hasStock;
+            this.menuItemQueryF0.Visible = hasFutures;
+            this.menuItemQueryD0.Visible = hasForeign;
 
             foreach (ToolStripItem item in this.menuItemQuery.DropDownItems)
             {
@@ -572,15 +571,15 @@ namespace YES.Modules.YESWIN
                 {
                     if (item.Text.StartsWith("證券-"))
                     {
-                        item.Visible = tf;
+                        item.Visible = hasStock;
                     }
                     else if (item.Text.StartsWith("期權-"))
                     {
-                        item.Visible = tfOV;
+                        item.Visible = hasFutures;
                     }
                     else if (item.Text.StartsWith("外國證券-"))
                     {
-                        item.Visible = tfODD;
+                        item.Visible = hasForeign;
                     }
                 }
             }
