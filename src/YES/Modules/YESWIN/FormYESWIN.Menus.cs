@@ -53,8 +53,8 @@ namespace YES.Modules.YESWIN
         {
             var item = sender as ToolStripMenuItem;
             if (item == null) return;
-            var guikey = GetBaseForm(typeof(Modules.Common.Realtime.QuoteTable));
-            guikey.DoCommand(item.Text);
+            var quoteTable = GetBaseForm(typeof(Modules.Common.Realtime.QuoteTable));
+            quoteTable.DoCommand(item.Text);
         }
 
         private void menuItemQueryS1003_Click(object sender, EventArgs e)
@@ -69,11 +69,11 @@ namespace YES.Modules.YESWIN
             string 查詢市場 = string.Empty; // 判斷選項欄位是否帶入市場判斷
             // Menu captions take the form "市場-項目". Only a caption that splits into exactly two
             // parts on '-' is handled; any other caption does nothing.
-            string[] menuItemsCatch = target.Text.Split(new char[] { '-' });
-            if (menuItemsCatch.Length == 2)
+            string[] captionParts = target.Text.Split(new char[] { '-' });
+            if (captionParts.Length == 2)
             {
                 // A prefix not listed here leaves 查詢市場 empty, and none of the branches below runs.
-                switch (menuItemsCatch[0])
+                switch (captionParts[0])
                 {
                     case "證券":
                         查詢市場 = "1";
@@ -93,14 +93,14 @@ namespace YES.Modules.YESWIN
                     {
                         // BookForm receives "market code;item caption", for example "1;預約委託", so
                         // the caption text after the dash must match what BookForm expects.
-                        baseForm.DoCommand("1;" + menuItemsCatch[1]);
+                        baseForm.DoCommand("1;" + captionParts[1]);
                     }
                 }
                 else if (查詢市場 == "2")
                 {
                     // These captions open their own forms or a web page. Any other futures caption
                     // goes to BookForm with the "2;" prefix.
-                    switch (menuItemsCatch[1])
+                    switch (captionParts[1])
                     {
                         case "有價證券抵繳":
                             GetBaseForm(typeof(Modules.YESWIN.YF.Adjustion.ConvertStock));
@@ -118,7 +118,7 @@ namespace YES.Modules.YESWIN
                             BaseForm baseForm = GetBaseForm(typeof(Modules.YESWIN.Order.BookForm));
                             if (baseForm != null)
                             {
-                                baseForm.DoCommand("2;" + menuItemsCatch[1]);
+                                baseForm.DoCommand("2;" + captionParts[1]);
                             }
                             break;
                     }
@@ -126,7 +126,7 @@ namespace YES.Modules.YESWIN
                 else if (查詢市場 == "4")
                 {
                     BaseForm baseForm = null;
-                    if (menuItemsCatch[1] == "當沖損益試算")
+                    if (captionParts[1] == "當沖損益試算")
                     {
                         baseForm = GetBaseForm(typeof(Profit_HK));
                         // The profit calculator takes no command, so the method ends here and only
@@ -138,7 +138,7 @@ namespace YES.Modules.YESWIN
                         baseForm = GetBaseForm(typeof(Modules.YESWIN.YDE.BookForm_YDE));
                         if (baseForm != null)
                         {
-                            baseForm.DoCommand("4;" + menuItemsCatch[1]);
+                            baseForm.DoCommand("4;" + captionParts[1]);
                         }
                     }
                 }
@@ -155,10 +155,7 @@ namespace YES.Modules.YESWIN
         {
             var item = sender as ToolStripMenuItem;
             if (item == null) return;
-            // The result is cast straight to FormOrder, so this relies on GetBaseForm returning
-            // that type for this key.
-            FormOrder order = (FormOrder)GetBaseForm(typeof(Modules.YESWIN.Order.FormOrder));
-            order.DoCommand(item.Text.ToString());
+            GetBaseForm(typeof(Modules.YESWIN.Order.FormOrder)).DoCommand(item.Text);
         }
 
         private void menuItemChartMarket_Click(object sender, EventArgs e)
@@ -188,10 +185,9 @@ namespace YES.Modules.YESWIN
 
         private void menuItemQueryS14_Click(object sender, EventArgs e)
         {
-            string sWebCmd = "NexusWebTrade/PrePay";
             R_WebChangeURL item = Quartet.Cores.Helper.RemoteService.Trade.D_WebChangeURL_S(PackKind.TSKey, AccountList.CurrentUID, AccountList.CurrentAccount.Password,
                 "6024",
-                sWebCmd);
+                "NexusWebTrade/PrePay");
 
             // "00000" marks a successful reply. With any other result, no page is opened and the
             // user gets no message.
@@ -234,14 +230,14 @@ namespace YES.Modules.YESWIN
         {
             var item = sender as ToolStripMenuItem;
             if (item == null) return;
-            var guikey = GetBaseForm(typeof(Modules.Common.Realtime.QuoteTable));
+            var quoteTable = GetBaseForm(typeof(Modules.Common.Realtime.QuoteTable));
             // Unlike menuItemQuote_Click, this passes the item's Tag rather than its caption.
-            guikey.DoCommand(item.Tag);
+            quoteTable.DoCommand(item.Tag);
         }
 
         private void menuItemOrderBox_Click(object sender, EventArgs e)
         {
-            FormOrderBox box = (FormOrderBox)GetBaseForm(typeof(Modules.YESWIN.Order.FormOrderBox));
+            GetBaseForm(typeof(Modules.YESWIN.Order.FormOrderBox));
         }
 
         private void FormDefault_ActionEvent(ActionSignal e)
@@ -268,64 +264,57 @@ namespace YES.Modules.YESWIN
 
 
                 #region 上傳登入帳號
-                try
-                {
-                    // This is the first of two passes. It counts market "1" accounts so the array
-                    // is sized exactly. The second pass fills it in the same order.
-                    int accountCount = 0;
-                    for (int i = 0; i < AccountList.CurrentList.Count; i++)
-                        if (AccountList.CurrentList[i].Market == "1")
-                            accountCount++;
+                // This is the first of two passes. It counts market "1" accounts so the array
+                // is sized exactly. The second pass fills it in the same order.
+                int accountCount = 0;
+                for (int i = 0; i < AccountList.CurrentList.Count; i++)
+                    if (AccountList.CurrentList[i].Market == "1")
+                        accountCount++;
 
-                    FormYESWIN.AccountItem[] accountItems = new FormYESWIN.AccountItem[accountCount];
+                FormYESWIN.AccountItem[] accountItems = new FormYESWIN.AccountItem[accountCount];
 
-                    int index = 0;
-                    for (int i = 0; i < AccountList.CurrentList.Count; i++)
-                        if (AccountList.CurrentList[i].Market == "1")
-                        {
-                            accountItems[index] = new FormYESWIN.AccountItem();
-                            accountItems[index].Account = AccountList.CurrentList[i].Account;
-                            accountItems[index].Broker = AccountList.CurrentList[i].Broker;
-                            accountItems[index].Name = AccountList.CurrentList[i].Name;
-                            accountItems[index].Identity = AccountList.CurrentUID;
-                            accountItems[index].Password = AccountList.CurrentList[i].Password;
-                            accountItems[index].CANum = AccountList.CurrentList[i].CANumber;
-                            accountItems[index].Level = AccountList.StrategyLevel;
-                            index++;
-                        }
-
-                    
-                    // Accounts are pushed only when the agent window is already open. Starting the
-                    // agent is left to reloadYSTraderAgentWorker_DoWork.
-                    int hwnd = FindWindow(null, "YSTrader.Agent.Yeswin");
-                    if (hwnd != 0)
+                int index = 0;
+                for (int i = 0; i < AccountList.CurrentList.Count; i++)
+                    if (AccountList.CurrentList[i].Market == "1")
                     {
-                        string jsonString = JSONHelper.Serialize<FormYESWIN.AccountItem[]>(accountItems);
-                        // Here the message is tagged "AccountListChanged" and carries Handle. The
-                        // start-up message uses "Connect" and MainHandle instead.
-                        string win32String = JSONHelper.Serialize<FormYESWIN.Win32MessageFormat>(new FormYESWIN.Win32MessageFormat()
-                        {
-                            Function = "AccountListChanged",
-                            Handle = (int) Handle,
-                            Broker = AccountList.CurrentAccount.Broker,
-                            Account = AccountList.CurrentAccount.Account,
-                            Identity = AccountList.CurrentUID,
-                            Password = AccountList.CurrentAccount.Password,
-                            CANum = AccountList.CurrentAccount.CANumber,
-                            Channel = "150",
-                            ClientIP = Obbera.Helper.Utility.ClientLocalAddress,
-                            Level = AccountList.StrategyLevel,
-                            Data = jsonString
-                        });
-                        // The JSON is AES-256 encrypted with the form's key and IV before
-                        // SendArgs, so the agent must decrypt it with the same pair.
-                        win32String = AES.EncryptAES256(win32String, AesKey, AesIv);
-                        SendArgs(new IntPtr(hwnd), win32String);
+                        accountItems[index] = new FormYESWIN.AccountItem();
+                        accountItems[index].Account = AccountList.CurrentList[i].Account;
+                        accountItems[index].Broker = AccountList.CurrentList[i].Broker;
+                        accountItems[index].Name = AccountList.CurrentList[i].Name;
+                        accountItems[index].Identity = AccountList.CurrentUID;
+                        accountItems[index].Password = AccountList.CurrentList[i].Password;
+                        accountItems[index].CANum = AccountList.CurrentList[i].CANumber;
+                        accountItems[index].Level = AccountList.StrategyLevel;
+                        index++;
                     }
-                }
-                catch (Exception)
+
+                
+                // Accounts are pushed only when the agent window is already open. Starting the
+                // agent is left to reloadYSTraderAgentWorker_DoWork.
+                int hwnd = FindWindow(null, "YSTrader.Agent.Yeswin");
+                if (hwnd != 0)
                 {
-                    throw;
+                    string jsonString = JSONHelper.Serialize<FormYESWIN.AccountItem[]>(accountItems);
+                    // Here the message is tagged "AccountListChanged" and carries Handle. The
+                    // start-up message uses "Connect" and MainHandle instead.
+                    string win32String = JSONHelper.Serialize<FormYESWIN.Win32MessageFormat>(new FormYESWIN.Win32MessageFormat()
+                    {
+                        Function = "AccountListChanged",
+                        Handle = (int) Handle,
+                        Broker = AccountList.CurrentAccount.Broker,
+                        Account = AccountList.CurrentAccount.Account,
+                        Identity = AccountList.CurrentUID,
+                        Password = AccountList.CurrentAccount.Password,
+                        CANum = AccountList.CurrentAccount.CANumber,
+                        Channel = "150",
+                        ClientIP = Obbera.Helper.Utility.ClientLocalAddress,
+                        Level = AccountList.StrategyLevel,
+                        Data = jsonString
+                    });
+                    // The JSON is AES-256 encrypted with the form's key and IV before
+                    // SendArgs, so the agent must decrypt it with the same pair.
+                    win32String = AES.EncryptAES256(win32String, AesKey, AesIv);
+                    SendArgs(new IntPtr(hwnd), win32String);
                 }
                 #endregion
 
@@ -354,16 +343,16 @@ namespace YES.Modules.YESWIN
                         // skipped.
                         if (Profile.ActivesString != string.Empty)
                         {
-                            foreach (string readsPara in Profile.ActivesString.Split(new char[] { ';' }))
+                            foreach (string entry in Profile.ActivesString.Split(new char[] { ';' }))
                             {
-                                if (readsPara != string.Empty)
+                                if (entry != string.Empty)
                                 {
-                                    string[] funcParas = readsPara.Split(new char[] { '|' });
+                                    string[] parts = entry.Split(new char[] { '|' });
                                     Obbera.Server.RB4.InputActivities_S item = new Obbera.Server.RB4.InputActivities_S();
-                                    item.Function = funcParas[0];
+                                    item.Function = parts[0];
                                     // A date that fails to parse leaves item.Date at DateTime's
                                     // default value. The entry is still sent.
-                                    DateTime.TryParse(funcParas[1], out item.Date);
+                                    DateTime.TryParse(parts[1], out item.Date);
                                     reads.Add(item);
                                 }
                             }
@@ -468,7 +457,7 @@ namespace YES.Modules.YESWIN
                 }
                 else if (checkStatementTimer == 0)
                 {
-                    checkStatementTimer = 32767;
+                    checkStatementTimer = short.MaxValue;
                     Obbera.Helper.ThreadHost.Share.QueueWork(new Action(checkStatement), null);
                 }
             }
@@ -624,7 +613,7 @@ namespace YES.Modules.YESWIN
 
         private void menuItemOrderBoy_Click(object sender, EventArgs e)
         {
-            FormOrderBoy box = (FormOrderBoy)GetBaseForm(typeof(Modules.YESWIN.Order.FormOrderBoy));
+            GetBaseForm(typeof(Modules.YESWIN.Order.FormOrderBoy));
         }
 
         private void menuItemWaveChart_Click(object sender, EventArgs e)
@@ -676,12 +665,11 @@ namespace YES.Modules.YESWIN
 
         private void menuItemForeignBond_Click(object sender, EventArgs e)
         {
-            string sWebCmd = "";
             // This uses the 2304 variant, with an empty command and an extra "PAT" argument. A
             // result other than "00000" opens nothing.
             R_WebChangeURL item = Quartet.Cores.Helper.RemoteService.Trade.D_WebChangeURL_S_2304(PackKind.TSKey, AccountList.CurrentUID, AccountList.CurrentAccount.Password,
                 "9003",
-                sWebCmd, "PAT");
+                "", "PAT");
 
             if (item.ResultID == "00000")
             {
@@ -697,7 +685,7 @@ namespace YES.Modules.YESWIN
             // nothing.
             if (item.Name == "menuItemYESFox_V52")
             {
-                Trace.WriteLine(string.Format("FormYESWIN Click 奇狐進階技術分析 v5.2"));
+                Trace.WriteLine("FormYESWIN Click 奇狐進階技術分析 v5.2");
                 FormFox.Run(true, sender);
             }
         }
