@@ -40,16 +40,16 @@ namespace YES.Modules.YESWIN
             bool toolStripMenuItemStatementApplyF_Visible;//toolStripMenuItemStatementApplyF
             string toolStripMenuItemStatementApplyS_Text;
             bool toolStripMenuItemStatementBrowse_Visible;//toolStripMenuItemStatementBrowse
-            int HourMinute = (int)Watch.Time.Hour * 60 + (int)Watch.Time.Minute;
-            if (HourMinute > 510 && HourMinute < 570)
+            int minuteOfDay = Watch.Time.Hour * 60 + Watch.Time.Minute;
+            if (minuteOfDay > 510 && minuteOfDay < 570)
             {
-                checkStatementTimer = ((int)(600 - HourMinute) * 60 + Utility.Random(3600));
+                checkStatementTimer = (600 - minuteOfDay) * 60 + Utility.Random(3600);
                 return;
             }
             try
             {
-                bool p = false;
-                bool s = false;
+                bool remindToSign = false;
+                bool remindToRead = false;
 
                 toolStripMenuItemElectronicDocumentApply_Visible = true;
                 toolStripMenuItemStatementApplyS_Visible = false;
@@ -67,16 +67,16 @@ namespace YES.Modules.YESWIN
                         break;
                     }
                 }
-                R_GetStatementStatus_1303 t = RemoteService.Trade.A_GetStatementStatus_1303(Conductor.Setup.Pack, AccountList.CurrentUID, AccountList.CurrentAccount.Password, true, new StatementType[] { StatementType.Month }, false);
-                if (t.ResultID == "00000")
+                R_GetStatementStatus_1303 status = RemoteService.Trade.A_GetStatementStatus_1303(Conductor.Setup.Pack, AccountList.CurrentUID, AccountList.CurrentAccount.Password, true, new StatementType[] { StatementType.Month }, false);
+                if (status.ResultID == "00000")
                 {
-                    if (t.Items.Length != 0)
+                    if (status.Items.Length != 0)
                     {
-                        p = true;
+                        remindToSign = true;
                     }
 
                     StringBuilder sb = new StringBuilder();
-                    foreach (R_UserLogOnItem_1303 item in t.Items)
+                    foreach (R_UserLogOnItem_1303 item in status.Items)
                     {
                         sb.AppendFormat("{0}-{1}-{2};", item.Market, item.Broker, item.Account);
                         switch (item.Market)
@@ -92,7 +92,7 @@ namespace YES.Modules.YESWIN
                         }
                     }
 
-                    if (AccountList.CurrentList.Count != t.Items.Length)
+                    if (AccountList.CurrentList.Count != status.Items.Length)
                     {
                         toolStripMenuItemStatementBrowse_Visible = true;
                     }
@@ -101,7 +101,7 @@ namespace YES.Modules.YESWIN
                         toolStripMenuItemStatementBrowse_Visible = false;
                     }
 
-                    if (p)
+                    if (remindToSign)
                     {
                         string profileNotifyKey = string.Format("{0};StatementApplyNotify", YES.Trade.AccountList.CurrentUID);
                         string profileCheckKey = string.Format("{0};StatementApplyCheck", YES.Trade.AccountList.CurrentUID);
@@ -132,15 +132,15 @@ namespace YES.Modules.YESWIN
                         }
                         if (Watch.Utc.Ticks - notifyTime >= TimeSpan.TicksPerDay)
                         {
-                            p = false;
+                            remindToSign = false;
                         }
                     }
 
                     string profileTimeKey = string.Format("{0};StatementBrowseNotifyTime", YES.Trade.AccountList.CurrentUID);
                     string profileListKey = string.Format("{0};StatementBrowseCheckList", YES.Trade.AccountList.CurrentUID);
-                    if (t.Information.Items.Length == 0)
+                    if (status.Information.Items.Length == 0)
                     {
-                        s = false;
+                        remindToRead = false;
                     }
                     else if (Profile.Data[profileListKey] == null)
                     {
@@ -157,16 +157,16 @@ namespace YES.Modules.YESWIN
                         }
                         if (Watch.Utc.Ticks - notifyTime < TimeSpan.TicksPerDay)
                         {
-                            s = true;
+                            remindToRead = true;
                         }
                         else
                         {
                             var checkList = new StringBuilder();
-                            for (int i = 0; i < t.Information.Type.Length; i++)
+                            for (int i = 0; i < status.Information.Type.Length; i++)
                             {
-                                if (t.Information.Type[i] == StatementType.Month)
+                                if (status.Information.Type[i] == StatementType.Month)
                                 {
-                                    var items = t.Information.Items[i];
+                                    var items = status.Information.Items[i];
                                     for (int x = 0; x < items.Market.Length; x++)
                                     {
                                         if (items.Market[x] == "1")
@@ -182,20 +182,20 @@ namespace YES.Modules.YESWIN
                     }
                     else
                     {
-                        bool checkflag = true;
+                        bool allListed = true;
                         string checkList = Profile.Data[profileListKey] as string;
-                        for (int i = 0; i < t.Information.Type.Length; i++)
+                        for (int i = 0; i < status.Information.Type.Length; i++)
                         {
-                            if (t.Information.Type[i] == StatementType.Month)
+                            if (status.Information.Type[i] == StatementType.Month)
                             {
-                                var items = t.Information.Items[i];
+                                var items = status.Information.Items[i];
                                 for (int x = 0; x < items.Market.Length; x++)
                                 {
                                     if (items.Market[x] == "1")
                                     {
                                         if (!checkList.Contains(string.Format("{0}-{1}-{2}", items.Market[x], items.BrokerAccount[x], items.Date[x])))
                                         {
-                                            checkflag = false;
+                                            allListed = false;
                                             break;
                                         }
                                     }
@@ -203,7 +203,7 @@ namespace YES.Modules.YESWIN
                             }
                         }
 
-                        if (!checkflag)
+                        if (!allListed)
                         {
                             long notifyTime;
                             var notifyTimeObj = Profile.Data[profileTimeKey];
@@ -218,38 +218,38 @@ namespace YES.Modules.YESWIN
                             }
                             if (Watch.Utc.Ticks - notifyTime < TimeSpan.TicksPerDay)
                             {
-                                s = true;
+                                remindToRead = true;
                             }
                             else
                             {
-                                var checkLi = new StringBuilder();
-                                for (int i = 0; i < t.Information.Type.Length; i++)
+                                var newCheckList = new StringBuilder();
+                                for (int i = 0; i < status.Information.Type.Length; i++)
                                 {
-                                    if (t.Information.Type[i] == StatementType.Month)
+                                    if (status.Information.Type[i] == StatementType.Month)
                                     {
-                                        var items = t.Information.Items[i];
+                                        var items = status.Information.Items[i];
                                         for (int x = 0; x < items.Market.Length; x++)
                                         {
                                             if (items.Market[x] == "1")
                                             {
-                                                checkLi.AppendFormat("{0}-{1}-{2};", items.Market[x], items.BrokerAccount[x], items.Date[x]);
+                                                newCheckList.AppendFormat("{0}-{1}-{2};", items.Market[x], items.BrokerAccount[x], items.Date[x]);
                                             }
                                         }
                                     }
                                 }
-                                Profile.Data[profileListKey] = checkLi.ToString();
+                                Profile.Data[profileListKey] = newCheckList.ToString();
                                 Profile.Data.Remove(profileTimeKey);
                             }
                         }
                     }
                 }
 
-                if (p)
+                if (remindToSign)
                 {
                     toolStripMenuItemStatement_Text = "請簽署電子同意書";
                     toolStripMenuItemStatement_ForeColor = Color.Brown;
                 }
-                if (s)
+                if (remindToRead)
                 {
                     toolStripMenuItemStatement_ForeColor = Color.Brown;
                 }
@@ -311,10 +311,10 @@ namespace YES.Modules.YESWIN
         {
             try
             {
-                R_StatementWebURL R = RemoteService.Trade.D_GetStatementWebURL_S(Conductor.Setup.Pack, YES.Trade.AccountList.CurrentUID, YES.Trade.AccountList.CurrentAccount.Password, YES.Trade.AccountList.CurrentAccount.Broker, YES.Trade.AccountList.CurrentAccount.Account);
-                if (R.ResultID == "00000")
+                R_StatementWebURL reply = RemoteService.Trade.D_GetStatementWebURL_S(Conductor.Setup.Pack, YES.Trade.AccountList.CurrentUID, YES.Trade.AccountList.CurrentAccount.Password, YES.Trade.AccountList.CurrentAccount.Broker, YES.Trade.AccountList.CurrentAccount.Account);
+                if (reply.ResultID == "00000")
                 {
-                    Windows.OpenWeb(R.StatementWebURL);
+                    Windows.OpenWeb(reply.StatementWebURL);
                 }
             }
             catch (Exception ex)
@@ -402,9 +402,9 @@ namespace YES.Modules.YESWIN
 
                 bool MarketCheck = false;
 
-                for (int total = 0; total < AccountList.CurrentList.Count; total++)
+                for (int i = 0; i < AccountList.CurrentList.Count; i++)
                 {
-                    if (AccountList.CurrentList[total].Market == "1")
+                    if (AccountList.CurrentList[i].Market == "1")
                     {
                         MarketCheck = true;
                         break;
@@ -451,9 +451,9 @@ namespace YES.Modules.YESWIN
 
                 bool MarketCheck = false;
 
-                for (int total = 0; total < AccountList.CurrentList.Count; total++)
+                for (int i = 0; i < AccountList.CurrentList.Count; i++)
                 {
-                    if (AccountList.CurrentList[total].Market == "1")
+                    if (AccountList.CurrentList[i].Market == "1")
                     {
                         MarketCheck = true;
                         break;
@@ -622,9 +622,9 @@ namespace YES.Modules.YESWIN
 
                 bool MarketCheck = false;
 
-                for (int total = 0; total < AccountList.CurrentList.Count; total++)
+                for (int i = 0; i < AccountList.CurrentList.Count; i++)
                 {
-                    if (AccountList.CurrentList[total].Market == "1")
+                    if (AccountList.CurrentList[i].Market == "1")
                     {
                         MarketCheck = true;
                         break;
@@ -670,9 +670,9 @@ namespace YES.Modules.YESWIN
 
                 bool MarketCheck = false;
 
-                for (int total = 0; total < AccountList.CurrentList.Count; total++)
+                for (int i = 0; i < AccountList.CurrentList.Count; i++)
                 {
-                    if (AccountList.CurrentList[total].Market == "1")
+                    if (AccountList.CurrentList[i].Market == "1")
                     {
                         MarketCheck = true;
                         break;
@@ -775,50 +775,50 @@ namespace YES.Modules.YESWIN
                 CopyDataStruct cds = (CopyDataStruct)Marshal.PtrToStructure(m.LParam, typeof(CopyDataStruct));
                 string outData = Marshal.PtrToStringUni(cds.lpData);
                 outData = AES.DecryptAES256(outData, AesKey, AesIv);
-                Win32MessageOutputFormat o = JSONHelper.Deserialize<Win32MessageOutputFormat>(outData);
+                Win32MessageOutputFormat message = JSONHelper.Deserialize<Win32MessageOutputFormat>(outData);
 
-                if (o.Function == "Order")
+                if (message.Function == "Order")
                 {
-                    OrderFormat f = JSONHelper.Deserialize<OrderFormat>(AES.DecryptAES256(o.OutData, AesKey, AesIv));
+                    OrderFormat agentOrder = JSONHelper.Deserialize<OrderFormat>(AES.DecryptAES256(message.OutData, AesKey, AesIv));
 
-                    SECTW item = MarketData.Instance[f.Symbol.ToString().Trim()] as SECTW;
-                    BuySell bs = BuySell.None;
-                    if (f.Side == "B")
+                    SECTW item = MarketData.Instance[agentOrder.Symbol.Trim()] as SECTW;
+                    BuySell side = BuySell.None;
+                    if (agentOrder.Side == "B")
                     {
-                        bs = BuySell.Buy;
+                        side = BuySell.Buy;
                     }
                     else
                     {
-                        bs = BuySell.Sell;
+                        side = BuySell.Sell;
                     }
 
                     if (item != null)
                     {
-                        OrderListObject o1 = null;
+                        OrderListObject order = null;
                         AccountData account = null;
 
                         for (int i = 0; i < AccountList.CurrentList.Count; i++)
                         {
-                            if (AccountList.CurrentList[i].Broker == f.Broker &&
-                                AccountList.CurrentList[i].Account == f.Account &&
+                            if (AccountList.CurrentList[i].Broker == agentOrder.Broker &&
+                                AccountList.CurrentList[i].Account == agentOrder.Account &&
                                 AccountList.CurrentList[i].Market == (item.Market == YES.Data.MarketType.AFT002 ? "2" : "1"))
                                 account = AccountList.CurrentList[i];
                         }
 
                         if (item.Market == YES.Data.MarketType.SEC001 || item.Market == YES.Data.MarketType.SEC006)
                         {
-                            o1 = OrderListObject.Stk_OrderStraregy(account, TradeKind.StockOrder, item.Symbol, bs, PriceFlag.RePrice, f.Price, f.Quantity / item.LotShares, "N", null, f.ScreenId);
+                            order = OrderListObject.Stk_OrderStraregy(account, TradeKind.StockOrder, item.Symbol, side, PriceFlag.RePrice, agentOrder.Price, agentOrder.Quantity / item.LotShares, "N", null, agentOrder.ScreenId);
                         }
                         if (item.Market == YES.Data.MarketType.AFT002)
                         {
-                            o1 = OrderListObject.Reg_Order(account, TradeKind.TAIFut, item.Symbol, bs, string.Empty, f.Price, f.Quantity, null);
+                            order = OrderListObject.Reg_Order(account, TradeKind.TAIFut, item.Symbol, side, string.Empty, agentOrder.Price, agentOrder.Quantity, null);
                         }
-                        if (o1 != null && account != null)
+                        if (order != null && account != null)
                         {
-                            if (f.ScreenId.Contains("9004"))
+                            if (agentOrder.ScreenId.Contains("9004"))
                             {
                                 FormOrderBox formOrderBox = (this.GetBaseForm(typeof(FormOrderBox))) as FormOrderBox;
-                                formOrderBox.ADD_c1PreOrderBox(o1);
+                                formOrderBox.ADD_c1PreOrderBox(order);
                             }
                             else
                             {
@@ -827,7 +827,7 @@ namespace YES.Modules.YESWIN
                                     GetBaseForm(typeof(FormOrder));
                                 }
                                 //發送委託內容
-                                YES.Flow.SignalControl.QueueAction(YES.Flow.ActionSignals.AddOrder, o1, this);
+                                YES.Flow.SignalControl.QueueAction(YES.Flow.ActionSignals.AddOrder, order, this);
                             }
 
                             //發送報價內容
@@ -835,11 +835,11 @@ namespace YES.Modules.YESWIN
                         }
                     }
                 }
-                else if (o.Function == "Invoke")
+                else if (message.Function == "Invoke")
                 {
                     this.GetBaseForm(typeof(YES.Modules.Common.Realtime.NewsPages)).DoCommand(NewsPages.InvokeItem.Show);
                 }
-                else if (o.Function == "Toggle")
+                else if (message.Function == "Toggle")
                 {
                     BaseForm baseForm = GetStrategyOrderForm();
                     if (baseForm == null)
