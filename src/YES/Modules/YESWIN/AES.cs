@@ -7,12 +7,12 @@ namespace YES.Modules.YESWIN
 {
     public static class AES
     {
-        public static string DecryptAES256(string hexString, string key, string iv)
+        public static string DecryptAES256(string base64Text, string key, string iv)
         {
             string result = string.Empty;
             try
             {
-                byte[] data = Convert.FromBase64String(hexString);
+                byte[] data = Convert.FromBase64String(base64Text);
                 ICryptoTransform transform = new RijndaelManaged
                 {
                     Key = Encoding.UTF8.GetBytes(key),

@@ -144,17 +144,17 @@ namespace YES.Modules.YESWIN
                             }
                         }
                         Process.Start(Path.GetDirectoryName(Application.ExecutablePath) + "\\Agent\\YSTrader.Agent.exe");
-                        var isBool = false;
-                        int outn = 0;
-                        while (!isBool)
+                        var connected = false;
+                        int retry = 0;
+                        while (!connected)
                         {
                             Thread.Sleep(3000);
                             hwnd = FindWindow(null, "YSTrader.Agent.Yeswin");
                             if (hwnd != 0)
                             {
-                                isBool = true;
+                                connected = true;
                                 var args = JSONHelper.Serialize(tempData);
-                                var v = JSONHelper.Serialize(new Win32MessageFormat
+                                var message = JSONHelper.Serialize(new Win32MessageFormat
                                 {
                                     Function = "Connect",
                                     MainHandle = (int)Handle,
@@ -168,34 +168,34 @@ namespace YES.Modules.YESWIN
                                     Level = AccountList.StrategyLevel,
                                     Data = args,
                                 });
-                                v = AES.EncryptAES256(v, AesKey, AesIv);
-                                SendArgs((IntPtr)hwnd, v);
+                                message = AES.EncryptAES256(message, AesKey, AesIv);
+                                SendArgs((IntPtr)hwnd, message);
                             }
-                            outn += 1;
-                            if (outn > 2)//fail retry 2 cnt
+                            retry += 1;
+                            if (retry > 2)//fail retry 2 cnt
                                 break;
                         }
                     }).ContinueWith(antecedentTask =>
                     {
                         Thread.Sleep(5000);
-                        var v = JSONHelper.Serialize(new Win32MessageFormat()
+                        var message = JSONHelper.Serialize(new Win32MessageFormat()
                         {
                             Function = "Start",
                             Handle = this.Handle.ToInt32(),
                         });
-                        v = AES.EncryptAES256(v, AesKey, AesIv);
-                        SendArgs((IntPtr)hwnd, v);
+                        message = AES.EncryptAES256(message, AesKey, AesIv);
+                        SendArgs((IntPtr)hwnd, message);
                     });
                 }
                 else
                 {
-                    var v = JSONHelper.Serialize(new Win32MessageFormat()
+                    var message = JSONHelper.Serialize(new Win32MessageFormat()
                     {
                         Function = "Start",
                         Handle = this.Handle.ToInt32(),
                     });
-                    v = AES.EncryptAES256(v, AesKey, AesIv);
-                    SendArgs((IntPtr)hwnd, v);
+                    message = AES.EncryptAES256(message, AesKey, AesIv);
+                    SendArgs((IntPtr)hwnd, message);
                 }
             }
             catch (Exception ex)
@@ -207,8 +207,7 @@ namespace YES.Modules.YESWIN
         private void menuItemTotalAssetsPlatform_Click(object sender, EventArgs e)
         {
             R_TotalAssetsPlatformChangeURL resultData = RemoteService.Trade.D_TotalAssetsPlatform_S(Quartet.Cores.Muse.Conductor.Setup.Pack, AccountList.CurrentAccount.UID, AccountList.CurrentAccount.Password);
-            string url = string.Empty;
-            url = "https://global.broker.example/NexusWebTrade/Login/UserLogin?urlid=6006";
+            string url = "https://global.broker.example/NexusWebTrade/Login/UserLogin?urlid=6006";
             if (resultData.ResultID == "00000")
             {
                 url = resultData.TotalAssetsPlatformChangeURL;
@@ -225,17 +224,17 @@ namespace YES.Modules.YESWIN
         {
             try
             {
-                var DayTradingOrder = false;
+                var hasDayTradingAccount = false;
                 for (int i = 0; i < AccountList.CurrentList.Count; i++)
                 {
                     if (AccountList.CurrentList[i].Market == "1" && AccountList.CurrentList[i].DayTradingOrder == true)
                     {
-                        DayTradingOrder = true;
+                        hasDayTradingAccount = true;
                         break;
                     }
 
                 }
-                if (!DayTradingOrder)
+                if (!hasDayTradingAccount)
                 {
                     Utility.ShowMessage("請先申請現股當沖策略贏家權限");
                     return;
@@ -292,8 +291,8 @@ namespace YES.Modules.YESWIN
                 {
                     if (Watch.Time.TimeOfDay <= TradeCenter.T1329)//當沖訊息1329結束
                     {
-                        var boolout = false;
-                        StringBuilder AccountData = new StringBuilder();
+                        var hasOpenPosition = false;
+                        StringBuilder openAccounts = new StringBuilder();
                         timer2.Enabled = false;
                         Trace.WriteLine("T1315 T1329  A_SmartTradeOffsetQuery");
                         for (int i = 0; i < AccountList.CurrentList.Count; i++)
@@ -303,21 +302,21 @@ namespace YES.Modules.YESWIN
                                 R_SmartTradeOffsetReply_S resultData = RemoteService.Trade.A_SmartTradeOffsetQuery_S(AccountList.CurrentList[i].Account, AccountList.CurrentList[i].Broker, AccountList.CurrentUID, AccountList.CurrentAccount.Password);
                                 if (resultData.ResultID == "00000")
                                 {
-                                    foreach (SmartTradeOffsetReplyItem Dataitems in resultData.items)
+                                    foreach (SmartTradeOffsetReplyItem item in resultData.items)
                                     {
-                                        if (Dataitems.IsOffset == "Y")
+                                        if (item.IsOffset == "Y")
                                         {
-                                            boolout = true;
-                                            Trace.WriteLine(Strings.Format("帳號：{0}-{1}\n", Dataitems.Broker, Dataitems.Account));
-                                            AccountData.Append(Strings.Format("帳號：{0}-{1}\n", Dataitems.Broker, Dataitems.Account));
+                                            hasOpenPosition = true;
+                                            Trace.WriteLine(Strings.Format("帳號：{0}-{1}\n", item.Broker, item.Account));
+                                            openAccounts.Append(Strings.Format("帳號：{0}-{1}\n", item.Broker, item.Account));
                                         }
                                     }
                                 }
                             }
                         }
-                        if (boolout)
+                        if (hasOpenPosition)
                         {
-                            Utility.ShowMessage(Strings.Format("親愛的客戶您好，\n{0}提醒尚有現股當沖策略未沖銷部位，請留意盡快沖銷！", AccountData));
+                            Utility.ShowMessage(Strings.Format("親愛的客戶您好，\n{0}提醒尚有現股當沖策略未沖銷部位，請留意盡快沖銷！", openAccounts));
                         }
                     }
                     else if (Watch.Time.TimeOfDay > TradeCenter.T1329)//當沖訊息1329結束
@@ -340,42 +339,42 @@ namespace YES.Modules.YESWIN
         {
             if (AccountList.CurrentList.IsMutiEasyVIPAuthority)
             {
-                var uc = toolStripButtons;
-                var tsb = new ToolStripSeparator();
-                tsb.Size = new Size(6, 27);
+                var toolBar = toolStripButtons;
+                var separator = new ToolStripSeparator();
+                separator.Size = new Size(6, 27);
                 var resources = new System.ComponentModel.ComponentResourceManager(typeof(FormYESWIN));
 
-                uc.Items.Add(tsb);
-                var ss = 480;
+                toolBar.Items.Add(separator);
+                var buttonsLeft = 480;
                 const int linespace = 23;
 
 
-                var e1 = false;
-                var e2 = false;
-                var e3 = false;
+                var hasStock = false;
+                var hasFutures = false;
+                var hasForeign = false;
 
                 for (var i = 0; i < AccountList.CurrentList.Count; i++)
                 {
                     var acc = AccountList.CurrentList[i];
-                    if (acc.Market == "1") e1 = true;
-                    if (acc.Market == "2") e2 = true;
-                    if (acc.Market == "4") e3 = true;
+                    if (acc.Market == "1") hasStock = true;
+                    if (acc.Market == "2") hasFutures = true;
+                    if (acc.Market == "4") hasForeign = true;
                 }
-                if (e1) ss += linespace;
-                if (e2) ss += linespace;
-                if (e3) ss += linespace;
-                if (uc.Items.Count <= 1) ss = 0;
+                if (hasStock) buttonsLeft += linespace;
+                if (hasFutures) buttonsLeft += linespace;
+                if (hasForeign) buttonsLeft += linespace;
+                if (toolBar.Items.Count <= 1) buttonsLeft = 0;
 
 
                 var bt1 = create("閃電", "Button_閃電",
-                    () => { Open1316(1); }, new Size(40, 20), new Point(ss + 7, 23));
+                    () => { Open1316(1); }, new Size(40, 20), new Point(buttonsLeft + 7, 23));
                 var bt2 = create("帳務", "Button_帳務",
-                    () => { BookFormMutiVIP.Show(); }, new Size(40, 20), new Point(ss + 49, 23));
+                    () => { BookFormMutiVIP.Show(); }, new Size(40, 20), new Point(buttonsLeft + 49, 23));
                 var bt3 = create("回報", "Button_回報",
-                 () => { FormOrderEasyBox.Show(); }, new Size(40, 20), new Point(ss + 91, 23));
+                 () => { FormOrderEasyBox.Show(); }, new Size(40, 20), new Point(buttonsLeft + 91, 23));
 
                 var bt4 = create("銀行", "Button_$",
-                 () => { OpenBankBrowser(); }, new Size(17, 20), new Point(ss + 133, 23));
+                 () => { OpenBankBrowser(); }, new Size(17, 20), new Point(buttonsLeft + 133, 23));
 
                 PictureBox create(string text, string image, Action click, Size sz, Point pt)
                 {
@@ -467,8 +466,7 @@ namespace YES.Modules.YESWIN
             }
             else
             {
-                var AccInfo = AccountList.CurrentAccount;
-                YES.Modules.YESWIN.FlashorderVIP.BankBrowserMutiVIP.Instance = new YES.Modules.YESWIN.FlashorderVIP.BankBrowserMutiVIP(AccInfo.ToString());
+                YES.Modules.YESWIN.FlashorderVIP.BankBrowserMutiVIP.Instance = new YES.Modules.YESWIN.FlashorderVIP.BankBrowserMutiVIP(AccountList.CurrentAccount.ToString());
 
                 BankBrowserMutiVIP.Instance.Location = new Point((Location.X + Width) / 3, (Location.Y) / 3);
                 BankBrowserMutiVIP.Instance.Show();
