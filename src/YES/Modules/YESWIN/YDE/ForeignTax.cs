@@ -19,8 +19,8 @@ namespace YES.Modules.YESWIN.YDE
     public class ForeignTax : Modules.Common.BaseForm
     {
         #region Variable Definitions
-        private AccountData aData;
-        private decimal Amount = 0;//已實現損益總計
+        private AccountData selectedAccount;
+        private decimal totalProfit = 0;//已實現損益總計
         #endregion
 
         /// <summary>
@@ -80,7 +80,7 @@ namespace YES.Modules.YESWIN.YDE
                     clearDetail();
                     return;
                 }
-                aData = combox_Account.Items[combox_Account.SelectedIndex] as AccountData;
+                selectedAccount = combox_Account.Items[combox_Account.SelectedIndex] as AccountData;
                 rbYear.Checked = true;
                 comboBoxYear.SelectedIndex = 0;
                 comboBoxYear_SelectedIndexChanged(null, null);
@@ -124,35 +124,34 @@ namespace YES.Modules.YESWIN.YDE
             {
                 try
                 {
-                    R_ResultDataSet rr = RemoteService.Trade.A_GetTax_D(Quartet.Cores.Muse.Conductor.Setup.Pack, combox_Account.account.UID, combox_Account.account.Password,
+                    R_ResultDataSet reply = RemoteService.Trade.A_GetTax_D(Quartet.Cores.Muse.Conductor.Setup.Pack, combox_Account.account.UID, combox_Account.account.Password,
                     combox_Account.account.Broker, combox_Account.account.Account, type, string.Empty, comboBoxYear.SelectedItem.ToString(), string.Empty, string.Empty, string.Empty);
-                    if (rr.ResultID == "00000")
+                    if (reply.ResultID == "00000")
                     {
                         decimal profit = 0;
                         // The extra string column becomes the fifth grid column, after the four
                         // service columns. The header list below names it "明細" and relies on that
                         // position.
-                        rr.Data.Tables[0].Columns.Add("Detail", System.Type.GetType("System.String")).Caption = "明細";
-                        Font f = new Font(dataGridViewSummary.Font.FontFamily, 12, System.Drawing.FontStyle.Bold);
-                        Amount = 0;
+                        reply.Data.Tables[0].Columns.Add("Detail", typeof(string)).Caption = "明細";
+                        totalProfit = 0;
                         // A blank row is appended to hold the grand total. The loop stops one row
                         // short so the blank row is neither summed nor given a detail link.
-                        DataRow dr = rr.Data.Tables[0].NewRow();
-                        rr.Data.Tables[0].Rows.Add(dr);
-                        for (int i = 0; i < rr.Data.Tables[0].Rows.Count - 1; i++)
+                        DataRow dr = reply.Data.Tables[0].NewRow();
+                        reply.Data.Tables[0].Rows.Add(dr);
+                        for (int i = 0; i < reply.Data.Tables[0].Rows.Count - 1; i++)
                         {
-                            if (rr.Data.Tables[0].Rows[i]["Profit"] != null)
+                            if (reply.Data.Tables[0].Rows[i]["Profit"] != null)
                             {
-                                rr.Data.Tables[0].Rows[i]["Detail"] = "明細";
-                                profit = Obbera.Helper.Strings.GetDecimal(rr.Data.Tables[0].Rows[i]["Profit"].ToString(), 0);
+                                reply.Data.Tables[0].Rows[i]["Detail"] = "明細";
+                                profit = Obbera.Helper.Strings.GetDecimal(reply.Data.Tables[0].Rows[i]["Profit"].ToString(), 0);
                                 // Profit is replaced by display text, for example 1234.5 becomes
-                                // "1,234.50". Amount keeps the numeric sum so the total can be
+                                // "1,234.50". totalProfit keeps the numeric sum so the total can be
                                 // written again later.
-                                rr.Data.Tables[0].Rows[i]["Profit"] = String.Format("{0:#,###.#0}", profit);
-                                Amount += profit;
+                                reply.Data.Tables[0].Rows[i]["Profit"] = String.Format("{0:#,###.#0}", profit);
+                                totalProfit += profit;
                             }
                         }
-                        dataGridViewSummary.DataSource = rr.Data.Tables[0];
+                        dataGridViewSummary.DataSource = reply.Data.Tables[0];
                         // The headers are applied by position, so the service must return market,
                         // stock ID, name and profit in that order.
                         string[] header = "市場;股票代號;股票名稱;已實現損益;明細".Split(';');
@@ -162,9 +161,9 @@ namespace YES.Modules.YESWIN.YDE
                         }
                         // The total goes in column 0 (market) and column 3 (profit) of the
                         // appended row.
-                        dataGridViewSummary[0, rr.Data.Tables[0].Rows.Count - 1].Value = "總結";
-                        dataGridViewSummary[3, rr.Data.Tables[0].Rows.Count - 1].Value = String.Format("{0:#,###.#0}", Amount);
-                        dataGridViewSummary.Rows[rr.Data.Tables[0].Rows.Count - 1].DefaultCellStyle.ForeColor = System.Drawing.Color.DarkBlue;
+                        dataGridViewSummary[0, reply.Data.Tables[0].Rows.Count - 1].Value = "總結";
+                        dataGridViewSummary[3, reply.Data.Tables[0].Rows.Count - 1].Value = String.Format("{0:#,###.#0}", totalProfit);
+                        dataGridViewSummary.Rows[reply.Data.Tables[0].Rows.Count - 1].DefaultCellStyle.ForeColor = System.Drawing.Color.DarkBlue;
                         dataGridViewSummary.Columns["Detail"].DefaultCellStyle.ForeColor = System.Drawing.Color.Blue;
                         dataGridViewSummary.Columns["Detail"].DefaultCellStyle.Font = new Font(this.Font, System.Drawing.FontStyle.Underline);
                         dataGridViewSummary.ClearSelection();
@@ -175,7 +174,7 @@ namespace YES.Modules.YESWIN.YDE
                         }
                     }
                     else
-                        Utility.ShowMessage(rr.ResultMessage);
+                        Utility.ShowMessage(reply.ResultMessage);
                 }
                 catch (Exception ex)
                 {
@@ -187,24 +186,24 @@ namespace YES.Modules.YESWIN.YDE
             {
                 try
                 {
-                    R_ResultDataSet rr = RemoteService.Trade.A_GetTax_D(Quartet.Cores.Muse.Conductor.Setup.Pack, combox_Account.account.UID, combox_Account.account.Password,
+                    R_ResultDataSet reply = RemoteService.Trade.A_GetTax_D(Quartet.Cores.Muse.Conductor.Setup.Pack, combox_Account.account.UID, combox_Account.account.Password,
                     combox_Account.account.Broker, combox_Account.account.Account, type, securityexchange, comboBoxYear.SelectedItem.ToString(), stockID, string.Empty, string.Empty);
-                    if (rr.ResultID == "00000")
+                    if (reply.ResultID == "00000")
                     {
-                        for (int i = 0; i < rr.Data.Tables[0].Rows.Count; i++)
+                        for (int i = 0; i < reply.Data.Tables[0].Rows.Count; i++)
                         {
                             // Unit cost keeps up to six decimals, while the other amounts keep at
                             // most two. GetDecimal falls back to 0, which this pattern shows as an
                             // empty cell.
-                            rr.Data.Tables[0].Rows[i]["Unitcost"] = String.Format("{0:#,###.######}", Obbera.Helper.Strings.GetDecimal(rr.Data.Tables[0].Rows[i]["Unitcost"].ToString(), 0));
-                            rr.Data.Tables[0].Rows[i]["Netamtb"] = String.Format("{0:#,###.##}", Obbera.Helper.Strings.GetDecimal(rr.Data.Tables[0].Rows[i]["Netamtb"].ToString(), 0));
-                            rr.Data.Tables[0].Rows[i]["Tradeqty"] = String.Format("{0:#,###.##}", Obbera.Helper.Strings.GetDecimal(rr.Data.Tables[0].Rows[i]["Tradeqty"].ToString(), 0));
-                            rr.Data.Tables[0].Rows[i]["Costprz"] = String.Format("{0:#,###.##}", Obbera.Helper.Strings.GetDecimal(rr.Data.Tables[0].Rows[i]["Costprz"].ToString(), 0));
-                            rr.Data.Tables[0].Rows[i]["Netamt"] = String.Format("{0:#,###.##}", Obbera.Helper.Strings.GetDecimal(rr.Data.Tables[0].Rows[i]["Netamt"].ToString(), 0));
-                            rr.Data.Tables[0].Rows[i]["Botrate"] = String.Format("{0:#,###.##}", Obbera.Helper.Strings.GetDecimal(rr.Data.Tables[0].Rows[i]["Botrate"].ToString(), 0));
-                            rr.Data.Tables[0].Rows[i]["Profit"] = String.Format("{0:#,###.##}", Obbera.Helper.Strings.GetDecimal(rr.Data.Tables[0].Rows[i]["Profit"].ToString(), 0));
+                            reply.Data.Tables[0].Rows[i]["Unitcost"] = String.Format("{0:#,###.######}", Obbera.Helper.Strings.GetDecimal(reply.Data.Tables[0].Rows[i]["Unitcost"].ToString(), 0));
+                            reply.Data.Tables[0].Rows[i]["Netamtb"] = String.Format("{0:#,###.##}", Obbera.Helper.Strings.GetDecimal(reply.Data.Tables[0].Rows[i]["Netamtb"].ToString(), 0));
+                            reply.Data.Tables[0].Rows[i]["Tradeqty"] = String.Format("{0:#,###.##}", Obbera.Helper.Strings.GetDecimal(reply.Data.Tables[0].Rows[i]["Tradeqty"].ToString(), 0));
+                            reply.Data.Tables[0].Rows[i]["Costprz"] = String.Format("{0:#,###.##}", Obbera.Helper.Strings.GetDecimal(reply.Data.Tables[0].Rows[i]["Costprz"].ToString(), 0));
+                            reply.Data.Tables[0].Rows[i]["Netamt"] = String.Format("{0:#,###.##}", Obbera.Helper.Strings.GetDecimal(reply.Data.Tables[0].Rows[i]["Netamt"].ToString(), 0));
+                            reply.Data.Tables[0].Rows[i]["Botrate"] = String.Format("{0:#,###.##}", Obbera.Helper.Strings.GetDecimal(reply.Data.Tables[0].Rows[i]["Botrate"].ToString(), 0));
+                            reply.Data.Tables[0].Rows[i]["Profit"] = String.Format("{0:#,###.##}", Obbera.Helper.Strings.GetDecimal(reply.Data.Tables[0].Rows[i]["Profit"].ToString(), 0));
                         }
-                        this.dataGridView1Detail.DataSource = rr.Data.Tables[0];
+                        this.dataGridView1Detail.DataSource = reply.Data.Tables[0];
                         string[] header = "市場;股票代號;交易日期;交易類別;交易幣;交割幣;單位成本;應收交割款;賣出股數;賣出單價;應交割款;損益台幣匯率;已實現損益".Split(';');
                         for (int j = 0; j < header.Length; j++)
                         {
@@ -216,7 +215,7 @@ namespace YES.Modules.YESWIN.YDE
                         }
                     }
                     else
-                        Utility.ShowMessage(rr.ResultMessage);
+                        Utility.ShowMessage(reply.ResultMessage);
                 }
                 catch (Exception ex)
                 {
@@ -228,19 +227,19 @@ namespace YES.Modules.YESWIN.YDE
             {
                 try
                 {
-                    R_ResultDataSet rr = RemoteService.Trade.A_GetTax_D(Quartet.Cores.Muse.Conductor.Setup.Pack, combox_Account.account.UID, combox_Account.account.Password,
+                    R_ResultDataSet reply = RemoteService.Trade.A_GetTax_D(Quartet.Cores.Muse.Conductor.Setup.Pack, combox_Account.account.UID, combox_Account.account.Password,
                     combox_Account.account.Broker, combox_Account.account.Account, type, string.Empty, comboBoxYear.SelectedItem.ToString(), stockID, start, end);
-                    if (rr.ResultID == "00000")
+                    if (reply.ResultID == "00000")
                     {
-                        for (int i = 0; i < rr.Data.Tables[0].Rows.Count; i++)
+                        for (int i = 0; i < reply.Data.Tables[0].Rows.Count; i++)
                         {
-                            rr.Data.Tables[0].Rows[i]["Netamt"] = String.Format("{0:#,###.##}", Obbera.Helper.Strings.GetDecimal(rr.Data.Tables[0].Rows[i]["Netamt"].ToString(), 0));
+                            reply.Data.Tables[0].Rows[i]["Netamt"] = String.Format("{0:#,###.##}", Obbera.Helper.Strings.GetDecimal(reply.Data.Tables[0].Rows[i]["Netamt"].ToString(), 0));
                             // Quantity uses "#,##0" so a zero shows as "0" instead of a blank
                             // cell.
-                            rr.Data.Tables[0].Rows[i]["Tradeqty"] = String.Format("{0:#,##0}", Obbera.Helper.Strings.GetDecimal(rr.Data.Tables[0].Rows[i]["Tradeqty"].ToString(), 0));
-                            rr.Data.Tables[0].Rows[i]["Costprz"] = String.Format("{0:#,###.##}", Obbera.Helper.Strings.GetDecimal(rr.Data.Tables[0].Rows[i]["Costprz"].ToString(), 0));
+                            reply.Data.Tables[0].Rows[i]["Tradeqty"] = String.Format("{0:#,##0}", Obbera.Helper.Strings.GetDecimal(reply.Data.Tables[0].Rows[i]["Tradeqty"].ToString(), 0));
+                            reply.Data.Tables[0].Rows[i]["Costprz"] = String.Format("{0:#,###.##}", Obbera.Helper.Strings.GetDecimal(reply.Data.Tables[0].Rows[i]["Costprz"].ToString(), 0));
                         }
-                        dataGridViewSummary.DataSource = rr.Data.Tables[0];
+                        dataGridViewSummary.DataSource = reply.Data.Tables[0];
                         // The term result reuses the summary grid with its own eleven headers,
                         // again applied by position.
                         string[] header = "市場;股票代號;交易日期;交易類別;買賣;交易幣;交割幣;股數;單價;應收(付)交割款;備註".Split(';');
@@ -254,7 +253,7 @@ namespace YES.Modules.YESWIN.YDE
                         }
                     }
                     else
-                        Utility.ShowMessage(rr.ResultMessage);
+                        Utility.ShowMessage(reply.ResultMessage);
                 }
                 catch (Exception ex)
                 {
@@ -295,10 +294,10 @@ namespace YES.Modules.YESWIN.YDE
                 if (rowIdx < 0 || colIdx < 0 || rowIdx == dataGridViewSummary.Rows.Count - 1) return;
                 // The total row text is written again on each click, at the second-to-last grid
                 // row. This is skipped when the total is zero.
-                if (Amount != 0)
+                if (totalProfit != 0)
                 {
                     dataGridViewSummary[0, dataGridViewSummary.Rows.Count - 2].Value = "總結";
-                    dataGridViewSummary[3, dataGridViewSummary.Rows.Count - 2].Value = String.Format("{0:#,###.#0}", Amount);
+                    dataGridViewSummary[3, dataGridViewSummary.Rows.Count - 2].Value = String.Format("{0:#,###.#0}", totalProfit);
                 }
                 DataGridViewRow dataRow = dataGridViewSummary.Rows[rowIdx];
                 // The total row has an empty stock ID, so clicking it loads no detail.

@@ -17,9 +17,9 @@ namespace YES.Modules.YESWIN.YDE
     [Description("[9007]外國證券歷史損益")]
     public partial class HistoryPL : BaseForm
     {
-        AccountData aData;
+        AccountData selectedAccount;
 
-        decimal Amount;
+        decimal totalProfit;
 
         public HistoryPL()
         {
@@ -57,7 +57,7 @@ namespace YES.Modules.YESWIN.YDE
                 }
                 // The chosen account is cached, and any detail from the previous account is
                 // cleared.
-                aData = this.combox_Account.Items[this.combox_Account.SelectedIndex] as AccountData;
+                selectedAccount = this.combox_Account.Items[this.combox_Account.SelectedIndex] as AccountData;
                 clearDetail();
             }
             catch (Exception)
@@ -84,51 +84,49 @@ namespace YES.Modules.YESWIN.YDE
                     {
                         try
                         {
-                            Obbera.Server.RB4.R_ResultDataSet DS = Quartet.Cores.Helper.RemoteService.Trade.A_GetTax_D(Quartet.Cores.Muse.Conductor.Setup.Pack, this.combox_Account.account.UID, this.combox_Account.account.Password, this.combox_Account.account.Broker, this.combox_Account.account.Account, type, string.Empty, string.Empty, string.Empty, start, end);
+                            Obbera.Server.RB4.R_ResultDataSet reply = Quartet.Cores.Helper.RemoteService.Trade.A_GetTax_D(Quartet.Cores.Muse.Conductor.Setup.Pack, this.combox_Account.account.UID, this.combox_Account.account.Password, this.combox_Account.account.Broker, this.combox_Account.account.Account, type, string.Empty, string.Empty, string.Empty, start, end);
                             // Only "00000" counts as success. Any other code shows the server's
                             // message and leaves the grid unchanged.
-                            if (DS.ResultID == "00000")
+                            if (reply.ResultID == "00000")
                             {
-                                decimal _Profit = 0;
-                                DS.Data.Tables[0].Columns.Add("Detail", typeof(string)).Caption = "明細";
-                                Font _Font = new Font(this.dataGridViewSummary.Font.FontFamily, 12, FontStyle.Bold);
-                                Amount = 0;
+                                decimal profit = 0;
+                                reply.Data.Tables[0].Columns.Add("Detail", typeof(string)).Caption = "明細";
+                                totalProfit = 0;
                                 // Adds a blank row to the end of the table to hold the grand
                                 // total. The loop below stops before this row, so it is never
                                 // counted or formatted as a stock.
-                                DataRow dr = DS.Data.Tables[0].NewRow();
-                                DS.Data.Tables[0].Rows.Add(dr);
-                                for (int i=0;i< DS.Data.Tables[0].Rows.Count-1;i++)
+                                DataRow dr = reply.Data.Tables[0].NewRow();
+                                reply.Data.Tables[0].Rows.Add(dr);
+                                for (int i=0;i< reply.Data.Tables[0].Rows.Count-1;i++)
                                 {
-                                    if (DS.Data.Tables[0].Rows[i]["Profit"] != null)
+                                    if (reply.Data.Tables[0].Rows[i]["Profit"] != null)
                                     {
-                                        DS.Data.Tables[0].Rows[i]["Detail"] = "明細";
+                                        reply.Data.Tables[0].Rows[i]["Detail"] = "明細";
                                         // A value that can't be parsed counts as zero, so it adds
                                         // nothing to the total.
-                                        _Profit = Obbera.Helper.Strings.GetDecimal(DS.Data.Tables[0].Rows[i]["Profit"].ToString(), decimal.Zero);
-                                        // Profit is written back as text, so Amount must be summed
+                                        profit = Obbera.Helper.Strings.GetDecimal(reply.Data.Tables[0].Rows[i]["Profit"].ToString(), decimal.Zero);
+                                        // Profit is written back as text, so totalProfit must be summed
                                         // from the parsed decimal, not from the cell. For example,
                                         // 1234.5 becomes "1,234.50", and 0.5 becomes ".50" because
                                         // the integer part is optional.
-                                        DS.Data.Tables[0].Rows[i]["Profit"] = string.Format("{0:#,###.#0}", _Profit);
-                                        Amount += _Profit;
+                                        reply.Data.Tables[0].Rows[i]["Profit"] = string.Format("{0:#,###.#0}", profit);
+                                        totalProfit += profit;
                                     }
                                 }
-                                this.dataGridViewSummary.DataSource = DS.Data.Tables[0];
-                                string _Columns = "市場;股票代號;股票名稱;已實現損益;明細";
-                                string[] _ArrayColumns = _Columns.Split(';');
-                                for (int i = 0; i < _ArrayColumns.Length; i++)
+                                this.dataGridViewSummary.DataSource = reply.Data.Tables[0];
+                                string[] header = "市場;股票代號;股票名稱;已實現損益;明細".Split(';');
+                                for (int i = 0; i < header.Length; i++)
                                 {
                                     // Headers are set by position, so the server must return
                                     // columns in this order: market, stock ID, name, profit, and
                                     // then the added Detail column.
-                                    this.dataGridViewSummary.Columns[i].HeaderText = _ArrayColumns[i];
+                                    this.dataGridViewSummary.Columns[i].HeaderText = header[i];
                                 }
                                 // The total goes in column 0 (label) and column 3 (profit) of the
                                 // appended row.
-                                this.dataGridViewSummary[0, DS.Data.Tables[0].Rows.Count - 1].Value = "總結";
-                                this.dataGridViewSummary[3, DS.Data.Tables[0].Rows.Count - 1].Value = string.Format("{0:#,###.#0}", Amount);
-                                this.dataGridViewSummary.Rows[DS.Data.Tables[0].Rows.Count - 1].DefaultCellStyle.ForeColor = System.Drawing.Color.DarkBlue;
+                                this.dataGridViewSummary[0, reply.Data.Tables[0].Rows.Count - 1].Value = "總結";
+                                this.dataGridViewSummary[3, reply.Data.Tables[0].Rows.Count - 1].Value = string.Format("{0:#,###.#0}", totalProfit);
+                                this.dataGridViewSummary.Rows[reply.Data.Tables[0].Rows.Count - 1].DefaultCellStyle.ForeColor = System.Drawing.Color.DarkBlue;
                                 this.dataGridViewSummary.Columns["Detail"].DefaultCellStyle.ForeColor = System.Drawing.Color.Blue;
                                 this.dataGridViewSummary.Columns["Detail"].DefaultCellStyle.Font = new Font(this.Font, FontStyle.Underline);
                                 this.dataGridViewSummary.ClearSelection();
@@ -144,7 +142,7 @@ namespace YES.Modules.YESWIN.YDE
                             }
                             else
                             {
-                                Utility.ShowMessage(DS.ResultMessage);
+                                Utility.ShowMessage(reply.ResultMessage);
                             }
                         }
                         catch (Exception ex)
@@ -158,30 +156,29 @@ namespace YES.Modules.YESWIN.YDE
                     {
                         try
                         {
-                            Obbera.Server.RB4.R_ResultDataSet DS = Quartet.Cores.Helper.RemoteService.Trade.A_GetTax_D(Quartet.Cores.Muse.Conductor.Setup.Pack, this.combox_Account.account.UID, this.combox_Account.account.Password, this.combox_Account.account.Broker, this.combox_Account.account.Account, type, securityexchange, string.Empty, stockID, start, end);
-                            if (DS.ResultID == "00000")
+                            Obbera.Server.RB4.R_ResultDataSet reply = Quartet.Cores.Helper.RemoteService.Trade.A_GetTax_D(Quartet.Cores.Muse.Conductor.Setup.Pack, this.combox_Account.account.UID, this.combox_Account.account.Password, this.combox_Account.account.Broker, this.combox_Account.account.Account, type, securityexchange, string.Empty, stockID, start, end);
+                            if (reply.ResultID == "00000")
                             {
                                 // Header captions are applied by position, the same as for the
                                 // summary. The server's detail columns must match this order and
                                 // count.
-                                string _Columns = "市場;股票代號;交易日期;交易類別;交易幣;交割幣;單位成本;應收交割款;賣出股數;賣出單價;應交割款;損益台幣匯率;已實現損益;序號";
-                                string[] _ArrayColumns = _Columns.Split(';');
-                                for (int i = 0; i < DS.Data.Tables[0].Rows.Count; i++)
+                                string[] header = "市場;股票代號;交易日期;交易類別;交易幣;交割幣;單位成本;應收交割款;賣出股數;賣出單價;應交割款;損益台幣匯率;已實現損益;序號".Split(';');
+                                for (int i = 0; i < reply.Data.Tables[0].Rows.Count; i++)
                                 {
                                     // Unit cost keeps up to six optional decimals. The other
                                     // amounts keep up to two.
-                                    DS.Data.Tables[0].Rows[i]["Unitcost"] = string.Format("{0:#,###.######}", Obbera.Helper.Strings.GetDecimal(DS.Data.Tables[0].Rows[i]["Unitcost"].ToString(), decimal.Zero));
-                                    DS.Data.Tables[0].Rows[i]["Netamtb"] = string.Format("{0:#,###.##}", Obbera.Helper.Strings.GetDecimal(DS.Data.Tables[0].Rows[i]["Netamtb"].ToString(), decimal.Zero));
-                                    DS.Data.Tables[0].Rows[i]["Tradeqty"] = string.Format("{0:#,###.##}", Obbera.Helper.Strings.GetDecimal(DS.Data.Tables[0].Rows[i]["Tradeqty"].ToString(), decimal.Zero));
-                                    DS.Data.Tables[0].Rows[i]["Costprz"] = string.Format("{0:#,###.##}", Obbera.Helper.Strings.GetDecimal(DS.Data.Tables[0].Rows[i]["Costprz"].ToString(), decimal.Zero));
-                                    DS.Data.Tables[0].Rows[i]["Netamt"] = string.Format("{0:#,###.##}", Obbera.Helper.Strings.GetDecimal(DS.Data.Tables[0].Rows[i]["Netamt"].ToString(), decimal.Zero));
-                                    DS.Data.Tables[0].Rows[i]["Botrate"] = string.Format("{0:#,###.##}", Obbera.Helper.Strings.GetDecimal(DS.Data.Tables[0].Rows[i]["Botrate"].ToString(), decimal.Zero));
-                                    DS.Data.Tables[0].Rows[i]["Profit"] = string.Format("{0:#,###.##}", Obbera.Helper.Strings.GetDecimal(DS.Data.Tables[0].Rows[i]["Profit"].ToString(), decimal.Zero));
+                                    reply.Data.Tables[0].Rows[i]["Unitcost"] = string.Format("{0:#,###.######}", Obbera.Helper.Strings.GetDecimal(reply.Data.Tables[0].Rows[i]["Unitcost"].ToString(), decimal.Zero));
+                                    reply.Data.Tables[0].Rows[i]["Netamtb"] = string.Format("{0:#,###.##}", Obbera.Helper.Strings.GetDecimal(reply.Data.Tables[0].Rows[i]["Netamtb"].ToString(), decimal.Zero));
+                                    reply.Data.Tables[0].Rows[i]["Tradeqty"] = string.Format("{0:#,###.##}", Obbera.Helper.Strings.GetDecimal(reply.Data.Tables[0].Rows[i]["Tradeqty"].ToString(), decimal.Zero));
+                                    reply.Data.Tables[0].Rows[i]["Costprz"] = string.Format("{0:#,###.##}", Obbera.Helper.Strings.GetDecimal(reply.Data.Tables[0].Rows[i]["Costprz"].ToString(), decimal.Zero));
+                                    reply.Data.Tables[0].Rows[i]["Netamt"] = string.Format("{0:#,###.##}", Obbera.Helper.Strings.GetDecimal(reply.Data.Tables[0].Rows[i]["Netamt"].ToString(), decimal.Zero));
+                                    reply.Data.Tables[0].Rows[i]["Botrate"] = string.Format("{0:#,###.##}", Obbera.Helper.Strings.GetDecimal(reply.Data.Tables[0].Rows[i]["Botrate"].ToString(), decimal.Zero));
+                                    reply.Data.Tables[0].Rows[i]["Profit"] = string.Format("{0:#,###.##}", Obbera.Helper.Strings.GetDecimal(reply.Data.Tables[0].Rows[i]["Profit"].ToString(), decimal.Zero));
                                 }
-                                this.dataGridView1Detail.DataSource = DS.Data.Tables[0];
-                                for (int i = 0; i < _ArrayColumns.Length; i++)
+                                this.dataGridView1Detail.DataSource = reply.Data.Tables[0];
+                                for (int i = 0; i < header.Length; i++)
                                 {
-                                    this.dataGridView1Detail.Columns[i].HeaderText = _ArrayColumns[i];
+                                    this.dataGridView1Detail.Columns[i].HeaderText = header[i];
                                 }
                                 foreach (DataGridViewColumn item in this.dataGridView1Detail.Columns)
                                 {
@@ -191,7 +188,7 @@ namespace YES.Modules.YESWIN.YDE
                             }
                             else
                             {
-                                Utility.ShowMessage(DS.ResultMessage);
+                                Utility.ShowMessage(reply.ResultMessage);
                             }
                         }
                         catch (Exception ex)
@@ -217,10 +214,10 @@ namespace YES.Modules.YESWIN.YDE
                 return;
             // Writes the label and total into the total row again before the detail loads. Skipped
             // when the total is zero.
-            if (Amount != decimal.Zero)
+            if (totalProfit != decimal.Zero)
             {
                 this.dataGridViewSummary[0, this.dataGridViewSummary.Rows.Count - 2].Value = "總結";
-                this.dataGridViewSummary[3, this.dataGridViewSummary.Rows.Count - 2].Value = string.Format("{0:#,###.#0}", Amount);
+                this.dataGridViewSummary[3, this.dataGridViewSummary.Rows.Count - 2].Value = string.Format("{0:#,###.#0}", totalProfit);
             }
             DataGridViewRow gr = this.dataGridViewSummary.Rows[r];
             // A row with an empty stock ID has no detail to fetch, so the labels and the detail
