@@ -51,15 +51,15 @@ namespace YES.Modules.FASTWIN.Controls
             {
                 if (String.IsNullOrEmpty(value)) 
                     return;
-                var ary = value.ToCharArray();
+                var characters = value.ToCharArray();
                 // Only a digit or '-' may start the text, and after that only digits and '.'. So
                 // "+1.2", "1e3" and "1,000" are ignored, and an invalid value leaves the old beta
                 // in place.
-                if ((ary[0] < '0' || ary[0] > '9') && ary[0]!='-') //不是數字開頭
+                if ((characters[0] < '0' || characters[0] > '9') && characters[0]!='-') //不是數字開頭
                     return;
-                for (var i = 1; i < ary.Length; i++)
+                for (var i = 1; i < characters.Length; i++)
                 {
-                    if ((ary[i] < '0' || ary[i] > '9') && ary[i] != '.')
+                    if ((characters[i] < '0' || characters[i] > '9') && characters[i] != '.')
                         return;
                 } 
                 Decimal beta;
@@ -203,69 +203,69 @@ namespace YES.Modules.FASTWIN.Controls
             {
                 // A null on either side counts as equal to anything.
                 if (x == null || y == null) return 0;
-                String s1 = x.ToString();
-                String s2 = y.ToString();
+                String xText = x.ToString();
+                String yText = y.ToString();
 
                 // Percentage text may begin with ▲ or ▼. The arrow and the trailing % are
                 // stripped, and ▼ makes the value negative, so "▼1.25%" sorts as -1.25 and below
-                // "0.50%". Only s1 decides this branch, so s2 must also end in % or its last
+                // "0.50%". Only xText decides this branch, so yText must also end in % or its last
                 // character is cut off.
-                if (s1.EndsWith("%"))
+                if (xText.EndsWith("%"))
                 {
-                    double v1;
-                    if (s1.StartsWith("▲"))
+                    double xPercent;
+                    if (xText.StartsWith("▲"))
                     {
                         // If either side fails to parse, the two items count as equal and keep no
                         // defined order between them.
-                        if (!Double.TryParse(s1.Substring(1, s1.Length - 2), out v1))
+                        if (!Double.TryParse(xText.Substring(1, xText.Length - 2), out xPercent))
                         return 0;
                     }
-                    else if (s1.StartsWith("▼"))
+                    else if (xText.StartsWith("▼"))
                     {
-                        if (!Double.TryParse(s1.Substring(1, s1.Length - 2), out v1))
+                        if (!Double.TryParse(xText.Substring(1, xText.Length - 2), out xPercent))
                             return 0;
-                        v1 = 0 - v1;
+                        xPercent = 0 - xPercent;
                     }
                     else
-                        if (!Double.TryParse(s1.Substring(0, s1.Length - 1), out v1))
+                        if (!Double.TryParse(xText.Substring(0, xText.Length - 1), out xPercent))
                         return 0;
 
-                    double v2;
-                    if (s2.StartsWith("▲"))
+                    double yPercent;
+                    if (yText.StartsWith("▲"))
                     {
-                        if (!Double.TryParse(s2.Substring(1, s2.Length - 2), out v2))
+                        if (!Double.TryParse(yText.Substring(1, yText.Length - 2), out yPercent))
                             return 0;
                     }
-                    else if (s2.StartsWith("▼"))
+                    else if (yText.StartsWith("▼"))
                     {
-                        if (!Double.TryParse(s2.Substring(1, s2.Length - 2), out v2))
+                        if (!Double.TryParse(yText.Substring(1, yText.Length - 2), out yPercent))
                             return 0;
-                        v2 = 0 - v2;
+                        yPercent = 0 - yPercent;
                     }
                     else
-                        if (!Double.TryParse(s2.Substring(0, s2.Length - 1), out v2))
+                        if (!Double.TryParse(yText.Substring(0, yText.Length - 1), out yPercent))
                             return 0;
                     
-                    if (Double.IsNaN(v1) && Double.IsNaN(v2)) return 0;
+                    if (Double.IsNaN(xPercent) && Double.IsNaN(yPercent)) return 0;
                     // NaN sorts above every number, and two NaNs are equal.
-                    if (Double.IsNaN(v2) || v1 > v2) return 1;
-                    if (Double.IsNaN(v1) || v1 < v2) return -1;
+                    if (Double.IsNaN(yPercent) || xPercent > yPercent) return 1;
+                    if (Double.IsNaN(xPercent) || xPercent < yPercent) return -1;
                     return 0;
                 }
 
                 // Plain numbers are compared by value. The shown formats contain group separators
                 // ("1,234"), and TryParse with the current culture accepts those.
-                double d1;
-                if (Double.TryParse(x.ToString(), out d1))
+                double xNumber;
+                if (Double.TryParse(x.ToString(), out xNumber))
                 {
-                    double d2;
+                    double yNumber;
                     // When only x is numeric, the result is "equal" rather than falling back to
                     // text comparison.
-                    if (!Double.TryParse(y.ToString(), out d2)) return 0;
+                    if (!Double.TryParse(y.ToString(), out yNumber)) return 0;
 
-                    if (Double.IsNaN(d1) && Double.IsNaN(d2)) return 0;
-                    if (Double.IsNaN(d2) || d1 > d2) return 1;
-                    if (Double.IsNaN(d1) || d1 < d2) return -1;
+                    if (Double.IsNaN(xNumber) && Double.IsNaN(yNumber)) return 0;
+                    if (Double.IsNaN(yNumber) || xNumber > yNumber) return 1;
+                    if (Double.IsNaN(xNumber) || xNumber < yNumber) return -1;
                     return 0;
                 }
 
