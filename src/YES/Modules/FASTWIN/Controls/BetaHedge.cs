@@ -118,19 +118,19 @@ namespace YES.Modules.FASTWIN.Controls
         private void textBoxHedgeRatio_Leave(object sender, EventArgs e)
         {
             textBoxHedgeRatio.Text = textBoxHedgeRatio.Text.Trim();
-            char[] wordInArray = textBoxHedgeRatio.Text.ToCharArray();
+            char[] characters = textBoxHedgeRatio.Text.ToCharArray();
             // Empty text, or digits past the range of an int, are refused as well.
-            if (wordInArray.Length == 0 || !int.TryParse(textBoxHedgeRatio.Text, out _))
+            if (characters.Length == 0 || !int.TryParse(textBoxHedgeRatio.Text, out _))
             {
                 MessageBox.Show("避險比率不是正確值", "提示訊息", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 textBoxHedgeRatio.Focus();
                 return;
             }
-            foreach (char wordIn in wordInArray)
+            foreach (char character in characters)
             {
                 // Only the ASCII digits 0–9 are accepted, so signs, decimal points and spaces
                 // inside the text are all rejected.
-                if (wordIn < 48 || wordIn > 57)
+                if (character < 48 || character > 57)
                 {
                     MessageBox.Show("避險比率不是正確值", "提示訊息", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     textBoxHedgeRatio.Focus();
@@ -146,8 +146,7 @@ namespace YES.Modules.FASTWIN.Controls
         //修改Enter事件為KeyPress，否則UI在點選其他物件時會造成連續執行
         private void textBoxHedgeRatio_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Char 13 is the Enter key.
-            if (e.KeyChar == Convert.ToChar(13))
+            if (e.KeyChar == (char)Keys.Enter)
                 textBoxHedgeRatio_Leave(null, null);
         }
 
@@ -363,9 +362,9 @@ namespace YES.Modules.FASTWIN.Controls
             // option list from the constructor.
             cbxMonth.Items.Clear();
             int count = 0;
-            foreach (string str in SECFuture.ContractList("TXF", true))
+            foreach (string contract in SECFuture.ContractList("TXF", true))
             {
-                cbxMonth.Items.Add(Strings.ToY_M(str));
+                cbxMonth.Items.Add(Strings.ToY_M(contract));
                 if (++count >= 2) break;
             }
             if (cbxMonth.Items.Count > 0)
@@ -404,7 +403,7 @@ namespace YES.Modules.FASTWIN.Controls
             {
                 // GetFollowee takes a 1-based month, so combo index 0 asks for 1.
                 SECFuture taiexFuture = SECFollowFuture.GetFollowee(GroupType.IDX_T, month + 1);
-                SECFuture itifutureData = SECFollowFuture.GetFollowee(GroupType.IDX_T2, month + 1);
+                SECFuture miniTaiexFuture = SECFollowFuture.GetFollowee(GroupType.IDX_T2, month + 1);
 
                 if (taiexFuture != null)
                 {
@@ -416,11 +415,11 @@ namespace YES.Modules.FASTWIN.Controls
                     futureSymbolDic.Add(taiexFuture.Symbol, taiexFuture.Symbol);
                 }
 
-                if (itifutureData != null)
+                if (miniTaiexFuture != null)
                 {
-                    YES.Data.Subscriber.Subscribe(itifutureData, DataType.Quote, this);
-                    futureList.Add(new HedgeFutureItem(itifutureData, parentOwner.GetBetaAnalysisControl(), this));
-                    futureSymbolDic.Add(itifutureData.Symbol, itifutureData.Symbol);
+                    YES.Data.Subscriber.Subscribe(miniTaiexFuture, DataType.Quote, this);
+                    futureList.Add(new HedgeFutureItem(miniTaiexFuture, parentOwner.GetBetaAnalysisControl(), this));
+                    futureSymbolDic.Add(miniTaiexFuture.Symbol, miniTaiexFuture.Symbol);
                 }
 
                 // Remaining time is shown in days when above 1 day, in hours when above 0.05 day
@@ -428,18 +427,18 @@ namespace YES.Modules.FASTWIN.Controls
                 // minutes is shown as 58 分.
                 if (taiexFuture != null)
                 {
-                double resultdate = Math.Max(0, (taiexFuture.Expire - Watch.Time).TotalDays);
-                if (resultdate > 1)
+                double daysLeft = Math.Max(0, (taiexFuture.Expire - Watch.Time).TotalDays);
+                if (daysLeft > 1)
                 {
-                    labelDate.Text = Strings.Format("到期時間: {0:0} 天", resultdate);
+                    labelDate.Text = Strings.Format("到期時間: {0:0} 天", daysLeft);
                 }
-                else if (resultdate > 0.05)
+                else if (daysLeft > 0.05)
                 {
-                    labelDate.Text = Strings.Format("到期時間: {0:0.0} 時", resultdate * 24);
+                    labelDate.Text = Strings.Format("到期時間: {0:0.0} 時", daysLeft * 24);
                 }
                 else
                 {
-                    labelDate.Text = Strings.Format("到期時間: {0:0} 分", Math.Ceiling(resultdate * 24 * 60));
+                    labelDate.Text = Strings.Format("到期時間: {0:0} 分", Math.Ceiling(daysLeft * 24 * 60));
                 }
                 }
             }
@@ -454,20 +453,20 @@ namespace YES.Modules.FASTWIN.Controls
         {
             //从包含当前价格的数组中以当前价格为中心取5个值
             Dictionary<double, double> result = new Dictionary<double, double>();
-            double minValue = double.MaxValue;
-            int minLocal = 0;
+            double nearestDistance = double.MaxValue;
+            int nearest = 0;
             for (int i = 0; i < priceArray.Length; i++)
             {
                 // The comparison is strict, so on a tie between two strikes the earlier one in the
                 // array is kept as the centre.
-                if (Math.Abs(priceArray[i] - price) < minValue)
+                if (Math.Abs(priceArray[i] - price) < nearestDistance)
                 {
-                    minValue = Math.Abs(priceArray[i] - price);
-                    minLocal = i;
+                    nearestDistance = Math.Abs(priceArray[i] - price);
+                    nearest = i;
                 }
             }
 
-            for (int i = Math.Max(0, minLocal - 2); i <= Math.Min(priceArray.Length - 1, minLocal + 2); i++)
+            for (int i = Math.Max(0, nearest - 2); i <= Math.Min(priceArray.Length - 1, nearest + 2); i++)
             {
                 result.Add(priceArray[i], priceArray[i]);
             }
@@ -699,13 +698,13 @@ namespace YES.Modules.FASTWIN.Controls
                     {
                         return;
                     }
-                    string str = grid[e.Row, 4].ToString();
-                    if (str.StartsWith("▲"))
+                    string change = grid[e.Row, 4].ToString();
+                    if (change.StartsWith("▲"))
                     {
                         e.Style.ForeColor = Color.Red;
                         return;
                     }
-                    else if (str.StartsWith("▼"))
+                    else if (change.StartsWith("▼"))
                     {
                         e.Style.ForeColor = Color.Green;
                         return;
@@ -725,13 +724,13 @@ namespace YES.Modules.FASTWIN.Controls
                     {
                         return;
                     }
-                    string str = c1Future[e.Row, e.Col].ToString();
-                    if (str.StartsWith("▲"))
+                    string change = c1Future[e.Row, e.Col].ToString();
+                    if (change.StartsWith("▲"))
                     {
                         e.Style.ForeColor = Color.Red;
                         return;
                     }
-                    else if (str.StartsWith("▼"))
+                    else if (change.StartsWith("▼"))
                     {
                         e.Style.ForeColor = Color.Green;
                         return;
@@ -753,13 +752,13 @@ namespace YES.Modules.FASTWIN.Controls
                     }
                     // Columns 5–7 are bound to integer-valued properties, so their text parses as
                     // an int. Empty cells return early before parsing.
-                    int num = int.Parse(c1Future[e.Row, e.Col].ToString());
-                    if (num > 0)
+                    int lots = int.Parse(c1Future[e.Row, e.Col].ToString());
+                    if (lots > 0)
                     {
                         e.Style.ForeColor = Color.Red;
                         return;
                     }
-                    else if (num < 0)
+                    else if (lots < 0)
                     {
                         e.Style.ForeColor = Color.Green;
                         return;
@@ -784,13 +783,13 @@ namespace YES.Modules.FASTWIN.Controls
                     {
                         return;
                     }
-                    string str = grid[e.Row, 4].ToString();
-                    if (str.StartsWith("▲"))
+                    string change = grid[e.Row, 4].ToString();
+                    if (change.StartsWith("▲"))
                     {
                         e.Style.ForeColor = Color.Red;
                         return;
                     }
-                    else if (str.StartsWith("▼"))
+                    else if (change.StartsWith("▼"))
                     {
                         e.Style.ForeColor = Color.Green;
                         return;
@@ -810,13 +809,13 @@ namespace YES.Modules.FASTWIN.Controls
                     {
                         return;
                     }
-                    string str = c1Option[e.Row, e.Col].ToString();
-                    if (str.StartsWith("▲"))
+                    string change = c1Option[e.Row, e.Col].ToString();
+                    if (change.StartsWith("▲"))
                     {
                         e.Style.ForeColor = Color.Red;
                         return;
                     }
-                    else if (str.StartsWith("▼"))
+                    else if (change.StartsWith("▼"))
                     {
                         e.Style.ForeColor = Color.Green;
                         return;
@@ -836,13 +835,13 @@ namespace YES.Modules.FASTWIN.Controls
                     {
                         return;
                     }
-                    int num = int.Parse(c1Option[e.Row, e.Col].ToString());
-                    if (num > 0)
+                    int lots = int.Parse(c1Option[e.Row, e.Col].ToString());
+                    if (lots > 0)
                     {
                         e.Style.ForeColor = Color.Red;
                         return;
                     }
-                    else if (num < 0)
+                    else if (lots < 0)
                     {
                         e.Style.ForeColor = Color.Green;
                         return;
@@ -866,7 +865,7 @@ namespace YES.Modules.FASTWIN.Controls
 
             if (item.Tradable)
             {
-                BuySell bsFlag = BuySell.Buy;
+                BuySell side = BuySell.Buy;
                 if ((c1Grid[c1Grid.RowSel, 5] == null) &&
                     (c1Grid[c1Grid.RowSel, 7] == null))
                 {
@@ -894,11 +893,11 @@ namespace YES.Modules.FASTWIN.Controls
                 // quantity. For example, −4 becomes Sell 4.
                 if (orderAmount > 0)
                 {
-                    bsFlag = BuySell.Buy;
+                    side = BuySell.Buy;
                 }
                 else
                 {
-                    bsFlag = BuySell.Sell;
+                    side = BuySell.Sell;
                 }
 
                 // Clicking bid or ask uses that quote as the limit price when it exists.
@@ -919,7 +918,7 @@ namespace YES.Modules.FASTWIN.Controls
                     result = OrderListObject.Fut_Order(
                         parentOwner.GetOrderBar().GetAccountData(),
                         true,
-                        bsFlag,
+                        side,
                         futureData.Commodity,
                         futureData.Contract,
                         Math.Abs(orderAmount),
@@ -936,7 +935,7 @@ namespace YES.Modules.FASTWIN.Controls
                     result = OrderListObject.Opt_Order(
                         parentOwner.GetOrderBar().GetAccountData(),
                         true,
-                        bsFlag,
+                        side,
                         optionData.Commodity,
                         optionData.OrderContract,
                         optionData.OptionType,
@@ -1439,7 +1438,7 @@ namespace YES.Modules.FASTWIN.Controls
             private int _hedgeAmount = 0;
             private int _inventory = 0;
 
-            private BetaAnalysis analisysControl;
+            private BetaAnalysis analysisControl;
             private BetaHedge hedgeControl;
 
             public HedgeFutureItem(SECFuture secFuture, BetaAnalysis AnalysisControl, BetaHedge HedgeControl)
@@ -1447,7 +1446,7 @@ namespace YES.Modules.FASTWIN.Controls
                 Owner = secFuture;
                 _symbolname = Owner.Name;
                 _pointvalue = Owner.PointValue;
-                analisysControl = AnalysisControl;
+                analysisControl = AnalysisControl;
                 hedgeControl = HedgeControl;
             }
 
@@ -1487,8 +1486,8 @@ namespace YES.Modules.FASTWIN.Controls
             {
                 get
                 {
-                    decimal beta = analisysControl.Beta;
-                    decimal marketValue = analisysControl.MarketValue;
+                    decimal beta = analysisControl.Beta;
+                    decimal marketValue = analysisControl.MarketValue;
                     decimal hedgeRatio = hedgeControl.HedgeRatio;
                     if (marketValue == 0 || beta == 0 || hedgeRatio == 0 || double.IsNaN(Owner.Price))
                     {
@@ -1540,7 +1539,7 @@ namespace YES.Modules.FASTWIN.Controls
             private int _hedgeAmount = 0;
             private int _inventory = 0;
 
-            private BetaAnalysis analisysControl;
+            private BetaAnalysis analysisControl;
             private BetaHedge hedgeControl;
 
             public HedgeOptionItem(SECOption secOption, BetaAnalysis AnalysisControl, BetaHedge HedgeControl)
@@ -1550,7 +1549,7 @@ namespace YES.Modules.FASTWIN.Controls
                 // 10000P".
                 _symbolname = string.Format("{0} {1}{2}", secOption.Commodity, secOption.ExecutePrice.ToString(), (secOption.OptionType == OptionType.Call ? "C" : "P"));
                 _pointvalue = Owner.PointValue;
-                analisysControl = AnalysisControl;
+                analysisControl = AnalysisControl;
                 hedgeControl = HedgeControl;
             }
 
@@ -1590,8 +1589,8 @@ namespace YES.Modules.FASTWIN.Controls
             {
                 get
                 {
-                    decimal beta = analisysControl.Beta;
-                    decimal marketValue = analisysControl.MarketValue;
+                    decimal beta = analysisControl.Beta;
+                    decimal marketValue = analysisControl.MarketValue;
                     decimal hedgeRatio = hedgeControl.HedgeRatio;
                     // The guard checks the underlying index future's price, not this option's
                     // price, because the formula only uses the index price and the option's delta.
