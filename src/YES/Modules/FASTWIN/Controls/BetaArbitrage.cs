@@ -142,7 +142,7 @@ namespace YES.Modules.FASTWIN.Controls
             futureSymbolDic.Clear();
 
             SECFuture secNear = YES.Data.SECFollowFuture.GetFollowee(type, 1);
-            SECFuture secSpot = YES.Data.SECFollowFuture.GetFollowee(type, 2);
+            SECFuture secNext = YES.Data.SECFollowFuture.GetFollowee(type, 2);
 
             if (secNear != null)
             {
@@ -155,14 +155,14 @@ namespace YES.Modules.FASTWIN.Controls
                 // even when parentOwner is null and no rows are added.
                 futureSymbolDic.Add(secNear.Symbol, secNear.Symbol);
             }
-            if (secSpot != null)
+            if (secNext != null)
             {
-                YES.Data.Subscriber.Subscribe(secSpot, DataType.Quote, this);
+                YES.Data.Subscriber.Subscribe(secNext, DataType.Quote, this);
                 if (parentOwner != null)
                 {
-                    futureList.Add(new ArbitrageFutureItem(secSpot, parentOwner.GetBetaAnalysisControl(), this));
+                    futureList.Add(new ArbitrageFutureItem(secNext, parentOwner.GetBetaAnalysisControl(), this));
                 }
-                futureSymbolDic.Add(secSpot.Symbol, secSpot.Symbol);
+                futureSymbolDic.Add(secNext.Symbol, secNext.Symbol);
             }
         }
 
@@ -189,7 +189,7 @@ namespace YES.Modules.FASTWIN.Controls
                     return;
 
                 double[] priceArray = YES.Data.SECOption.PriceList("TXO", cbxMonth.SelectedItem.ToString().Replace("/", string.Empty));
-                Dictionary<double, double> dicPrice = getBestFiveStrikePrice(_underlyingIndexSEC.Price, priceArray);
+                Dictionary<double, double> strikes = getBestFiveStrikePrice(_underlyingIndexSEC.Price, priceArray);
                 OptionType optType = radioButtonLongSecurities.Checked ? OptionType.Put : OptionType.Call;
 
                 // The market list is walked from the end, so the rows appear in reverse order of
@@ -202,7 +202,7 @@ namespace YES.Modules.FASTWIN.Controls
                     // the other direction uses calls.
                     if (cbxMonth.SelectedItem.ToString() == item.Contract.ToY_M() &&
                         item.OptionType == optType &&
-                        dicPrice.ContainsKey(item.ExecutePrice))
+                        strikes.ContainsKey(item.ExecutePrice))
                     {
                         YES.Data.Subscriber.Subscribe(item, DataType.Quote, this);
 
@@ -228,27 +228,27 @@ namespace YES.Modules.FASTWIN.Controls
         /// </summary>
         Dictionary<double, double> getBestFiveStrikePrice(double price, double[] priceArray)
         {
-            Dictionary<double, double> dic = new Dictionary<double, double>();
+            Dictionary<double, double> result = new Dictionary<double, double>();
 
-            double disVal = double.MaxValue;
-            int idx = 0;
+            double nearestDistance = double.MaxValue;
+            int nearest = 0;
 
             for (int i = 0; i < priceArray.Length; i++)
             {
-                if (Math.Abs(priceArray[i] - price) < disVal)
+                if (Math.Abs(priceArray[i] - price) < nearestDistance)
                 {
-                    disVal = Math.Abs(priceArray[i] - price);
-                    idx = i;
+                    nearestDistance = Math.Abs(priceArray[i] - price);
+                    nearest = i;
                 }
             }
 
             // The two strikes on each side of the closest are read by position where the list has
             // them; an empty list gives an empty result.
-            for (int i = Math.Max(0, idx - 2); i <= Math.Min(priceArray.Length - 1, idx + 2); i++)
+            for (int i = Math.Max(0, nearest - 2); i <= Math.Min(priceArray.Length - 1, nearest + 2); i++)
             {
-                dic.Add(priceArray[i], priceArray[i]);
+                result.Add(priceArray[i], priceArray[i]);
             }
-            return dic;
+            return result;
         }
 
         void initdgFuture()
@@ -389,21 +389,21 @@ namespace YES.Modules.FASTWIN.Controls
         {
             OrderListObject order = null;
 
-            BuySell bs = BuySell.None;
+            BuySell side = BuySell.None;
             if (qty > 0)
-                bs = BuySell.Buy;
+                side = BuySell.Buy;
             else
-                bs = BuySell.Sell;
+                side = BuySell.Sell;
 
             if (item is YES.Data.SECFuture)
             {
-                YES.Data.SECFuture sec = item as YES.Data.SECFuture;
-                order = OrderListObject.Fut_Order(account, true, bs, sec.Commodity, sec.Contract, Math.Abs(qty), PriceFlag.Limit, price, TradeKind.Normal, Terms.None, null, null);
+                YES.Data.SECFuture future = item as YES.Data.SECFuture;
+                order = OrderListObject.Fut_Order(account, true, side, future.Commodity, future.Contract, Math.Abs(qty), PriceFlag.Limit, price, TradeKind.Normal, Terms.None, null, null);
             }
             else if (item is YES.Data.SECOption)
             {
-                YES.Data.SECOption sec = item as YES.Data.SECOption;
-                order = OrderListObject.Opt_Order(account, true, bs, sec.Commodity, sec.OrderContract, sec.OptionType, sec.ExecutePrice.ToString(), TradeKind.Normal, Terms.None, Math.Abs(qty), PriceFlag.Limit, price, null);
+                YES.Data.SECOption option = item as YES.Data.SECOption;
+                order = OrderListObject.Opt_Order(account, true, side, option.Commodity, option.OrderContract, option.OptionType, option.ExecutePrice.ToString(), TradeKind.Normal, Terms.None, Math.Abs(qty), PriceFlag.Limit, price, null);
             }
 
             return order;
@@ -602,26 +602,26 @@ namespace YES.Modules.FASTWIN.Controls
             {
                 this.Current = futureList[e.RowIndex].Owner;
 
-                FormArbitragePreOrder fapo = new FormArbitragePreOrder();
-                fapo.MotherForm = parentOwner;
-                fapo.ArbitrageItem = futureList[e.RowIndex].Owner;
+                FormArbitragePreOrder preOrder = new FormArbitragePreOrder();
+                preOrder.MotherForm = parentOwner;
+                preOrder.ArbitrageItem = futureList[e.RowIndex].Owner;
                 // The displayed lot text, with the thousands separators of the hedge format, is
                 // parsed back to an int.
-                fapo.ArbitrageAmount = int.Parse(dgFuture[5, e.RowIndex].Value.ToString(), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture);
+                preOrder.ArbitrageAmount = int.Parse(dgFuture[5, e.RowIndex].Value.ToString(), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture);
                 // Row 0 is the near month and goes to target column 1; any other row goes to
                 // column 2.
                 if (e.RowIndex == 0)//期現價差-Col-1-近月/列-3原/現有
                 {
-                    fapo.TargetCol = 1;
+                    preOrder.TargetCol = 1;
                 }
                 else//期現價差-Col-2-遠月/列-3原/現有
                 {
-                    fapo.TargetCol = 2;
+                    preOrder.TargetCol = 2;
                 }
-                fapo.TargetRow = 3;
-                fapo.ArbitrageCol = e.ColumnIndex;
-                fapo.ArbitrageRow = e.RowIndex;
-                fapo.ShowDialog();
+                preOrder.TargetRow = 3;
+                preOrder.ArbitrageCol = e.ColumnIndex;
+                preOrder.ArbitrageRow = e.RowIndex;
+                preOrder.ShowDialog();
             }
         }
 
@@ -632,22 +632,22 @@ namespace YES.Modules.FASTWIN.Controls
             {
                 this.Current = optionList[e.RowIndex].Owner;
 
-                FormArbitragePreOrder fapo = new FormArbitragePreOrder();
-                fapo.MotherForm = parentOwner;
-                fapo.ArbitrageItem = optionList[e.RowIndex].Owner;
-                fapo.ArbitrageAmount = int.Parse(dgOption[5, e.RowIndex].Value.ToString(), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture);
+                FormArbitragePreOrder preOrder = new FormArbitragePreOrder();
+                preOrder.MotherForm = parentOwner;
+                preOrder.ArbitrageItem = optionList[e.RowIndex].Owner;
+                preOrder.ArbitrageAmount = int.Parse(dgOption[5, e.RowIndex].Value.ToString(), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture);
                 if (e.RowIndex == 0)//期現價差-Col-1-近價/列-3原/現有
                 {
-                    fapo.TargetCol = 1;
+                    preOrder.TargetCol = 1;
                 }
                 else//期現價差-Col-2-遠價/列-3原/現有
                 {
-                    fapo.TargetCol = 2;
+                    preOrder.TargetCol = 2;
                 }
-                fapo.TargetRow = 3;
-                fapo.ArbitrageCol = e.ColumnIndex;
-                fapo.ArbitrageRow = e.RowIndex;
-                fapo.ShowDialog();
+                preOrder.TargetRow = 3;
+                preOrder.ArbitrageCol = e.ColumnIndex;
+                preOrder.ArbitrageRow = e.RowIndex;
+                preOrder.ShowDialog();
             }
         }
 
@@ -692,8 +692,8 @@ namespace YES.Modules.FASTWIN.Controls
 
             // The hedge cell's sign gives the side: makeOrder buys when it is positive and sells
             // otherwise, and sends the absolute value as quantity.
-            double val = double.Parse(dgFuture[5, row].Value.ToString());
-            if (val == 0)
+            double lots = double.Parse(dgFuture[5, row].Value.ToString());
+            if (lots == 0)
                 return;
 
             // The default price comes from the current item. Clicking the bid column takes the
@@ -705,7 +705,7 @@ namespace YES.Modules.FASTWIN.Controls
             else if (dgFuture.Columns[col].Name.EndsWith("AskPrice") && !double.IsNaN(this.Current.BidPrice))
                 price = this.Current.BidPrice;
 
-            YES.Trade.OrderListObject order = makeOrder(this.Current, this.cbxAccountFuture.account, val, price);
+            YES.Trade.OrderListObject order = makeOrder(this.Current, this.cbxAccountFuture.account, lots, price);
             if (order == null)
             {
                 Utility.ShowMessage("資料有誤!!, 請洽艾克美客服人員");
@@ -734,8 +734,8 @@ namespace YES.Modules.FASTWIN.Controls
         {
             if (dgOption[5, row].Value == null)
                 return;
-            double val = double.Parse(dgOption[5, row].Value.ToString());
-            if (val == 0)
+            double lots = double.Parse(dgOption[5, row].Value.ToString());
+            if (lots == 0)
                 return;
 
             double price = this.Current.PriceDouble(true, true);
@@ -745,7 +745,7 @@ namespace YES.Modules.FASTWIN.Controls
                 price = this.Current.BidPrice;
 
             // Option orders also use the futures account.
-            YES.Trade.OrderListObject order = makeOrder(this.Current, this.cbxAccountFuture.account, val, price);
+            YES.Trade.OrderListObject order = makeOrder(this.Current, this.cbxAccountFuture.account, lots, price);
             if (order == null)
             {
                 Utility.ShowMessage("資料有誤!!, 請洽艾克美客服人員");
