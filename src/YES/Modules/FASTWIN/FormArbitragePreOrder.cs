@@ -145,15 +145,15 @@ namespace YES.Modules.FASTWIN
         private void refreshCount()
         {
             decimal stockFee = 0;
-            decimal optionFee = 0;
+            decimal derivativeFee = 0;
             decimal stockValue = 0;
-            decimal optionValue = 0;
-            decimal totalarbitrageMarketValue = 0;
+            decimal derivativeValue = 0;
+            decimal spreadMarketValue = 0;
 
             labelArbitrageMarketValue.Text = _parentOwner.GetArbitrageDisplay().GetArbitrageMarketValue(_targetCol, _targetRow);
             // The label text is parsed straight back into a number, so it must be a plain number
             // the current culture can parse.
-            totalarbitrageMarketValue = decimal.Parse(labelArbitrageMarketValue.Text);
+            spreadMarketValue = decimal.Parse(labelArbitrageMarketValue.Text);
             stockValue = _parentOwner.GetBetaAnalysisControl().MarketValue;
             this.dgView[1, 1].Value = Strings.Format("{0:#,###,###,###0}", stockValue);
             stockFee = stockValue * this.stockFeeRate * 2;
@@ -165,35 +165,35 @@ namespace YES.Modules.FASTWIN
                 {
                     // The sign of the amount only gives the direction; cost and fee use its
                     // absolute value, so -3 and 3 contracts cost the same.
-                    optionValue = Convert.ToDecimal((this._arbitrageItem as SECFuture).GetLongCost(this._arbitrageItem.Price, (double)Math.Abs(this._arbitrageAmount), false));
-                    this.dgView[2, 1].Value = Strings.Format("{0:#,###,###0}", optionValue);
+                    derivativeValue = Convert.ToDecimal((this._arbitrageItem as SECFuture).GetLongCost(this._arbitrageItem.Price, Math.Abs(this._arbitrageAmount), false));
+                    this.dgView[2, 1].Value = Strings.Format("{0:#,###,###0}", derivativeValue);
                     // Example: 3 contracts cost 3 × 2 × 90 = 540.
-                    optionFee = Math.Abs(this._arbitrageAmount) * 2 * this.futureFee;
-                    this.dgView[2, 2].Value = Strings.Format("{0:#,###,###0}", optionFee);
+                    derivativeFee = Math.Abs(this._arbitrageAmount) * 2 * this.futureFee;
+                    this.dgView[2, 2].Value = Strings.Format("{0:#,###,###0}", derivativeFee);
                 }
                 else if (this._arbitrageItem is SECOption)
                 {
-                    optionValue = Convert.ToDecimal((this._arbitrageItem as SECOption).GetLongCost(this._arbitrageItem.Price, (double)Math.Abs(this._arbitrageAmount), false));
-                    this.dgView[2, 1].Value = Strings.Format("{0:#,###,###0}", optionValue);
+                    derivativeValue = Convert.ToDecimal((this._arbitrageItem as SECOption).GetLongCost(this._arbitrageItem.Price, Math.Abs(this._arbitrageAmount), false));
+                    this.dgView[2, 1].Value = Strings.Format("{0:#,###,###0}", derivativeValue);
                     // Example: 3 contracts cost 3 × 2 × 50 = 300.
-                    optionFee = Math.Abs(this._arbitrageAmount) * 2 * this.optionFee;
-                    this.dgView[2, 2].Value = Strings.Format("{0:#,###,###0}", optionFee);
+                    derivativeFee = Math.Abs(this._arbitrageAmount) * 2 * this.optionFee;
+                    this.dgView[2, 2].Value = Strings.Format("{0:#,###,###0}", derivativeFee);
                 }
             }
             else
             {
-                // With no item the fee cell stays empty and optionFee stays 0, so the sums cover
+                // With no item the fee cell stays empty and derivativeFee stays 0, so the sums cover
                 // the stock leg only.
                 this.dgView[2, 1].Value = 0;
             }
 
-            this.dgView[3, 1].Value = Strings.Format("{0:$#,###,###0}", stockValue + optionValue);
-            this.dgView[3, 2].Value = Strings.Format("{0:$#,###,###0}", stockFee + optionFee);
+            this.dgView[3, 1].Value = Strings.Format("{0:$#,###,###0}", stockValue + derivativeValue);
+            this.dgView[3, 2].Value = Strings.Format("{0:$#,###,###0}", stockFee + derivativeFee);
             // Profit is the spread market value minus both legs' round-trip fees.
-            this.dgView[3, 3].Value = Strings.Format("{0:#,###,###0}", totalarbitrageMarketValue - optionFee - stockFee);
+            this.dgView[3, 3].Value = Strings.Format("{0:#,###,###0}", spreadMarketValue - derivativeFee - stockFee);
             // Return divides profit by the total capital; with no capital it stays empty.
-            if (stockValue + optionValue != 0)
-                this.dgView[3, 4].Value = Strings.Format("{0:0.00%}", (totalarbitrageMarketValue - optionFee - stockFee) / (stockValue + optionValue));
+            if (stockValue + derivativeValue != 0)
+                this.dgView[3, 4].Value = Strings.Format("{0:0.00%}", (spreadMarketValue - derivativeFee - stockFee) / (stockValue + derivativeValue));
         }
 
         private void FormArbitragePreOrder_ActionEvent(ActionSignal e)
@@ -226,10 +226,10 @@ namespace YES.Modules.FASTWIN
                 }
                 if (e.ColumnIndex == 3 && e.RowIndex == 4)
                 {
-                    string str = this.dgView[e.ColumnIndex, e.RowIndex].Value.ToString();
+                    string rate = this.dgView[e.ColumnIndex, e.RowIndex].Value.ToString();
                     // The last character, the percent sign from the "0.00%" format, is removed
                     // before parsing.
-                    if (double.Parse(str.Substring(0, str.Length - 1)) < 0)
+                    if (double.Parse(rate.Substring(0, rate.Length - 1)) < 0)
                     {
                         e.CellStyle.ForeColor = Color.Red;
                     }
