@@ -119,28 +119,27 @@ namespace YES.Modules.FASTWIN
         private void loadtreeViewKind()
         {
             //A1-科技產業; A2-一般產業; A3-金融產業; B1-概念股; B3-集團股; C3-成份股
-            System.Collections.Generic.Dictionary<string, string> cge = new System.Collections.Generic.Dictionary<string, string>();
-            cge.Add("user", "自選股");
-            cge.Add("C3", "成份股　(每季更新)");
-            cge.Add("B1", "概念股　(每季更新)");
-            cge.Add("B3", "集團股　(每季更新)");
-            cge.Add("A1", "科技產業(每季更新)");
-            cge.Add("A2", "一般產業(每季更新)");
-            cge.Add("A3", "金融產業(每季更新)");
+            System.Collections.Generic.Dictionary<string, string> categories = new System.Collections.Generic.Dictionary<string, string>();
+            categories.Add("user", "自選股");
+            categories.Add("C3", "成份股　(每季更新)");
+            categories.Add("B1", "概念股　(每季更新)");
+            categories.Add("B3", "集團股　(每季更新)");
+            categories.Add("A1", "科技產業(每季更新)");
+            categories.Add("A2", "一般產業(每季更新)");
+            categories.Add("A3", "金融產業(每季更新)");
 
             this.treeViewKind.Nodes.Clear();
-            foreach (string Key in cge.Keys)
+            foreach (string Key in categories.Keys)
             {
                 PortfolioTreeNode Node = new PortfolioTreeNode();
-                Node.Text = cge[Key];
+                Node.Text = categories[Key];
                 Node.Tag = ItemType.Directory;
                 Node.KindID = Key;
                 this.treeViewKind.Nodes.Add(Node);
                 // The handler is called directly so each category is filled before it is ever
                 // expanded, which makes it show an expand marker. Because BeforeExpand clears and
                 // refills, each later expand reloads the children.
-                TreeViewCancelEventArgs e = new TreeViewCancelEventArgs(Node, false, TreeViewAction.Expand);
-                this.treeViewKind_BeforeExpand(null, e);
+                this.treeViewKind_BeforeExpand(null, new TreeViewCancelEventArgs(Node, false, TreeViewAction.Expand));
             }
         }
 
@@ -168,54 +167,54 @@ namespace YES.Modules.FASTWIN
         /// <summary>
         /// 搜集類型項目
         /// </summary>
-        private void AddFiles(PortfolioTreeNode nod)
+        private void AddFiles(PortfolioTreeNode kindNode)
         {
-            System.Collections.Generic.Dictionary<string, ComplexString> dc = new System.Collections.Generic.Dictionary<string, ComplexString>();
-            if (nod.KindID == "user")
+            System.Collections.Generic.Dictionary<string, ComplexString> files = new System.Collections.Generic.Dictionary<string, ComplexString>();
+            if (kindNode.KindID == "user")
             {
                 for (int i = 0; i < MarketDefine.PortfolioLoadGroupCount; i++)
                 {
                     // The "n:" prefix keeps keys unique even when several watchlists share the
                     // default name. treeViewKind_AfterSelect parses that number back out of
                     // Node.Text, so the "number:" format must stay.
-                    dc.Add(string.Format("{0}:{1}", i + 1, Profile.Get(string.Format("{0}{1}", ";UserSelectName;", i), "自選股")), new ComplexString(
+                    files.Add(string.Format("{0}:{1}", i + 1, Profile.Get(string.Format("{0}{1}", ";UserSelectName;", i), "自選股")), new ComplexString(
                             string.Format("{0}:{1}", i + 1, Profile.Get(string.Format("{0}{1}", ";UserSelectName;", i), "自選股")),
                             new object[] { MarketType.Portfolio, ((byte)(i + 1)) }));
                 }
             }
             else
             {   
-                System.Collections.Generic.List<string> lt = Information.Collection["G.TW"];
+                System.Collections.Generic.List<string> entries = Information.Collection["G.TW"];
                 try
                 {
-                    foreach (string code in lt)
+                    foreach (string entry in entries)
                     {
                         // Appending five commas guarantees at least six fields after Split, so
-                        // cod[5] can be read without an index error. For example, "x,y,z" becomes
+                        // fields[5] can be read without an index error. For example, "x,y,z" becomes
                         // "x,y,z,,,,," and splits into eight fields. Field 2 is the kind code
                         // compared to KindID, field 1 is the display name and key, field 5 holds
                         // the ';'-separated symbol list read in AfterSelect, and field 0 is stored
                         // alongside it.
-                        string[] cod = string.Format("{0},,,,,", code).Split(',');
-                        if (cod[2] == nod.KindID)
+                        string[] fields = string.Format("{0},,,,,", entry).Split(',');
+                        if (fields[2] == kindNode.KindID)
                         {
                             // A repeated name takes the place of the earlier entry, and the scan
                             // goes on.
-                            dc[cod[1]] = new ComplexString(cod[1], new object[] { cod[5], cod[0] });
+                            files[fields[1]] = new ComplexString(fields[1], new object[] { fields[5], fields[0] });
                         }
                     }
                 }
                 catch (Exception) { }
             }
 
-            foreach (string Key in dc.Keys)
+            foreach (string Key in files.Keys)
             {
                 PortfolioTreeNode Node = new PortfolioTreeNode();
                 Node.Text = Key;
                 Node.Tag = ItemType.File;
-                Node.KindID = nod.KindID;
-                Node.Tag1 = dc[Key];
-                nod.Nodes.Add(Node);
+                Node.KindID = kindNode.KindID;
+                Node.Tag1 = files[Key];
+                kindNode.Nodes.Add(Node);
             }
         }
 
@@ -241,14 +240,13 @@ namespace YES.Modules.FASTWIN
                         {
                             // Tag1 holds the ComplexString built in AddFiles. Element 0 is the
                             // ';'-separated symbol field from the collection entry.
-                            string[] coud = (Node.Tag1 as ComplexString)[0].ToString().Split(';');
-                            for (int i = 0; i < coud.Length; i++)
+                            string[] symbols = (Node.Tag1 as ComplexString)[0].ToString().Split(';');
+                            for (int i = 0; i < symbols.Length; i++)
                             {
-                                SECItem item = MarketData.Instance[coud[i]];
+                                SECItem item = MarketData.Instance[symbols[i]];
                                 if (item != null && item.Visible)
                                 {
-                                    string[] code = new string[] { item.Symbol, item.Name };
-                                    this.listViewDetail.Items.Add(new ListViewItem(code));
+                                    this.listViewDetail.Items.Add(new ListViewItem(new string[] { item.Symbol, item.Name }));
                                 }
                             }
                         }
@@ -268,8 +266,7 @@ namespace YES.Modules.FASTWIN
                                     // filtered only by item.Visible.
                                     if (item != null && StrageriesFunc.IsLegalMarket(item))
                                     {
-                                        string[] code = new string[] { item.Symbol, item.Name };
-                                        this.listViewDetail.Items.Add(new ListViewItem(code));
+                                        this.listViewDetail.Items.Add(new ListViewItem(new string[] { item.Symbol, item.Name }));
                                     }
                                 }
                             }
@@ -326,8 +323,7 @@ namespace YES.Modules.FASTWIN
                     return;
                 }
                 SECItem secItem = MarketData.Instance[item.Text];
-                string[] listViewItem = new string[] { secItem.Symbol, secItem.Name };
-                this.listViewPortfolio.Items.Add(new ListViewItem(listViewItem));
+                this.listViewPortfolio.Items.Add(new ListViewItem(new string[] { secItem.Symbol, secItem.Name }));
             }
         }
 
@@ -372,8 +368,7 @@ namespace YES.Modules.FASTWIN
                     return;
                 }
                 SECItem secItem = MarketData.Instance[item.Text];
-                string[] listViewItem = new string[] { secItem.Symbol, secItem.Name };
-                this.listViewPortfolio.Items.Add(new ListViewItem(listViewItem));
+                this.listViewPortfolio.Items.Add(new ListViewItem(new string[] { secItem.Symbol, secItem.Name }));
             }
         }
 
@@ -458,7 +453,7 @@ namespace YES.Modules.FASTWIN
             try
             {
                 System.Collections.Generic.List<string> symbolList = e.Argument as System.Collections.Generic.List<string>;
-                System.Collections.Generic.List<BetaItem> BetaList = new System.Collections.Generic.List<BetaItem>();
+                System.Collections.Generic.List<BetaItem> betaItems = new System.Collections.Generic.List<BetaItem>();
                 // The text was already checked with int.TryParse in buttonOK_Click before the
                 // worker was started.
                 int amount = Convert.ToInt32(textBoxAmount.Text);
@@ -483,21 +478,20 @@ namespace YES.Modules.FASTWIN
                             double correlation = parentOwner.GetCorrelation(secItem);
                             if (!double.IsNaN(correlation))
                             {
-                                BetaItem bi = new BetaItem(secItem, parentOwner.BetaFormat(beta), parentOwner.CorrelationFormat(correlation),
-                                    InventoryType.現貨, amount * secItem.LotShares, parentOwner.WhatPrice);
-                                BetaList.Add(bi);
+                                betaItems.Add(new BetaItem(secItem, parentOwner.BetaFormat(beta), parentOwner.CorrelationFormat(correlation),
+                                    InventoryType.現貨, amount * secItem.LotShares, parentOwner.WhatPrice));
                                 // Progress counts only symbols that gave both a valid beta and a
                                 // valid correlation. For example, with 130 symbols the 65th
                                 // accepted one reports 65*100/130 = 50. Skipped symbols do not
                                 // advance i.
-                                backgroundWorkerBatchAdd.ReportProgress(i * (100) / symbolList.Count);
+                                backgroundWorkerBatchAdd.ReportProgress(i * 100 / symbolList.Count);
                                 i++;
                             }
                         }
                     }
                 }
                 //批次一次加入，避免更新過多次資料
-                parentOwner.AddPortfolio(BetaList);
+                parentOwner.AddPortfolio(betaItems);
             }
             catch (Exception)
             { }
