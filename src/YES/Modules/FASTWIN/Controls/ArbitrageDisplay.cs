@@ -104,7 +104,7 @@ namespace YES.Modules.FASTWIN.Controls
             }
             // Reference comparison, not symbol equality: only the exact item held in secIndex
             // triggers the recompute.
-            if ((object)e.Source == this.secIndex) {
+            if (e.Source == this.secIndex) {
                 if (e.Fields.Contains(QuoteFields.Price) || e.Fields.Contains(QuoteFields.Reference))
                 {
                     if (!double.IsNaN(e.Source.Price))
@@ -120,10 +120,10 @@ namespace YES.Modules.FASTWIN.Controls
                                     // Parses the text form of the stored price, so it relies on
                                     // the value round-tripping through ToString under the current
                                     // culture.
-                                    double Price = double.Parse(dgArbitrage[i,1].Value.ToString());
+                                    double futurePrice = double.Parse(dgArbitrage[i,1].Value.ToString());
                                     // Futures minus index, as in the futures-tick path above.
-                                    dgArbitrage[i, 2].Value = Strings.Format("{0:#,##0.00}", Price - e.Source.Price);
-                                    dgArbitrage[i, 3].Value = Strings.Format("{0:#,###,###,##0}", Math.Abs((Price - e.Source.Price) * this.futurePointValue));
+                                    dgArbitrage[i, 2].Value = Strings.Format("{0:#,##0.00}", futurePrice - e.Source.Price);
+                                    dgArbitrage[i, 3].Value = Strings.Format("{0:#,###,###,##0}", Math.Abs((futurePrice - e.Source.Price) * this.futurePointValue));
                                 }
                             }
                         }
@@ -149,7 +149,7 @@ namespace YES.Modules.FASTWIN.Controls
                 {
                     return;
                 }
-                SECItem value = null;
+                SECItem future = null;
                 // Reverse lookup from column to symbol; if several symbols share a column, the
                 // last one enumerated wins.
                 if (this.symbolDic.ContainsValue(e.ColumnIndex))
@@ -158,19 +158,19 @@ namespace YES.Modules.FASTWIN.Controls
                     {
                         if (this.symbolDic[symbol] == e.ColumnIndex)
                         {
-                            value = MarketData.Instance[symbol];
+                            future = MarketData.Instance[symbol];
                         }
                     }
                 }
-                if (value != null)
+                if (future != null)
                 {
                     // Red above reference, green below, black when equal or when either side is
                     // NaN, since NaN comparisons are false.
-                    if (value.Price > value.Reference)
+                    if (future.Price > future.Reference)
                     {
                         e.CellStyle.ForeColor = Color.Red;
                     }
-                    else if (value.Price < value.Reference)
+                    else if (future.Price < future.Reference)
                     {
                         e.CellStyle.ForeColor = Color.Green;
                     }

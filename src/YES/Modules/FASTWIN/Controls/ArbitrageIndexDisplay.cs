@@ -64,12 +64,12 @@ namespace YES.Modules.FASTWIN.Controls
             this.dgIndex.Columns[7].Width = 45;
             // Fixed columns take 65 + 3×45 = 200 pixels; the five value columns split the rest.
             // With a 798 pixel client width each gets (798 − 200) / 5 = 119.
-            int w = (this.dgIndex.ClientSize.Width - this.dgIndex.Columns[0].Width - this.dgIndex.Columns[3].Width - this.dgIndex.Columns[5].Width - this.dgIndex.Columns[7].Width) / 5;
-            this.dgIndex.Columns[1].Width = w;
-            this.dgIndex.Columns[2].Width = w;
-            this.dgIndex.Columns[4].Width = w;
-            this.dgIndex.Columns[6].Width = w;
-            this.dgIndex.Columns[8].Width = w;
+            int valueWidth = (this.dgIndex.ClientSize.Width - this.dgIndex.Columns[0].Width - this.dgIndex.Columns[3].Width - this.dgIndex.Columns[5].Width - this.dgIndex.Columns[7].Width) / 5;
+            this.dgIndex.Columns[1].Width = valueWidth;
+            this.dgIndex.Columns[2].Width = valueWidth;
+            this.dgIndex.Columns[4].Width = valueWidth;
+            this.dgIndex.Columns[6].Width = valueWidth;
+            this.dgIndex.Columns[8].Width = valueWidth;
         }
 
         private void initcomboBoxFuture()
@@ -89,7 +89,7 @@ namespace YES.Modules.FASTWIN.Controls
         /// </summary>
         private void ArbitrageIndexDisplay_QuoteEvent(QuoteSignal e)
         {
-            if ((object)e.Source == this.secIndex)
+            if (e.Source == this.secIndex)
             {
                 if (e.Fields.Contains(QuoteFields.Price) || e.Fields.Contains(QuoteFields.Reference))
                 {
@@ -108,7 +108,7 @@ namespace YES.Modules.FASTWIN.Controls
                 {
                     // The change text carries a ▲ or ▼ prefix that CellFormatting uses to pick its
                     // colour.
-                    dgIndex[2, 0].Value = Strings.Number(e.Source.Change, (int)(e.Source.ShowPrice), false, false, true);
+                    dgIndex[2, 0].Value = Strings.Number(e.Source.Change, e.Source.ShowPrice, false, false, true);
                 }
                 if (e.Fields.Contains(QuoteFields.Price) || e.Fields.Contains(QuoteFields.Open))
                 {
@@ -248,13 +248,13 @@ namespace YES.Modules.FASTWIN.Controls
                 }
                 else if (e.ColumnIndex == 2)
                 {
-                    string value = e.Value.ToString();
+                    string change = e.Value.ToString();
                     // Column 2 is coloured by its text prefix rather than by comparing numbers.
-                    if (value.StartsWith("▲"))
+                    if (change.StartsWith("▲"))
                     {
                         e.CellStyle.ForeColor = Color.Red;
                     }
-                    else if (value.StartsWith("▼"))
+                    else if (change.StartsWith("▼"))
                     {
                         e.CellStyle.ForeColor = Color.Green;
                     }
