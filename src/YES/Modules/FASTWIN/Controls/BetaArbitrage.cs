@@ -820,22 +820,22 @@ namespace YES.Modules.FASTWIN.Controls
 
             public string BidPrice
             {
-                get { return Strings.Number(Owner.BidPrice, (int)Owner.ShowPrice, false, false, false); }
+                get { return Strings.Number(Owner.BidPrice, Owner.ShowPrice, false, false, false); }
             }
 
             public string AskPrice
             {
-                get { return Strings.Number(Owner.AskPrice, (int)Owner.ShowPrice, false, false, false); }
+                get { return Strings.Number(Owner.AskPrice, Owner.ShowPrice, false, false, false); }
             }
 
             public string Price
             {
-                get { return Strings.Number(Owner.Price, (int)Owner.ShowPrice, false, false, false); }
+                get { return Strings.Number(Owner.Price, Owner.ShowPrice, false, false, false); }
             }
 
             public string Change
             {
-                get { return Strings.Number(Owner.Change, (int)Owner.ShowPrice, false, false, true); }
+                get { return Strings.Number(Owner.Change, Owner.ShowPrice, false, false, true); }
             }
 
             public string HedgeAmount
@@ -893,22 +893,22 @@ namespace YES.Modules.FASTWIN.Controls
 
             public string BidPrice
             {
-                get { return Strings.Number(Owner.BidPrice, (int)Owner.ShowPrice, false, false, false); }
+                get { return Strings.Number(Owner.BidPrice, Owner.ShowPrice, false, false, false); }
             }
 
             public string AskPrice
             {
-                get { return Strings.Number(Owner.AskPrice, (int)Owner.ShowPrice, false, false, false); }
+                get { return Strings.Number(Owner.AskPrice, Owner.ShowPrice, false, false, false); }
             }
 
             public string Price
             {
-                get { return Strings.Number(Owner.Price, (int)Owner.ShowPrice, false, false, false); }
+                get { return Strings.Number(Owner.Price, Owner.ShowPrice, false, false, false); }
             }
 
             public string Change
             {
-                get { return Strings.Number(Owner.Change, (int)Owner.ShowPrice, false, false, true); }
+                get { return Strings.Number(Owner.Change, Owner.ShowPrice, false, false, true); }
             }
 
             public string HedgeAmount

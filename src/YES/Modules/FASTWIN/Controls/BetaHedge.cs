@@ -1457,22 +1457,22 @@ namespace YES.Modules.FASTWIN.Controls
 
             public string BidPrice
             {
-                get { return Strings.Number(Owner.BidPrice, (int)Owner.ShowPrice, false, false, false); }
+                get { return Strings.Number(Owner.BidPrice, Owner.ShowPrice, false, false, false); }
             }
 
             public string AskPrice
             {
-                get { return Strings.Number(Owner.AskPrice, (int)Owner.ShowPrice, false, false, false); }
+                get { return Strings.Number(Owner.AskPrice, Owner.ShowPrice, false, false, false); }
             }
 
             public string Price
             {
-                get { return Strings.Number(Owner.Price, (int)Owner.ShowPrice, false, false, false); }
+                get { return Strings.Number(Owner.Price, Owner.ShowPrice, false, false, false); }
             }
 
             public string Change
             {
-                get { return Strings.Number(Owner.Change, (int)Owner.ShowPrice, false, false, true); }
+                get { return Strings.Number(Owner.Change, Owner.ShowPrice, false, false, true); }
             }
 
             /// <summary>
@@ -1560,22 +1560,22 @@ namespace YES.Modules.FASTWIN.Controls
 
             public string BidPrice
             {
-                get { return Strings.Number(Owner.BidPrice, (int)Owner.ShowPrice, false, false, false); }
+                get { return Strings.Number(Owner.BidPrice, Owner.ShowPrice, false, false, false); }
             }
 
             public string AskPrice
             {
-                get { return Strings.Number(Owner.AskPrice, (int)Owner.ShowPrice, false, false, false); }
+                get { return Strings.Number(Owner.AskPrice, Owner.ShowPrice, false, false, false); }
             }
 
             public string Price
             {
-                get { return Strings.Number(Owner.Price, (int)Owner.ShowPrice, false, false, false); }
+                get { return Strings.Number(Owner.Price, Owner.ShowPrice, false, false, false); }
             }
 
             public string Change
             {
-                get { return Strings.Number(Owner.Change, (int)Owner.ShowPrice, false, false, true); }
+                get { return Strings.Number(Owner.Change, Owner.ShowPrice, false, false, true); }
             }
 
             /// <summary>
@@ -1600,7 +1600,7 @@ namespace YES.Modules.FASTWIN.Controls
                         return "0";
                     }
                     decimal underlyingPrice = Convert.ToDecimal(hedgeControl.UnderlyingIndexSEC.Price);
-                    decimal underlyingPointvalue = (decimal)hedgeControl.UnderlyingIndexSEC.PointValue;
+                    decimal underlyingPointvalue = hedgeControl.UnderlyingIndexSEC.PointValue;
                     // Delta is taken as an absolute value, so in the code shown this amount is
                     // never negative for either direction. makeOrder therefore turns it into a
                     // buy.

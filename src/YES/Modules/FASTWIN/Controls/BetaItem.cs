@@ -96,7 +96,7 @@ namespace YES.Modules.FASTWIN.Controls
             get
             {
                 // The decimal places come from the owning item's ShowPrice setting.
-                return Strings.Number(owner.Price, (Int32)owner.ShowPrice, false, false, false);
+                return Strings.Number(owner.Price, owner.ShowPrice, false, false, false);
             }
         }
 
@@ -104,7 +104,7 @@ namespace YES.Modules.FASTWIN.Controls
         {
             get
             {
-                return Strings.Number(owner.BidPrice, (Int32)owner.ShowPrice, false, false, false);
+                return Strings.Number(owner.BidPrice, owner.ShowPrice, false, false, false);
             }
         }
 
@@ -112,7 +112,7 @@ namespace YES.Modules.FASTWIN.Controls
         {
             get
             {
-                return Strings.Number(owner.AskPrice, (Int32)owner.ShowPrice, false, false, false);
+                return Strings.Number(owner.AskPrice, owner.ShowPrice, false, false, false);
             }
         }
 
