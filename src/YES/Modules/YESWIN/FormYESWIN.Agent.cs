@@ -1,10 +1,8 @@
 using Quartet.Cores.Helper;
 using System;
-using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
-using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
@@ -14,10 +12,8 @@ using Obbera.Helper;
 using Obbera.Server;
 using Obbera.Server.RB4;
 using Obbera.Unportable;
-using YES.Data;
 using YES.Forms;
 using YES.Modules.YESWIN.FlashorderVIP;
-using YES.Modules.YESWIN.Order;
 using YES.Trade;
 
 namespace YES.Modules.YESWIN

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
-using System.Linq.Expressions;
-using System.Threading;
 using System.Windows.Forms;
 using Obbera.Helper;
 using Obbera.Server;
@@ -13,20 +10,11 @@ using Obbera.Server.RB4;
 using global::YES.Data;
 using global::YES.Flow;
 using global::YES.Forms;
-using global::YES.Modules;
 using global::YES.Modules.Common;
 using global::YES.Modules.Common.History;
-using global::YES.Modules.Common.Realtime;
-using global::YES.Modules.Common.Statement;
 using global::YES.Modules.YESWIN.Order;
 using global::YES.Modules.YESWIN.YDE;
-using global::YES.Modules.YESWIN.YF.Adjustion;
-using global::YES.Report;
 using global::YES.Trade;
-using Quartet.Cores.Helper;
-using Obbera.Unportable;
-using System.Security;
-using System.Diagnostics.PerformanceData;
 
 namespace YES.Modules.YESWIN
 {

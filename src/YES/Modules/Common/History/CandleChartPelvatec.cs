@@ -5,9 +5,7 @@ namespace YES.Modules.Common.History
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Diagnostics;
-    using System.Drawing;
     using System.Windows.Forms;
-    using Obbera.Helper;
     using Obbera.Pelvatec;
     using Obbera.Pelvatec.DefaultActors;
     using YES;

@@ -1,7 +1,5 @@
 using System.ComponentModel;
 using Obbera.Server;
-using YES.Data;
-using YES.Trade;
 
 namespace YES.Modules.YESWIN.YDE
 {

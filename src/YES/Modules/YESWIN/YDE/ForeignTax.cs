@@ -1,10 +1,7 @@
 using System;
 using System.Drawing;
-using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using YES.Shared;
-using YES.Modules.Common;
 using YES.Trade;
 using Quartet.Cores.Helper;
 using Obbera.Server.RB4;

@@ -2,15 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
-using Quartet.Cores.Muse;
 using YES.Forms;
-using YES.Modules.Common;
-using YES.Shared;
 using YES.Trade;
 using Obbera.Helper;
-using Obbera.Server.RB4;
 
 namespace YES.Modules.YESWIN.YDE
 {
