@@ -262,9 +262,9 @@ namespace YES.Modules.FASTWIN
                                 {
                                     SECItem item = MarketData.Instance[symbol];
                                     // Watchlist symbols are filtered by
-                                    // StrageriesFunc.IsLegalMarket, while category symbols are
+                                    // StrategiesFunc.IsLegalMarket, while category symbols are
                                     // filtered only by item.Visible.
-                                    if (item != null && StrageriesFunc.IsLegalMarket(item))
+                                    if (item != null && StrategiesFunc.IsLegalMarket(item))
                                     {
                                         this.listViewDetail.Items.Add(new ListViewItem(new string[] { item.Symbol, item.Name }));
                                     }

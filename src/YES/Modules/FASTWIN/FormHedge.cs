@@ -137,7 +137,7 @@ namespace YES.Modules.FASTWIN
     /// Markets accepted by the hedge strategies: only futures and foreign items pass; every other
     /// market type is rejected.
     /// </summary>
-    public static class StrageriesFunc
+    public static class StrategiesFunc
     {
         public static bool IsLegalMarket(SECItem item)
         {
