@@ -108,9 +108,9 @@ namespace YES.Modules.FASTWIN.Controls
                 cbxMonth.SelectedIndex = 0;
         }
 
-        public void SetFuture(GroupType Type)
+        public void SetFuture(GroupType type)
         {
-            initfutureList(Type);
+            initfutureList(type);
         }
 
         void initUnderlyingIndexSEC()
