@@ -130,7 +130,7 @@ namespace YES.Modules.FASTWIN.Controls
             {
                 // Only the ASCII digits 0–9 are accepted, so signs, decimal points and spaces
                 // inside the text are all rejected.
-                if (character < 48 || character > 57)
+                if (character < '0' || character > '9')
                 {
                     MessageBox.Show("避險比率不是正確值", "提示訊息", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     textBoxHedgeRatio.Focus();
