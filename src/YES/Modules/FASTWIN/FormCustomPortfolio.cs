@@ -27,7 +27,7 @@ namespace YES.Modules.FASTWIN
             /// <summary>
             /// 附加資料
             /// </summary>
-            private object _tag1;
+            private object _entry;
             /// <summary>
             /// 項目類型
             /// </summary>
@@ -39,10 +39,10 @@ namespace YES.Modules.FASTWIN
             /// <summary>
             /// 附加資料
             /// </summary>
-            public object Tag1
+            public object Entry
             {
-                get { return _tag1; }
-                set { _tag1 = value; }
+                get { return _entry; }
+                set { _entry = value; }
             }
         }
         #endregion
@@ -213,7 +213,7 @@ namespace YES.Modules.FASTWIN
                 Node.Text = Key;
                 Node.Tag = ItemType.File;
                 Node.KindID = kindNode.KindID;
-                Node.Tag1 = files[Key];
+                Node.Entry = files[Key];
                 kindNode.Nodes.Add(Node);
             }
         }
@@ -238,9 +238,9 @@ namespace YES.Modules.FASTWIN
                         // watchlists.
                         if (Node.KindID.Length == 2)//產業類股
                         {
-                            // Tag1 holds the ComplexString built in AddFiles. Element 0 is the
+                            // Entry holds the ComplexString built in AddFiles. Element 0 is the
                             // ';'-separated symbol field from the collection entry.
-                            string[] symbols = (Node.Tag1 as ComplexString)[0].ToString().Split(';');
+                            string[] symbols = (Node.Entry as ComplexString)[0].ToString().Split(';');
                             for (int i = 0; i < symbols.Length; i++)
                             {
                                 SECItem item = MarketData.Instance[symbols[i]];
