@@ -156,24 +156,24 @@ namespace YES.Modules.Common.History
         {
             // The setup comes first from the ChartConfigure property, then from the saved profile,
             // and last from the default three panels.
-            ConfigureChart cc = this.pelvatecChart.DeserializeConfigure(this.chartConfigureString);
-            if (cc == null)
+            ConfigureChart configure = this.pelvatecChart.DeserializeConfigure(this.chartConfigureString);
+            if (configure == null)
             {
                 if (Profile.Data.ContainsKey(profileKey))
                 {
-                    cc = this.pelvatecChart.DeserializeConfigure(Profile.Data[profileKey] as string);
+                    configure = this.pelvatecChart.DeserializeConfigure(Profile.Data[profileKey] as string);
                 }
             }
-            if (cc == null)
+            if (configure == null)
             {
                 this.pelvatecChart.SetActors(new Actor[] { new DefaultCandle(), new DefaultVolume(), new DefaultKD() });
             }
             else
             {
-                this.pelvatecChart.SetActors(cc.GetActors());
+                this.pelvatecChart.SetActors(configure.GetActors());
             }
             // false is passed here because history arrives through the query callbacks, not here.
-            this.mergeData(false,cc);
+            this.mergeData(false,configure);
         }
 
         /// <summary>
@@ -552,27 +552,27 @@ namespace YES.Modules.Common.History
         {
             try
             {
-                TreeView tv = this.treeViewSubIndicator;
+                TreeView tree = this.treeViewSubIndicator;
 
-                tv.Nodes.Clear();
+                tree.Nodes.Clear();
 
-                Dictionary<string, Dictionary<string, Obbera.Pelvatec.Indicator>> indis = this.pelvatecChart.GetIndicators();
-                foreach (var category in indis.Keys)
+                Dictionary<string, Dictionary<string, Obbera.Pelvatec.Indicator>> indicators = this.pelvatecChart.GetIndicators();
+                foreach (var category in indicators.Keys)
                 {
-                    TreeNode tn = new TreeNode();
-                    tn.Text = category;
-                    tn.Tag = ItemType.Directory;
+                    TreeNode categoryNode = new TreeNode();
+                    categoryNode.Text = category;
+                    categoryNode.Tag = ItemType.Directory;
 
-                    tv.Nodes.Add(tn);
-                    foreach (var indiName in indis[category].Keys)
+                    tree.Nodes.Add(categoryNode);
+                    foreach (var name in indicators[category].Keys)
                     {
-                        ActorTreeNode atn = new ActorTreeNode();
-                        atn.Text = indiName;
-                        atn.Tag = ItemType.File;
+                        ActorTreeNode indicatorNode = new ActorTreeNode();
+                        indicatorNode.Text = name;
+                        indicatorNode.Tag = ItemType.File;
 
-                        atn.ActorTypeName = indis[category][indiName].TypeName;
+                        indicatorNode.ActorTypeName = indicators[category][name].TypeName;
 
-                        tn.Nodes.Add(atn);
+                        categoryNode.Nodes.Add(indicatorNode);
                     }
                 }
             }
