@@ -109,7 +109,7 @@ namespace Obbera.Pelvatec
         protected void PlotStick(DataSeries source, string displayName = null)
         {
             // Colour comes from the owner per Key, with a solid one-pixel line.
-            PlotStick(source, displayName, Owner.GetRandomColor(Key), ChartDashStyle.Solid, 1);
+            PlotStick(source, displayName, Owner.GetNextSeriesColor(Key), ChartDashStyle.Solid, 1);
         }
 
         protected void PlotStick(DataSeries source, string displayName, Color seriesColor, ChartDashStyle chartDashStyle = ChartDashStyle.Solid, int width = 1)
@@ -120,7 +120,7 @@ namespace Obbera.Pelvatec
 
         protected void PlotLine(DataSeries source, string displayName = null)
         {
-            PlotLine(source, displayName, Owner.GetRandomColor(Key), ChartDashStyle.Solid, 1);
+            PlotLine(source, displayName, Owner.GetNextSeriesColor(Key), ChartDashStyle.Solid, 1);
         }
 
         protected void PlotLine(DataSeries source, string displayName, Color seriesColor, ChartDashStyle chartDashStyle = ChartDashStyle.Solid, int width = 1)

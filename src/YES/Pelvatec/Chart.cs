@@ -440,7 +440,7 @@ namespace YES.Pelvatec
         /// </summary>
         /// <param name="actorKey"></param>
         /// <returns></returns>
-        internal Color GetRandomColor(string actorKey)
+        internal Color GetNextSeriesColor(string actorKey)
         {
             int seriesCount = 0;
             for (int i = 0; i < workChart.Series.Count; i++)
@@ -614,18 +614,18 @@ namespace YES.Pelvatec
                             {
                                 messages = actor.DisplayName + "(";
 
-                                FieldInfo[] FieldInfos =
+                                FieldInfo[] fields =
                                     actor.GetType().GetFields(ParameterFlags);
 
-                                for (int j = 0; j < FieldInfos.Length; j++)
+                                for (int j = 0; j < fields.Length; j++)
                                 {
                                     if (j == 0)
-                                        messages += FieldInfos[j].GetValue(
+                                        messages += fields[j].GetValue(
                                             actor).ToString();
                                     else
                                         messages = string.Format("{0},{1}",
                                             messages,
-                                            FieldInfos[j].GetValue(
+                                            fields[j].GetValue(
                                                 actor).ToString());
                                 }
                                 messages += ")";
@@ -900,33 +900,33 @@ namespace YES.Pelvatec
                 return Convert.ToInt32(maxValueTemp);
             }
 
-            string tempStr;
-            bool isMinusTemp = false;
+            string unsignedDigits;
+            bool isNegative = false;
             if (value > 0)
             {
                 digits = ((int)(value * 100)).ToString();
-                tempStr = digits;
+                unsignedDigits = digits;
             }
             else
             {
-                isMinusTemp = true;
+                isNegative = true;
                 // The cast to int truncates toward zero, so -0.57 becomes -57 and the sign
                 // character is stripped on the next lines to leave the digits "57".
                 digits = ((int)(value * 100)).ToString();
-                tempStr = digits.Substring(1, digits.Length - 1);
+                unsignedDigits = digits.Substring(1, digits.Length - 1);
             }
 
             String maxValue;
-            if (isMinusTemp)
-                maxValue = (Convert.ToInt32(tempStr.Substring(0, 1)) - 1).ToString();
+            if (isNegative)
+                maxValue = (Convert.ToInt32(unsignedDigits.Substring(0, 1)) - 1).ToString();
             else
-                maxValue = (Convert.ToInt32(tempStr.Substring(0, 1)) + 1).ToString();
+                maxValue = (Convert.ToInt32(unsignedDigits.Substring(0, 1)) + 1).ToString();
 
-            for (int i = 0; i < tempStr.Length - 1; i++)
+            for (int i = 0; i < unsignedDigits.Length - 1; i++)
             {
                 maxValue += "0";
             }
-            if (isMinusTemp)
+            if (isNegative)
                 return 0 - (Convert.ToInt32(maxValue) / 100.0d);
             else
                 return Convert.ToInt32(maxValue) / 100.0d;
@@ -957,32 +957,32 @@ namespace YES.Pelvatec
                 return Convert.ToInt32(minValueTemp);
             }
 
-            string tempStr;
-            bool isMinusTemp = false;
+            string unsignedDigits;
+            bool isNegative = false;
             if (value > 0)
             {
                 digits = ((int)(value * 100)).ToString();
-                tempStr = digits;
+                unsignedDigits = digits;
             }
             else
             {
-                isMinusTemp = true;
+                isNegative = true;
                 digits = ((int)(value * 100)).ToString();
-                tempStr = digits.Substring(Math.Min(1, digits.Length - 1));
+                unsignedDigits = digits.Substring(Math.Min(1, digits.Length - 1));
             }
 
             String minValue;
-            if (isMinusTemp)
-                minValue = (Convert.ToInt32(tempStr.Substring(0, 1)) + 1).ToString();
+            if (isNegative)
+                minValue = (Convert.ToInt32(unsignedDigits.Substring(0, 1)) + 1).ToString();
             else
-                minValue = (Convert.ToInt32(tempStr.Substring(0, 1)) - 1).ToString();
+                minValue = (Convert.ToInt32(unsignedDigits.Substring(0, 1)) - 1).ToString();
 
-            for (int i = 0; i < tempStr.Length - 1; i++)
+            for (int i = 0; i < unsignedDigits.Length - 1; i++)
             {
                 minValue += "0";
             }
 
-            if (isMinusTemp)
+            if (isNegative)
                 return 0 - (Convert.ToInt32(minValue) / 100.0d);
             else
                 return Convert.ToInt32(minValue) / 100.0d;
