@@ -171,52 +171,52 @@ namespace Obbera.Pelvatec
         /// </summary>
         public override string ToString()
         {
-            var rowTemp = new StringBuilder();
+            var text = new StringBuilder();
 
-            foreach (var actor in actorDic.Keys)
+            foreach (var key in actorDic.Keys)
             {
                 // "</End>" closes the header; the second "</End>" before "</Actor>" ends the
                 // parameter block.
-                rowTemp.Append(string.Format("Key={0};TypeName={1}</End>",
-                    actorDic[actor].Key, actorDic[actor].TypeName));
+                text.Append(string.Format("Key={0};TypeName={1}</End>",
+                    actorDic[key].Key, actorDic[key].TypeName));
 
-                if (parameterDic.ContainsKey(actor))
+                if (parameterDic.ContainsKey(key))
                 {
-                    foreach (string parameter in parameterDic[actor].Keys)
+                    foreach (string parameter in parameterDic[key].Keys)
                     {
                         // Names and values are written unescaped, so any ';', '=' or tag text
                         // inside them breaks parsing.
-                        rowTemp.Append(string.Format("Name={0};Value={1}</Parameter>",
-                            parameterDic[actor][parameter].Name, parameterDic[actor][parameter].Value.ToString()));
+                        text.Append(string.Format("Name={0};Value={1}</Parameter>",
+                            parameterDic[key][parameter].Name, parameterDic[key][parameter].Value.ToString()));
                     }
                 }
-                rowTemp.Append("</End></Actor>");
+                text.Append("</End></Actor>");
             }
 
-            rowTemp.Append("</Data>");
+            text.Append("</Data>");
 
-            foreach (var series in seriesDic.Keys)
+            foreach (var key in seriesDic.Keys)
             {
                 // Colour is kept as a signed ARGB integer so Color.FromArgb can restore it
                 // exactly.
-                rowTemp.Append(string.Format("Key={0};SeriesColor={1};DashStyle={2};BorderWidth={3}</Series>",
-                    seriesDic[series].Key, seriesDic[series].SeriesColor.ToArgb().ToString(), seriesDic[series].DashStyle.ToString(), seriesDic[series].BorderWidth.ToString()));
+                text.Append(string.Format("Key={0};SeriesColor={1};DashStyle={2};BorderWidth={3}</Series>",
+                    seriesDic[key].Key, seriesDic[key].SeriesColor.ToArgb().ToString(), seriesDic[key].DashStyle.ToString(), seriesDic[key].BorderWidth.ToString()));
             }
 
-            rowTemp.Append("</Data>");
-            return rowTemp.ToString();
+            text.Append("</Data>");
+            return text.ToString();
         }
 
-        public static ConfigureChart FromString(string ConfigureString)
+        public static ConfigureChart FromString(string configureString)
         {
             // Null or empty text gives null, not an empty configuration.
-            if (string.IsNullOrEmpty(ConfigureString)) { return null; }
+            if (string.IsNullOrEmpty(configureString)) { return null; }
             var rv = new ConfigureChart();
 
-            var line = ConfigureString.Split(new string[] { "</Data>" }, StringSplitOptions.None);
-            if (line.Length == 0) { return null; }
+            var blocks = configureString.Split(new string[] { "</Data>" }, StringSplitOptions.None);
+            if (blocks.Length == 0) { return null; }
            
-            foreach (var actorLine in line[0].Split(new string[] { "</Actor>" }, StringSplitOptions.RemoveEmptyEntries))
+            foreach (var actorLine in blocks[0].Split(new string[] { "</Actor>" }, StringSplitOptions.RemoveEmptyEntries))
             {
                 var actorStrings = actorLine.Split(new string[] { "</End>" }, StringSplitOptions.RemoveEmptyEntries);
 
@@ -277,14 +277,14 @@ namespace Obbera.Pelvatec
             }
 
             // Text with no series block still returns the actors read.
-            if (line.Length < 2) { return rv; }
+            if (blocks.Length < 2) { return rv; }
 
-            foreach (var seriesLine in line[1].Split(new string[] { "</Series>" }, StringSplitOptions.RemoveEmptyEntries))
+            foreach (var seriesLine in blocks[1].Split(new string[] { "</Series>" }, StringSplitOptions.RemoveEmptyEntries))
             {
                 string key = null;
-                string SeriesColor = null;
-                string DashStyle = null;
-                string BorderWidth = null;
+                string seriesColor = null;
+                string dashStyle = null;
+                string borderWidth = null;
 
                 foreach (var param in seriesLine.Split(';'))
                 {
@@ -296,24 +296,24 @@ namespace Obbera.Pelvatec
                             break;
 
                         case "SeriesColor":
-                            SeriesColor = s[1];
+                            seriesColor = s[1];
                             break;
 
                         case "DashStyle":
-                            DashStyle = s[1];
+                            dashStyle = s[1];
                             break;
 
                         case "BorderWidth":
-                            BorderWidth = s[1];
+                            borderWidth = s[1];
                             break;
                     }
                 }
 
-                if (!string.IsNullOrEmpty(key) && !string.IsNullOrEmpty(SeriesColor) && !string.IsNullOrEmpty(DashStyle) && !string.IsNullOrEmpty(BorderWidth))
+                if (!string.IsNullOrEmpty(key) && !string.IsNullOrEmpty(seriesColor) && !string.IsNullOrEmpty(dashStyle) && !string.IsNullOrEmpty(borderWidth))
                 {
                     // Malformed colour, style or width throws here instead of being skipped.
-                    rv.Add(new ConfigureSeries(key, Color.FromArgb(int.Parse(SeriesColor)),
-                        (ChartDashStyle)Enum.Parse(typeof(ChartDashStyle), DashStyle), int.Parse(BorderWidth)));
+                    rv.Add(new ConfigureSeries(key, Color.FromArgb(int.Parse(seriesColor)),
+                        (ChartDashStyle)Enum.Parse(typeof(ChartDashStyle), dashStyle), int.Parse(borderWidth)));
                 }
             }
             return rv;
