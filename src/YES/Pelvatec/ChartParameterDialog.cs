@@ -61,11 +61,11 @@ namespace YES.Pelvatec
             this.InitializeComponent();
             // Combo items must be filled before Load runs loadStyle. Values set there are picked
             // from these same keys.
-            foreach(string str in Chart.ChartBorderWidthStyle.Keys){
-                this.ColumnStyleWidth.Items.Add(str);    
+            foreach(string label in Chart.ChartBorderWidthStyle.Keys){
+                this.ColumnStyleWidth.Items.Add(label);    
             }
-            foreach(string str in Chart.ChartBorderDashStyle.Keys){
-                this.ColumnStyle.Items.Add(str);    
+            foreach(string label in Chart.ChartBorderDashStyle.Keys){
+                this.ColumnStyle.Items.Add(label);    
             }
             this.initdataGridViewParameter(this.dataGridViewParameter);
             this.initdataGridViewStyle(this.dataGridViewStyle);
@@ -90,9 +90,9 @@ namespace YES.Pelvatec
                     // This is a reverse lookup from value to display key. If the series value is
                     // not in the dictionary, the combo stays blank, and Submit then uses Solid.
                     if (Chart.ChartBorderDashStyle.ContainsValue(se.BorderDashStyle)){
-                        foreach(string str in Chart.ChartBorderDashStyle.Keys){
-                            if (Chart.ChartBorderDashStyle[str] == se.BorderDashStyle){
-                                this.dataGridViewStyle[2, row].Value = str;
+                        foreach(string label in Chart.ChartBorderDashStyle.Keys){
+                            if (Chart.ChartBorderDashStyle[label] == se.BorderDashStyle){
+                                this.dataGridViewStyle[2, row].Value = label;
                                 break;
                             }                    
                         }
@@ -100,9 +100,9 @@ namespace YES.Pelvatec
                     // Same reverse lookup for width. An unlisted width leaves the cell blank, and
                     // Submit then uses 1.
                     if (Chart.ChartBorderWidthStyle.ContainsValue(se.BorderWidth)){
-                        foreach(string str in Chart.ChartBorderWidthStyle.Keys){
-                            if (Chart.ChartBorderWidthStyle[str] == se.BorderWidth){
-                                this.dataGridViewStyle[3, row].Value = str;
+                        foreach(string label in Chart.ChartBorderWidthStyle.Keys){
+                            if (Chart.ChartBorderWidthStyle[label] == se.BorderWidth){
+                                this.dataGridViewStyle[3, row].Value = label;
                                 break;
                             }                    
                         }
@@ -242,18 +242,18 @@ namespace YES.Pelvatec
                 if (comboBoxCell!=null){
                     // EditedFormattedValue also catches a choice still in edit mode, which Value
                     // would not hold yet.
-                    string str = comboBoxCell.EditedFormattedValue.ToString();
-                    if (Chart.ChartBorderWidthStyle.ContainsKey(str)){
-                        width = Chart.ChartBorderWidthStyle[str];
+                    string label = comboBoxCell.EditedFormattedValue.ToString();
+                    if (Chart.ChartBorderWidthStyle.ContainsKey(label)){
+                        width = Chart.ChartBorderWidthStyle[label];
                     }
                 }
                 // Used when the dash cell is blank or its text is not a known key.
                 ChartDashStyle style = ChartDashStyle.Solid;
                 comboBoxCell =  this.dataGridViewStyle[2, i] as DataGridViewComboBoxCell;
                 if (comboBoxCell!=null){
-                    string str = comboBoxCell.EditedFormattedValue.ToString();
-                    if (Chart.ChartBorderDashStyle.ContainsKey(str)){
-                        style = Chart.ChartBorderDashStyle[str];
+                    string label = comboBoxCell.EditedFormattedValue.ToString();
+                    if (Chart.ChartBorderDashStyle.ContainsKey(label)){
+                        style = Chart.ChartBorderDashStyle[label];
                     }
                 }
                 // The color comes from the cell's BackColor, not its Value. Column 1 holds the
@@ -351,10 +351,10 @@ namespace YES.Pelvatec
 
             public int MaxValue;
 
-            public ValueClass(int Min, int Max)
+            public ValueClass(int min, int max)
             {
-                this.MinValue = Min;
-                this.MaxValue = Max;
+                this.MinValue = min;
+                this.MaxValue = max;
             }
         }
 
