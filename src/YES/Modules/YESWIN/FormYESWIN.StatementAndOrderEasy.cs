@@ -396,18 +396,18 @@ namespace YES.Modules.YESWIN
                     return;
                 }
 
-                bool MarketCheck = false;
+                bool hasStockAccount = false;
 
                 for (int i = 0; i < AccountList.CurrentList.Count; i++)
                 {
                     if (AccountList.CurrentList[i].Market == "1")
                     {
-                        MarketCheck = true;
+                        hasStockAccount = true;
                         break;
                     }
                 }
 
-                if (MarketCheck == false)
+                if (hasStockAccount == false)
                 {
                     Utility.ShowMessage("證券閃電快手僅開放國內證券下單", null, MessageBoxButtons.OK, null);
                     return;
@@ -445,18 +445,18 @@ namespace YES.Modules.YESWIN
                     return;
                 }
 
-                bool MarketCheck = false;
+                bool hasStockAccount = false;
 
                 for (int i = 0; i < AccountList.CurrentList.Count; i++)
                 {
                     if (AccountList.CurrentList[i].Market == "1")
                     {
-                        MarketCheck = true;
+                        hasStockAccount = true;
                         break;
                     }
                 }
 
-                if (MarketCheck == false)
+                if (hasStockAccount == false)
                 {
                     Utility.ShowMessage("閃電快手VIP僅開放國內證券下單", null, MessageBoxButtons.OK, null);
                     return;
@@ -616,18 +616,18 @@ namespace YES.Modules.YESWIN
                     return;
                 }
 
-                bool MarketCheck = false;
+                bool hasStockAccount = false;
 
                 for (int i = 0; i < AccountList.CurrentList.Count; i++)
                 {
                     if (AccountList.CurrentList[i].Market == "1")
                     {
-                        MarketCheck = true;
+                        hasStockAccount = true;
                         break;
                     }
                 }
 
-                if (MarketCheck == false)
+                if (hasStockAccount == false)
                 {
                     Utility.ShowMessage("證券閃電快手VIP僅開放國內證券下單", null, MessageBoxButtons.OK, null);
                     return;
@@ -664,18 +664,18 @@ namespace YES.Modules.YESWIN
                     return;
                 }
 
-                bool MarketCheck = false;
+                bool hasStockAccount = false;
 
                 for (int i = 0; i < AccountList.CurrentList.Count; i++)
                 {
                     if (AccountList.CurrentList[i].Market == "1")
                     {
-                        MarketCheck = true;
+                        hasStockAccount = true;
                         break;
                     }
                 }
 
-                if (MarketCheck == false)
+                if (hasStockAccount == false)
                 {
                     Utility.ShowMessage("證券閃電快手VIP僅開放國內證券下單", null, MessageBoxButtons.OK, null);
                     return;
