@@ -122,21 +122,21 @@ namespace YES.Modules.YESWIN
                             if (AccountList.CurrentList[i].Market == "1")
                                 count++;
                         }
-                        AccountItem[] tempData = new AccountItem[count];
-                        int addcount = 0;
+                        AccountItem[] accountItems = new AccountItem[count];
+                        int index = 0;
                         for (int i = 0; i < AccountList.CurrentList.Count; i++)
                         {
-                            if (AccountList.CurrentList[i].Market == "1" && (addcount < count))
+                            if (AccountList.CurrentList[i].Market == "1" && (index < count))
                             {
-                                tempData[addcount] = new AccountItem();
-                                tempData[addcount].Account = AccountList.CurrentList[i].Account;
-                                tempData[addcount].Broker = AccountList.CurrentList[i].Broker;
-                                tempData[addcount].Name = AccountList.CurrentList[i].Name;
-                                tempData[addcount].Identity = AccountList.CurrentUID;
-                                tempData[addcount].Password = AccountList.CurrentList[i].Password;
-                                tempData[addcount].CANum = AccountList.CurrentList[i].CANumber;
-                                tempData[addcount].Level = AccountList.StrategyLevel;
-                                addcount++;
+                                accountItems[index] = new AccountItem();
+                                accountItems[index].Account = AccountList.CurrentList[i].Account;
+                                accountItems[index].Broker = AccountList.CurrentList[i].Broker;
+                                accountItems[index].Name = AccountList.CurrentList[i].Name;
+                                accountItems[index].Identity = AccountList.CurrentUID;
+                                accountItems[index].Password = AccountList.CurrentList[i].Password;
+                                accountItems[index].CANum = AccountList.CurrentList[i].CANumber;
+                                accountItems[index].Level = AccountList.StrategyLevel;
+                                index++;
                             }
                         }
                         Process.Start(Path.GetDirectoryName(Application.ExecutablePath) + "\\Agent\\YSTrader.Agent.exe");
@@ -149,7 +149,7 @@ namespace YES.Modules.YESWIN
                             if (hwnd != 0)
                             {
                                 connected = true;
-                                var args = JSONHelper.Serialize(tempData);
+                                var args = JSONHelper.Serialize(accountItems);
                                 var message = JSONHelper.Serialize(new Win32MessageFormat
                                 {
                                     Function = "Connect",
