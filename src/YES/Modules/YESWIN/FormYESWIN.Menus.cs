@@ -724,11 +724,11 @@ namespace YES.Modules.YESWIN
             this.顯示工具列.Value = this.menuItemToolBar.Checked;
         }
 
-        public override BaseForm GetOrderForm(SECItem Item)
+        public override BaseForm GetOrderForm(SECItem item)
         {
             // The base class gets the first chance. FormOrder is the fallback, and whichever form
             // results is brought to the front.
-            BaseForm orderForm = base.GetOrderForm(Item);
+            BaseForm orderForm = base.GetOrderForm(item);
             if (orderForm == null)
             {
                 orderForm = GetBaseForm(typeof(global::YES.Modules.YESWIN.Order.FormOrder));

@@ -353,7 +353,7 @@ namespace YES.Modules.YESWIN
                     }
                 }
             }
-            catch (Exception evt)
+            catch (Exception ex)
             {
                 // Any failure in the strategy check hides the item. FuntcionUID is not updated
                 // here, so the next window for this user queries again.
@@ -361,7 +361,7 @@ namespace YES.Modules.YESWIN
                 contextMenuStrip.Items.Remove(menuItemStrategyPlatform);
                 this.contextMenuMain = contextMenuStrip;
 
-                System.Diagnostics.Trace.WriteLine(evt);
+                System.Diagnostics.Trace.WriteLine(ex);
             }
 
             // Cancellation support is enabled, so CancelAsync on this worker is honoured only if
