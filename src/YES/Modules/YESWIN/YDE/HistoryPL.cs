@@ -199,13 +199,13 @@ namespace YES.Modules.YESWIN.YDE
         private void dataGridViewSummary_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             // Header clicks give negative indexes and are ignored.
-            int r = e.RowIndex;
-            int c = e.ColumnIndex;
-            if (r < 0 || c < 0)
+            int rowIndex = e.RowIndex;
+            int columnIndex = e.ColumnIndex;
+            if (rowIndex < 0 || columnIndex < 0)
                 return;
             // The grid's last row is the blank new-row placeholder, not data. The total row sits
             // just above it, at Count - 2.
-            if (r == this.dataGridViewSummary.Rows.Count - 1)
+            if (rowIndex == this.dataGridViewSummary.Rows.Count - 1)
                 return;
             // Writes the label and total into the total row again before the detail loads. Skipped
             // when the total is zero.
@@ -214,15 +214,15 @@ namespace YES.Modules.YESWIN.YDE
                 this.dataGridViewSummary[0, this.dataGridViewSummary.Rows.Count - 2].Value = "總結";
                 this.dataGridViewSummary[3, this.dataGridViewSummary.Rows.Count - 2].Value = string.Format("{0:#,###.#0}", totalProfit);
             }
-            DataGridViewRow gr = this.dataGridViewSummary.Rows[r];
+            DataGridViewRow row = this.dataGridViewSummary.Rows[rowIndex];
             // A row with an empty stock ID has no detail to fetch, so the labels and the detail
             // grid stay as they were.
-            if (!string.IsNullOrEmpty(gr.Cells[1].Value.ToString()))
+            if (!string.IsNullOrEmpty(row.Cells[1].Value.ToString()))
             {
-                this.labelMarket.Text = gr.Cells[0].Value.ToString();
-                this.label1StockID.Text = gr.Cells[1].Value.ToString();
-                this.labelStockName.Text = gr.Cells[2].Value.ToString();
-                this.labelProfit.Text = gr.Cells[3].Value.ToString();
+                this.labelMarket.Text = row.Cells[0].Value.ToString();
+                this.label1StockID.Text = row.Cells[1].Value.ToString();
+                this.labelStockName.Text = row.Cells[2].Value.ToString();
+                this.labelProfit.Text = row.Cells[3].Value.ToString();
                 // The market cell text is passed as the exchange. The stock ID is trimmed because
                 // the cell may be padded. The detail uses the same date range as the summary.
                 ProcessData("5", this.labelMarket.Text, this.label1StockID.Text.Trim(), dateTimePickerStart.Value.ToString("yyyy/MM/dd"), dateTimePickerEnd.Value.ToString("yyyy/MM/dd"));
@@ -253,10 +253,10 @@ namespace YES.Modules.YESWIN.YDE
             for (int i = 0; i < this.dataGridViewSummary.Rows.Count - 1; i++)
             {
                 this.dataGridViewSummary.Rows[i].Selected = true;
-                DataGridViewRow gr = this.dataGridViewSummary.Rows[i];
-                this.labelMarket.Text = gr.Cells[0].Value.ToString();
-                this.labelStockName.Text = gr.Cells[2].Value.ToString();
-                this.labelProfit.Text = gr.Cells[3].Value.ToString();
+                DataGridViewRow row = this.dataGridViewSummary.Rows[i];
+                this.labelMarket.Text = row.Cells[0].Value.ToString();
+                this.labelStockName.Text = row.Cells[2].Value.ToString();
+                this.labelProfit.Text = row.Cells[3].Value.ToString();
             }
         }
     }
