@@ -362,17 +362,17 @@ namespace YES.Modules.YESWIN
                 if (toolBar.Items.Count <= 1) buttonsLeft = 0;
 
 
-                var bt1 = create("閃電", "Button_閃電",
+                var flashButton = create("閃電", "Button_閃電",
                     () => { Open1316(1); }, new Size(40, 20), new Point(buttonsLeft + 7, 23));
-                var bt2 = create("帳務", "Button_帳務",
+                var bookButton = create("帳務", "Button_帳務",
                     () => { BookFormMutiVIP.Show(); }, new Size(40, 20), new Point(buttonsLeft + 49, 23));
-                var bt3 = create("回報", "Button_回報",
+                var replyButton = create("回報", "Button_回報",
                  () => { FormOrderEasyBox.Show(); }, new Size(40, 20), new Point(buttonsLeft + 91, 23));
 
-                var bt4 = create("銀行", "Button_$",
+                var bankButton = create("銀行", "Button_$",
                  () => { OpenBankBrowser(); }, new Size(17, 20), new Point(buttonsLeft + 133, 23));
 
-                PictureBox create(string text, string image, Action click, Size sz, Point pt)
+                PictureBox create(string text, string image, Action click, Size size, Point location)
                 {
                     var button = new PictureBox();
                     button.BackgroundImage = (System.Drawing.Image)(resources.GetObject(image));
@@ -381,8 +381,8 @@ namespace YES.Modules.YESWIN
                     button.BackgroundImageLayout = ImageLayout.Stretch;
                     button.Cursor = System.Windows.Forms.Cursors.Hand;
                     button.Margin = new Padding(0, 0, 0, 0);
-                    button.Size = sz;
-                    button.Location = pt;
+                    button.Size = size;
+                    button.Location = location;
                     button.Click += (cs, ce) =>
                     {
                         click?.Invoke();
@@ -398,15 +398,15 @@ namespace YES.Modules.YESWIN
 
 
 
-                this.Controls.Add(bt1);
-                this.Controls.Add(bt2);
-                this.Controls.Add(bt3);
-                this.Controls.Add(bt4);
+                this.Controls.Add(flashButton);
+                this.Controls.Add(bookButton);
+                this.Controls.Add(replyButton);
+                this.Controls.Add(bankButton);
 
-                this.Controls.SetChildIndex(bt1, 0);
-                this.Controls.SetChildIndex(bt2, 0);
-                this.Controls.SetChildIndex(bt3, 0);
-                this.Controls.SetChildIndex(bt4, 0);
+                this.Controls.SetChildIndex(flashButton, 0);
+                this.Controls.SetChildIndex(bookButton, 0);
+                this.Controls.SetChildIndex(replyButton, 0);
+                this.Controls.SetChildIndex(bankButton, 0);
 
                 this.顯示工具列.RaisePropertyChanged();
             }
