@@ -173,15 +173,15 @@ namespace YES.Modules.YESWIN
 
         private void menuItemQueryS14_Click(object sender, EventArgs e)
         {
-            R_WebChangeURL item = Quartet.Cores.Helper.RemoteService.Trade.D_WebChangeURL_S(PackKind.TSKey, AccountList.CurrentUID, AccountList.CurrentAccount.Password,
+            R_WebChangeURL reply = Quartet.Cores.Helper.RemoteService.Trade.D_WebChangeURL_S(PackKind.TSKey, AccountList.CurrentUID, AccountList.CurrentAccount.Password,
                 "6024",
                 "NexusWebTrade/PrePay");
 
             // "00000" marks a successful reply. With any other result, no page is opened and the
             // user gets no message.
-            if (item.ResultID == "00000")
+            if (reply.ResultID == "00000")
             {
-                Obbera.Unportable.Windows.OpenWeb(item.WebChangeURl);
+                Obbera.Unportable.Windows.OpenWeb(reply.WebChangeURl);
             }
         }
 
@@ -398,14 +398,14 @@ namespace YES.Modules.YESWIN
                         // "A|date1;B|date2".
                         foreach (InputActivities_S read in reads)
                         {
-                            string per = Strings.Format("{0}|{1}", read.Function, read.Date);
+                            string pair = Strings.Format("{0}|{1}", read.Function, read.Date);
                             if (parameters == string.Empty)
                             {
-                                parameters = per;
+                                parameters = pair;
                             }
                             else
                             {
-                                parameters = Strings.Format("{0};{1}", parameters, per);
+                                parameters = Strings.Format("{0};{1}", parameters, pair);
                             }
                         }
 
@@ -655,13 +655,13 @@ namespace YES.Modules.YESWIN
         {
             // This uses the 2304 variant, with an empty command and an extra "PAT" argument. A
             // result other than "00000" opens nothing.
-            R_WebChangeURL item = Quartet.Cores.Helper.RemoteService.Trade.D_WebChangeURL_S_2304(PackKind.TSKey, AccountList.CurrentUID, AccountList.CurrentAccount.Password,
+            R_WebChangeURL reply = Quartet.Cores.Helper.RemoteService.Trade.D_WebChangeURL_S_2304(PackKind.TSKey, AccountList.CurrentUID, AccountList.CurrentAccount.Password,
                 "9003",
                 "", "PAT");
 
-            if (item.ResultID == "00000")
+            if (reply.ResultID == "00000")
             {
-                Obbera.Unportable.Windows.OpenWeb(item.WebChangeURl);
+                Obbera.Unportable.Windows.OpenWeb(reply.WebChangeURl);
             }
         }
 
